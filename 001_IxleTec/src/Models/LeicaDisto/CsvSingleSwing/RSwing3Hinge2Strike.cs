@@ -1,0 +1,105 @@
+using IxleTec.Models.LeicaDisto.Csv;
+using Leica.Disto.Api;
+
+namespace IxleTec.Models.LeicaDisto.CsvSingleSwing {
+  /// <summary>
+  /// Right-swing door with three hinges and two strikes. Both strikes are read between points 5 and
+  /// 7, around point 6.
+  /// </summary>
+  public class RSwing3Hinge2Strike : LeicaCsvDoor {
+
+    /// <summary>
+    /// 9 + 3 hinges × 2 + 2 strikes = 17, so the last index is 16.
+    /// </summary>
+    public const int MEASURE_POINT_COUNT = 17;
+
+    public const int X_POINT1_IDX = 0;
+    public const int Y_POINT1_IDX = 0;
+
+    public const int X_POINT2_IDX = 5;
+    public const int Y_POINT2_IDX = 5;
+
+    /// <summary>
+    /// Point 3 combines readings 8 (X) and 9 (Y).
+    /// </summary>
+    public const int X_POINT3_IDX = 8;
+    public const int Y_POINT3_IDX = 9;
+
+    public const int X_POINT4_IDX = 10;
+    public const int Y_POINT4_IDX = 10;
+
+    /// <summary>
+    /// X at 12 follows Y at 11.
+    /// </summary>
+    public const int X_POINT5_IDX = 12;
+    public const int Y_POINT5_IDX = 11;
+
+    public const int X_POINT6_IDX = 14;
+    public const int Y_POINT6_IDX = 14;
+
+    public const int X_POINT7_IDX = 16;
+    public const int Y_POINT7_IDX = 16;
+
+    public const int STRIKE1_IDX = 13;
+
+    public const int STRIKE2_IDX = 15;
+
+    /// <summary>
+    /// Hinge 1 is the last hinge read and hinge 3 the first. Each is stored lower then upper.
+    /// </summary>
+    public const int HINGE1_UPPER_IDX = 7;
+    public const int HINGE1_LOWER_IDX = 6;
+
+    public const int HINGE2_UPPER_IDX = 4;
+    public const int HINGE2_LOWER_IDX = 3;
+
+    public const int HINGE3_UPPER_IDX = 2;
+    public const int HINGE3_LOWER_IDX = 1;
+
+    public RSwing3Hinge2Strike(LeicaCsvMeasure measure)
+      : base(measure) {
+
+      // A wrong count leaves the door without points, hinges or strikes.
+      if (!IsValid()) { return; }
+
+      CalculatePoint1(X_POINT1_IDX, Y_POINT1_IDX);
+      CalculatePoint2(X_POINT2_IDX, Y_POINT2_IDX);
+      CalculatePoint3(X_POINT3_IDX, Y_POINT3_IDX);
+      CalculatePoint4(X_POINT4_IDX, Y_POINT4_IDX);
+      CalculatePoint5(X_POINT5_IDX, Y_POINT5_IDX);
+      CalculatePoint6(X_POINT6_IDX, Y_POINT6_IDX);
+      CalculatePoint7(X_POINT7_IDX, Y_POINT7_IDX);
+
+      // Labels run upper then lower from hinge 1, so label "1" is reading 7 and label "6" is
+      // reading 1.
+      AddHingePoint("1", HINGE1_UPPER_IDX);
+      AddHingePoint("2", HINGE1_LOWER_IDX);
+      AddHingePoint("3", HINGE2_UPPER_IDX);
+      AddHingePoint("4", HINGE2_LOWER_IDX);
+      AddHingePoint("5", HINGE3_UPPER_IDX);
+      AddHingePoint("6", HINGE3_LOWER_IDX);
+
+      AddStrikePoint("1", STRIKE1_IDX);
+      AddStrikePoint("2", STRIKE2_IDX);
+
+    }
+
+    public override bool IsValid() {
+      bool isValid = true;
+
+      if (!IsMeasurePointCountCorrect()) { isValid = false; }
+
+      return isValid;
+    }
+
+    private bool IsMeasurePointCountCorrect() {
+      if (_leicaMeasure.MeasurePoints.Count == MEASURE_POINT_COUNT) {
+        return true;
+      }
+      // Keep in step with MEASURE_POINT_COUNT.
+      _validationMessages.Add("Measure point count must be 17.");
+      return false;
+    }
+
+  }
+}

@@ -1,0 +1,103 @@
+using IxleTec.Models.LeicaDisto.Csv;
+using Leica.Disto.Api;
+
+namespace IxleTec.Models.LeicaDisto.CsvSingleSwing {
+  /// <summary>
+  /// Right-swing door with four hinges and no strike. Points 6 and 7 are the last two readings, 15
+  /// and 16.
+  /// </summary>
+  public class RSwing4HingeNoStrike : LeicaCsvDoor {
+
+    /// <summary>
+    /// 9 outline readings + 4 hinges × 2 = 17.
+    /// </summary>
+    public const int MEASURE_POINT_COUNT = 17;
+
+    public const int X_POINT1_IDX = 0;
+    public const int Y_POINT1_IDX = 0;
+
+    public const int X_POINT2_IDX = 5;
+    public const int Y_POINT2_IDX = 5;
+
+    /// <summary>
+    /// Point 3 combines X from 10 and Y from 11.
+    /// </summary>
+    public const int X_POINT3_IDX = 10;
+    public const int Y_POINT3_IDX = 11;
+
+    public const int X_POINT4_IDX = 12;
+    public const int Y_POINT4_IDX = 12;
+
+    /// <summary>
+    /// Y at 13 is read before X at 14.
+    /// </summary>
+    public const int X_POINT5_IDX = 14;
+    public const int Y_POINT5_IDX = 13;
+
+    public const int X_POINT6_IDX = 15;
+    public const int Y_POINT6_IDX = 15;
+
+    public const int X_POINT7_IDX = 16;
+    public const int Y_POINT7_IDX = 16;
+
+
+    /// <summary>
+    /// Hinges are numbered from the last pair read: hinge 1 is 8–9 and hinge 4 is 1–2.
+    /// </summary>
+    public const int HINGE1_UPPER_IDX = 9;
+    public const int HINGE1_LOWER_IDX = 8;
+
+    public const int HINGE2_UPPER_IDX = 7;
+    public const int HINGE2_LOWER_IDX = 6;
+
+    public const int HINGE3_UPPER_IDX = 4;
+    public const int HINGE3_LOWER_IDX = 3;
+
+    public const int HINGE4_UPPER_IDX = 2;
+    public const int HINGE4_LOWER_IDX = 1;
+
+    public RSwing4HingeNoStrike(LeicaCsvMeasure measure)
+      : base(measure) {
+
+      // A wrong count stops here, before any index is read.
+      if (!IsValid()) { return; }
+
+      CalculatePoint1(X_POINT1_IDX, Y_POINT1_IDX);
+      CalculatePoint2(X_POINT2_IDX, Y_POINT2_IDX);
+      CalculatePoint3(X_POINT3_IDX, Y_POINT3_IDX);
+      CalculatePoint4(X_POINT4_IDX, Y_POINT4_IDX);
+      CalculatePoint5(X_POINT5_IDX, Y_POINT5_IDX);
+      CalculatePoint6(X_POINT6_IDX, Y_POINT6_IDX);
+      CalculatePoint7(X_POINT7_IDX, Y_POINT7_IDX);
+
+      // Label "1" is reading 9 and label "8" is reading 1.
+      AddHingePoint("1", HINGE1_UPPER_IDX);
+      AddHingePoint("2", HINGE1_LOWER_IDX);
+      AddHingePoint("3", HINGE2_UPPER_IDX);
+      AddHingePoint("4", HINGE2_LOWER_IDX);
+      AddHingePoint("5", HINGE3_UPPER_IDX);
+      AddHingePoint("6", HINGE3_LOWER_IDX);
+      AddHingePoint("7", HINGE4_UPPER_IDX);
+      AddHingePoint("8", HINGE4_LOWER_IDX);
+
+    }
+
+    public override bool IsValid() {
+      bool isValid = true;
+
+      if (!IsMeasurePointCountCorrect()) { isValid = false; }
+
+      return isValid;
+    }
+
+    private bool IsMeasurePointCountCorrect() {
+      if (_leicaMeasure.MeasurePoints.Count == MEASURE_POINT_COUNT) {
+        return true;
+      }
+      // Keep in step with MEASURE_POINT_COUNT.
+      _validationMessages.Add("Measure point count must be 17.");
+      return false;
+    }
+
+  }
+}
