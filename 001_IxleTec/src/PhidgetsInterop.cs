@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Windows.Forms;
-using IxleTec.Forms;
 using IxleTec.Models;
 
 namespace IxleTec

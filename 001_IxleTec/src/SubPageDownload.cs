@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Persistence;
 using IxleTec.XmlSerialization;
-using Logger;
 using SourceGrid;
 using Microsoft.Win32;
 

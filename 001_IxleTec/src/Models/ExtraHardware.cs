@@ -77,6 +77,23 @@ namespace IxleTec.Models
 				this.AddedAutomatically = addedAutomatically;
 			
 			}//eom
+
+			/// <summary>
+			/// Hardware with no function, handing or rosette, added automatically, as the hinge
+			/// lookups create it.
+			/// </summary>
+			public ExtraHardware(
+				string TheText,
+				string theName,
+				long TheHardwareId,
+				string theType,
+				decimal TheHardwarePrice,
+				string theFinish,
+				long TheFinishId,
+				decimal TheFinishPrice)
+				: this(TheText, theName, TheHardwareId, theType, TheHardwarePrice, theFinish, TheFinishId, TheFinishPrice, "", 0L, 0M, 0, 0L, "", true)
+			{
+			}
 			
 			#region get/set
 			public long HardwareID { get { return this.hardwareId; } set { this.hardwareId = value; } }

@@ -4,8 +4,6 @@ using System.Data.SqlServerCe;
 using System.Data.Odbc;
 using System.Windows.Forms;
 using IxleTec.Models;
-using IxleTec.Util;
-using Logger;
 
 namespace IxleTec.Persistence
 {

@@ -31,6 +31,12 @@ namespace IxleTec.Persistence
         private static DataLayer m_instance = null;
 
         /// <summary>
+        /// serialise access to the local and to the remote database
+        /// </summary>
+        private static readonly object m_localLockObject = new object();
+        private static readonly object m_remoteLockObject = new object();
+
+        /// <summary>
         /// odbc connection
         /// </summary>
         private OdbcConnection m_backgroundConnection = new OdbcConnection();
@@ -376,7 +382,7 @@ namespace IxleTec.Persistence
         /// </summary>
         /// <param name="values"></param>
         /// <returns></returns>
-        public OdbcParameter[] CreateOdbcParameterArray(object[] values)
+        public OdbcParameter[] CreateOdbcParameterArray(params object[] values)
         {
             
             OdbcParameter[] paramArray = new OdbcParameter[values.Length];
@@ -415,7 +421,7 @@ namespace IxleTec.Persistence
         /// </summary>
         /// <param name="values"></param>
         /// <returns></returns>
-        public OdbcParameter[] CreateOdbcParameterArrayNoNumericNulls(object[] values)
+        public OdbcParameter[] CreateOdbcParameterArrayNoNumericNulls(params object[] values)
         {
 
             OdbcParameter[] paramArray = new OdbcParameter[values.Length];
@@ -456,7 +462,7 @@ namespace IxleTec.Persistence
         /// </summary>
         /// <param name="values"></param>
         /// <returns></returns>
-        public SqlCeParameter[] CreateSqlCeParameterArray(object[] values)
+        public SqlCeParameter[] CreateSqlCeParameterArray(params object[] values)
         {
 
             SqlCeParameter[] paramArray = new SqlCeParameter[values.Length];
@@ -1195,6 +1201,25 @@ namespace IxleTec.Persistence
                 OdbcParameter[] paramArray = CreateOdbcParameterArray(new object[] { job.Id});
                 CreateOdbcCommand(connection, deleteString, paramArray).ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// The type, message and stack trace of an exception and of each inner exception, as text
+        /// for error messages and logs.
+        /// </summary>
+        private string GetFormattedExceptionInfo(Exception e)
+        {
+            System.Text.StringBuilder info = new System.Text.StringBuilder();
+            for (Exception current = e; current != null; current = current.InnerException)
+            {
+                if (current != e)
+                {
+                    info.AppendLine("Inner exception:");
+                }
+                info.AppendLine(current.GetType().FullName + ": " + current.Message);
+                info.AppendLine(current.StackTrace);
+            }
+            return info.ToString();
         }
 
     }

@@ -145,4 +145,8 @@ namespace IxleTec.UploadJobWebService {
             }
         }
     }
+    
+    /// <remarks/>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public delegate void CallUploadJobCompletedEventHandler(object sender, CallUploadJobCompletedEventArgs e);
 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Persistence;
-using IxleTec.Utilities;
 using LoreSoft;
 
 namespace IxleTec.Validation

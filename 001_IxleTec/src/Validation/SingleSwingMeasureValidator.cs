@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Persistence;
-using IxleTec.Utilities;
 using LoreSoft;
 
 namespace IxleTec.Validation
