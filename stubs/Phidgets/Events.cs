@@ -1,0 +1,89 @@
+// Stand-in for the event types of the Phidget21 .NET library (Phidget21.NET.dll, namespace
+// Phidgets.Events). Only the types that 001_IxleTec/src/PhidgetsInterop.cs names are here.
+using System;
+
+namespace Phidgets.Events
+{
+    /// <summary>
+    /// Raised when the board is found: here, when the file named by PHIDGETS_ENCODER_FILE exists.
+    /// </summary>
+    public delegate void AttachEventHandler(object sender, AttachEventArgs e);
+
+    /// <summary>
+    /// Raised when the board goes away: here, when that file is removed.
+    /// </summary>
+    public delegate void DetachEventHandler(object sender, DetachEventArgs e);
+
+    /// <summary>
+    /// Raised when the board reports a fault: here, when the encoder file cannot be read.
+    /// </summary>
+    public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
+
+    public class AttachEventArgs : EventArgs
+    {
+        private Phidget m_device;
+
+        public AttachEventArgs(Phidget device)
+        {
+            m_device = device;
+        }
+
+        /// <summary>
+        /// The board that attached.
+        /// </summary>
+        public Phidget Device
+        {
+            get { return m_device; }
+        }
+    }
+
+    public class DetachEventArgs : EventArgs
+    {
+        private Phidget m_device;
+
+        public DetachEventArgs(Phidget device)
+        {
+            m_device = device;
+        }
+
+        /// <summary>
+        /// The board that detached.
+        /// </summary>
+        public Phidget Device
+        {
+            get { return m_device; }
+        }
+    }
+
+    public class ErrorEventArgs : EventArgs
+    {
+        private string m_description;
+
+        public ErrorEventArgs(string description)
+        {
+            m_description = description;
+        }
+
+        /// <summary>
+        /// What went wrong.
+        /// </summary>
+        public string Description
+        {
+            get { return m_description; }
+        }
+    }
+
+    /// <summary>
+    /// Named by an unsubscribed handler in PhidgetsInterop; the stand-in never raises it.
+    /// </summary>
+    public class InputChangeEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>
+    /// Named by an unsubscribed handler in PhidgetsInterop; the stand-in never raises it.
+    /// </summary>
+    public class EncoderPositionChangeEventArgs : EventArgs
+    {
+    }
+}
