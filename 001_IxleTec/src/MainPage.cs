@@ -1,0 +1,104 @@
+using System;
+using System.Windows.Forms;
+
+using IxleTec.Models;
+
+namespace IxleTec
+{
+    /// <summary>
+    /// The program's one window. It shows one page at a time: the menu, or the page a menu button
+    /// or another page opens. The static members let every page open another.
+    /// </summary>
+    public partial class MainPage : Form
+    {
+        private static MainPage instance = null;
+
+        private static int jobsToDownload = 0;
+        private static bool askForDownloadSync = false;
+
+        /// <summary>
+        /// The page on show.
+        /// </summary>
+        private Control currentPage = null;
+
+        private MainPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The one main window, created on first use.
+        /// </summary>
+        public static MainPage GetInstance()
+        {
+            if (instance == null)
+            {
+                instance = new MainPage();
+            }
+            return instance;
+        }
+
+        /// <summary>
+        /// Number of the store's online jobs that are not on this tablet yet, counted at start.
+        /// </summary>
+        public static int JobsToDownload
+        {
+            get { return jobsToDownload; }
+        }
+
+        /// <summary>
+        /// True while the start-up offer to download the waiting online jobs is still open.
+        /// </summary>
+        public static bool AskForDownloadSync
+        {
+            get { return askForDownloadSync; }
+            set { askForDownloadSync = value; }
+        }
+
+        public static void OpenMenuPage()
+        {
+            GetInstance().ShowPage(delegate { return new MenuPage(); });
+        }
+
+        public static void OpenDownloadPage()
+        {
+            GetInstance().ShowPage(delegate { return new SubPageDownload(); });
+        }
+
+        /// <summary>
+        /// Shows the upload page anew, so that its lists are read again.
+        /// </summary>
+        public static void OpenUploadPage()
+        {
+            GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// Replaces the page on show by the one the factory makes. Pages may ask for this from a
+        /// worker thread, so the change is made on the window's thread.
+        /// </summary>
+        private void ShowPage(Func<Control> createPage)
+        {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)delegate { ShowPage(createPage); });
+                return;
+            }
+
+            Control oldPage = currentPage;
+            currentPage = createPage();
+            currentPage.Location = new System.Drawing.Point(0, 0);
+            PagePanel.Controls.Add(currentPage);
+            if (oldPage != null)
+            {
+                PagePanel.Controls.Remove(oldPage);
+                oldPage.Dispose();
+            }
+        }
+
+        private void MainPage_Load(object sender, EventArgs e)
+        {
+            OpenMenuPage();
+        }
+    }
+}
