@@ -10,9 +10,9 @@ namespace IxleTec.Persistence {
 		/// any failure.
 		/// </summary>
 		public static System.IO.FileInfo DownloadFile(string uri, string targetFileName) {
-			uri = "ftp://images.files.example/images.files.example/catalog/" + uri;
-			string un = "FTP_USERNAME";
-			string pw = "FTP_PASSWORD";
+			uri = "ftp://" + (System.Configuration.ConfigurationManager.AppSettings["FtpHost"] ?? "images.files.example") + "/images.files.example/catalog/" + uri;
+			string un = System.Configuration.ConfigurationManager.AppSettings["FtpUser"] ?? "FTP_USERNAME";
+			string pw = System.Configuration.ConfigurationManager.AppSettings["FtpPassword"] ?? "FTP_PASSWORD";
 			FileInfo result = null;
 			byte[] resultBytes = new byte[0];
 			try {
