@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using IxleTec.Models;
+using IxleTec.Persistence;
 
 namespace IxleTec
 {
@@ -15,6 +16,7 @@ namespace IxleTec
 
         private static int jobsToDownload = 0;
         private static bool askForDownloadSync = false;
+        private static readonly object saveLock = new object();
 
         /// <summary>
         /// The page on show.
@@ -71,6 +73,18 @@ namespace IxleTec
         public static void OpenUploadPage()
         {
             GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// Saves the job to its files. Pages may call this from a worker thread; one save runs at
+        /// a time.
+        /// </summary>
+        public static void SaveJob(Job job)
+        {
+            lock (saveLock)
+            {
+                FileSystem.SaveJobToJambscan(job, false);
+            }
         }
 
         /// <summary>
