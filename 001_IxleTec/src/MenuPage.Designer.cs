@@ -15,21 +15,18 @@ namespace IxleTec
 
         private void InitializeComponent()
         {
-            this.LogoPictureBox = new System.Windows.Forms.PictureBox();
+            this.headerControl1 = new IxleTec.HeaderControl();
             this.OpenJobButton = new System.Windows.Forms.Button();
             this.UploadButton = new System.Windows.Forms.Button();
-            ((System.ComponentModel.ISupportInitialize)(this.LogoPictureBox)).BeginInit();
             this.SuspendLayout();
             // 
-            // LogoPictureBox
+            // headerControl1
             // 
-            this.LogoPictureBox.Image = global::IxleTec.Properties.Resources.mitafen_logo_big;
-            this.LogoPictureBox.Location = new System.Drawing.Point(440, 40);
-            this.LogoPictureBox.Name = "LogoPictureBox";
-            this.LogoPictureBox.Size = new System.Drawing.Size(400, 160);
-            this.LogoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.LogoPictureBox.TabIndex = 0;
-            this.LogoPictureBox.TabStop = false;
+            this.headerControl1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.headerControl1.Location = new System.Drawing.Point(0, 0);
+            this.headerControl1.Name = "headerControl1";
+            this.headerControl1.Size = new System.Drawing.Size(1303, 96);
+            this.headerControl1.TabIndex = 0;
             // 
             // OpenJobButton
             // 
@@ -65,15 +62,14 @@ namespace IxleTec
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.UploadButton);
             this.Controls.Add(this.OpenJobButton);
-            this.Controls.Add(this.LogoPictureBox);
+            this.Controls.Add(this.headerControl1);
             this.Name = "MenuPage";
             this.Size = new System.Drawing.Size(1280, 748);
-            ((System.ComponentModel.ISupportInitialize)(this.LogoPictureBox)).EndInit();
             this.ResumeLayout(false);
 
         }
 
-        private System.Windows.Forms.PictureBox LogoPictureBox;
+        private HeaderControl headerControl1;
         private System.Windows.Forms.Button OpenJobButton;
         private System.Windows.Forms.Button UploadButton;
     }

@@ -146,7 +146,7 @@ namespace IxleTec.Models
                 foreach (string s in files)
                 {
                     // File name only, e.g. C:\App\data\text\a.txt gives a.txt.
-                    string piece = s.Substring(s.LastIndexOf("\\") + 1);
+                    string piece = Path.GetFileName(s);
                     if (!System.IO.File.Exists(appDataPath + APPDATA_DIR + "\\settings\\" + piece))
                     {
                         System.IO.File.Copy(s, appDataPath + APPDATA_DIR + "\\settings\\" + piece);
