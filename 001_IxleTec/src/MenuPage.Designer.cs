@@ -18,6 +18,9 @@ namespace IxleTec
             this.headerControl1 = new IxleTec.HeaderControl();
             this.OpenJobButton = new System.Windows.Forms.Button();
             this.UploadButton = new System.Windows.Forms.Button();
+            this.AdjustButton = new System.Windows.Forms.Button();
+            this.FlipButton = new System.Windows.Forms.Button();
+            this.AboutButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // headerControl1
@@ -56,10 +59,55 @@ namespace IxleTec
             this.UploadButton.UseVisualStyleBackColor = true;
             this.UploadButton.Click += new System.EventHandler(this.UploadButton_Click);
             // 
+            // AdjustButton
+            // 
+            this.AdjustButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.AdjustButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
+            this.AdjustButton.Image = global::IxleTec.Properties.Resources.adjust;
+            this.AdjustButton.Location = new System.Drawing.Point(180, 380);
+            this.AdjustButton.Name = "AdjustButton";
+            this.AdjustButton.Size = new System.Drawing.Size(280, 80);
+            this.AdjustButton.TabIndex = 3;
+            this.AdjustButton.Text = "Adjust Measures";
+            this.AdjustButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.AdjustButton.UseVisualStyleBackColor = true;
+            this.AdjustButton.Click += new System.EventHandler(this.AdjustButton_Click);
+            // 
+            // FlipButton
+            // 
+            this.FlipButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.FlipButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
+            this.FlipButton.Image = global::IxleTec.Properties.Resources.adjust;
+            this.FlipButton.Location = new System.Drawing.Point(500, 380);
+            this.FlipButton.Name = "FlipButton";
+            this.FlipButton.Size = new System.Drawing.Size(280, 80);
+            this.FlipButton.TabIndex = 4;
+            this.FlipButton.Text = "Flip Measures";
+            this.FlipButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.FlipButton.UseVisualStyleBackColor = true;
+            this.FlipButton.Click += new System.EventHandler(this.FlipButton_Click);
+            // 
+            // AboutButton
+            // 
+            this.AboutButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.AboutButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
+            this.AboutButton.Image = global::IxleTec.Properties.Resources.about;
+            this.AboutButton.Location = new System.Drawing.Point(820, 380);
+            this.AboutButton.Name = "AboutButton";
+            this.AboutButton.Size = new System.Drawing.Size(280, 80);
+            this.AboutButton.TabIndex = 5;
+            this.AboutButton.Text = "About";
+            this.AboutButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.AboutButton.UseVisualStyleBackColor = true;
+            this.AboutButton.Click += new System.EventHandler(this.AboutButton_Click);
+            // 
             // MenuPage
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.AboutButton);
+            this.Controls.Add(this.FlipButton);
+            this.Controls.Add(this.AdjustButton);
             this.Controls.Add(this.UploadButton);
             this.Controls.Add(this.OpenJobButton);
             this.Controls.Add(this.headerControl1);
@@ -72,5 +120,8 @@ namespace IxleTec
         private HeaderControl headerControl1;
         private System.Windows.Forms.Button OpenJobButton;
         private System.Windows.Forms.Button UploadButton;
+        private System.Windows.Forms.Button AdjustButton;
+        private System.Windows.Forms.Button FlipButton;
+        private System.Windows.Forms.Button AboutButton;
     }
 }

@@ -22,5 +22,29 @@ namespace IxleTec
         {
             MainPage.OpenUploadPage();
         }
+
+        private void AdjustButton_Click(object sender, EventArgs e)
+        {
+            using (MeasureAdjustDialog dialog = new MeasureAdjustDialog())
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+
+        private void FlipButton_Click(object sender, EventArgs e)
+        {
+            using (MeasureFlipDialog dialog = new MeasureFlipDialog())
+            {
+                dialog.ShowDialog(this);
+            }
+        }
+
+        private void AboutButton_Click(object sender, EventArgs e)
+        {
+            using (AboutBox aboutBox = new AboutBox())
+            {
+                aboutBox.ShowDialog(this);
+            }
+        }
     }
 }
