@@ -15,7 +15,9 @@ namespace IxleTec
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.PagePanel = new System.Windows.Forms.Panel();
+            this.DeviceTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // PagePanel
@@ -27,6 +29,10 @@ namespace IxleTec
             this.PagePanel.Name = "PagePanel";
             this.PagePanel.Size = new System.Drawing.Size(1304, 768);
             this.PagePanel.TabIndex = 0;
+            // 
+            // DeviceTimer
+            // 
+            this.DeviceTimer.Tick += new System.EventHandler(this.DeviceTimer_Tick);
             // 
             // MainPage
             // 
@@ -43,5 +49,6 @@ namespace IxleTec
         }
 
         private System.Windows.Forms.Panel PagePanel;
+        private System.Windows.Forms.Timer DeviceTimer;
     }
 }

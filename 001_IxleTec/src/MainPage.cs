@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
 
 using IxleTec.Models;
@@ -17,6 +20,12 @@ namespace IxleTec
         private static int jobsToDownload = 0;
         private static bool askForDownloadSync = false;
         private static readonly object saveLock = new object();
+        private static bool calibrationMode = false;
+
+        /// <summary>
+        /// The encoder arm, opened when a measure or calibration page first needs it.
+        /// </summary>
+        private PhidgetsInterop device = null;
 
         /// <summary>
         /// The page on show.
@@ -57,6 +66,44 @@ namespace IxleTec
             set { askForDownloadSync = value; }
         }
 
+        /// <summary>
+        /// True while the calibration page shows; the arm then leaves its range position to the
+        /// page's Index Range button.
+        /// </summary>
+        public static bool CalibrationMode
+        {
+            get { return calibrationMode; }
+        }
+
+        /// <summary>
+        /// Raised on the window's thread when the red hardware button is pressed. Only the page
+        /// on show gets it: the handlers are dropped whenever the page changes.
+        /// </summary>
+        public event SerialDataReceivedEventHandler RedButtonClicked;
+
+        /// <summary>
+        /// Raised on the window's thread when the yellow hardware button is pressed. Only the
+        /// page on show gets it.
+        /// </summary>
+        public event SerialDataReceivedEventHandler YellowButtonClicked;
+
+        /// <summary>
+        /// Raised when the arm has found its index marks. Only the page on show gets it.
+        /// </summary>
+        public event EventHandler DeviceIndexed;
+
+        /// <summary>
+        /// Called by the arm when it has found its index marks.
+        /// </summary>
+        public void OnDeviceIndexed(EventArgs e)
+        {
+            EventHandler handler = DeviceIndexed;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+
         public static void OpenMenuPage()
         {
             GetInstance().ShowPage(delegate { return new MenuPage(); });
@@ -73,6 +120,60 @@ namespace IxleTec
         public static void OpenUploadPage()
         {
             GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// Shows the calibration page with the arm.
+        /// </summary>
+        public static void OpenCalibrationPage()
+        {
+            GetInstance().ShowPage(delegate { return new SubPageScribeCalibration(GetInstance().Device); });
+        }
+
+        public static void OpenPocketDoorMeasurePage(Job job, Door door)
+        {
+            OpenDeviceMeasurePage(job, door);
+        }
+
+        public static void OpenBarnDoorMeasurePage(Job job, Door door)
+        {
+            OpenDeviceMeasurePage(job, door);
+        }
+
+        public static void OpenClosetDoorMeasurePage(Job job, Door door)
+        {
+            OpenDeviceMeasurePage(job, door);
+        }
+
+        public static void OpenPrehungDoorMeasurePage(Job job, Door door)
+        {
+            OpenDeviceMeasurePage(job, door);
+        }
+
+        public static void OpenLegacyDeviceDoorMeasurePage(Job job, Door door)
+        {
+            OpenDeviceMeasurePage(job, door);
+        }
+
+        /// <summary>
+        /// Every system is measured with the arm on the same page; the door's template decides
+        /// which points it asks for.
+        /// </summary>
+        private static void OpenDeviceMeasurePage(Job job, Door door)
+        {
+            GetInstance().ShowPage(delegate { return new SubPageMeasureDoor(GetInstance().Device, job, door); });
+        }
+
+        /// <summary>
+        /// Shows the outline of the door just measured, then goes back to the job page.
+        /// </summary>
+        public static void OpenDoorResultsPage(Job job, Door door)
+        {
+            using (DoorPreviewDialog dialog = new DoorPreviewDialog(door.Measurements))
+            {
+                dialog.ShowDialog(GetInstance());
+            }
+            OpenJobPage(job);
         }
 
         /// <summary>
@@ -99,8 +200,13 @@ namespace IxleTec
                 return;
             }
 
+            RedButtonClicked = null;
+            YellowButtonClicked = null;
+            DeviceIndexed = null;
             Control oldPage = currentPage;
             currentPage = createPage();
+            calibrationMode = currentPage is SubPageScribeCalibration;
+            DeviceTimer.Enabled = calibrationMode || currentPage is SubPageMeasureDoor;
             currentPage.Location = new System.Drawing.Point(0, 0);
             PagePanel.Controls.Add(currentPage);
             if (oldPage != null)
@@ -110,8 +216,107 @@ namespace IxleTec
             }
         }
 
+        private PhidgetsInterop Device
+        {
+            get
+            {
+                if (device == null)
+                {
+                    device = new PhidgetsInterop();
+                }
+                return device;
+            }
+        }
+
+        /// <summary>
+        /// Reads the arm while a measure or calibration page shows.
+        /// </summary>
+        private void DeviceTimer_Tick(object sender, EventArgs e)
+        {
+            device.UpdateLocation();
+        }
+
+        /// <summary>
+        /// Starts reading the hardware buttons from the serial port named in the settings. Each
+        /// press sends one byte: 'Y' or 'y' for yellow, 'R' or 'r' for red; other bytes are
+        /// ignored. Without a port, or when it cannot be opened, the buttons stay off.
+        /// </summary>
+        private void OpenButtonPort()
+        {
+            string portName = ConfigSettings.BluetoothPort;
+            if (String.IsNullOrEmpty(portName))
+            {
+                return;
+            }
+
+            Stream stream;
+            try
+            {
+                SerialPort port = new SerialPort(portName);
+                port.Open();
+                stream = port.BaseStream;
+            }
+            catch (IOException)
+            {
+                // A pseudo-terminal (such as one made by socat) has no modem lines, so Mono's
+                // SerialPort cannot open it; it is read as a plain stream of bytes instead.
+                try
+                {
+                    stream = new FileStream(portName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+                }
+                catch (IOException)
+                {
+                    return;
+                }
+            }
+
+            Thread reader = new Thread(delegate () { ReadButtons(stream); });
+            reader.IsBackground = true;
+            reader.Start();
+        }
+
+        private void ReadButtons(Stream stream)
+        {
+            try
+            {
+                int data;
+                while ((data = stream.ReadByte()) != -1)
+                {
+                    byte pressed = (byte)data;
+                    BeginInvoke((MethodInvoker)delegate { OnButtonByte(pressed); });
+                }
+            }
+            catch (IOException)
+            {
+                // The port went away; the buttons stay off.
+            }
+        }
+
+        /// <summary>
+        /// Raises the event of the button that sent this byte.
+        /// </summary>
+        internal void OnButtonByte(byte data)
+        {
+            SerialDataReceivedEventHandler handler = null;
+            if (data == 'R' || data == 'r')
+            {
+                handler = RedButtonClicked;
+            }
+            else if (data == 'Y' || data == 'y')
+            {
+                handler = YellowButtonClicked;
+            }
+
+            // SerialDataReceivedEventArgs has no public constructor; the handlers do not read it.
+            if (handler != null)
+            {
+                handler(this, null);
+            }
+        }
+
         private void MainPage_Load(object sender, EventArgs e)
         {
+            OpenButtonPort();
             OpenMenuPage();
         }
     }

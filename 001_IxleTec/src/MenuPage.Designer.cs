@@ -21,6 +21,7 @@ namespace IxleTec
             this.AdjustButton = new System.Windows.Forms.Button();
             this.FlipButton = new System.Windows.Forms.Button();
             this.AboutButton = new System.Windows.Forms.Button();
+            this.CalibrateButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // headerControl1
@@ -101,10 +102,23 @@ namespace IxleTec
             this.AboutButton.UseVisualStyleBackColor = true;
             this.AboutButton.Click += new System.EventHandler(this.AboutButton_Click);
             // 
+            // CalibrateButton
+            // 
+            this.CalibrateButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.CalibrateButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold);
+            this.CalibrateButton.Location = new System.Drawing.Point(500, 520);
+            this.CalibrateButton.Name = "CalibrateButton";
+            this.CalibrateButton.Size = new System.Drawing.Size(280, 80);
+            this.CalibrateButton.TabIndex = 6;
+            this.CalibrateButton.Text = "Calibrate";
+            this.CalibrateButton.UseVisualStyleBackColor = true;
+            this.CalibrateButton.Click += new System.EventHandler(this.CalibrateButton_Click);
+            // 
             // MenuPage
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.CalibrateButton);
             this.Controls.Add(this.AboutButton);
             this.Controls.Add(this.FlipButton);
             this.Controls.Add(this.AdjustButton);
@@ -123,5 +137,6 @@ namespace IxleTec
         private System.Windows.Forms.Button AdjustButton;
         private System.Windows.Forms.Button FlipButton;
         private System.Windows.Forms.Button AboutButton;
+        private System.Windows.Forms.Button CalibrateButton;
     }
 }

@@ -39,6 +39,11 @@ namespace IxleTec
             }
         }
 
+        private void CalibrateButton_Click(object sender, EventArgs e)
+        {
+            MainPage.OpenCalibrationPage();
+        }
+
         private void AboutButton_Click(object sender, EventArgs e)
         {
             using (AboutBox aboutBox = new AboutBox())

@@ -1,0 +1,28 @@
+using System.Configuration;
+
+using IxleTec.Models;
+using IxleTec.Persistence;
+
+namespace IxleTec.Tests
+{
+    /// <summary>
+    /// Fills the local catalogue from the central database stand-in, as the program does, once
+    /// per test run.
+    /// </summary>
+    internal static class Catalogue
+    {
+        private static bool loaded = false;
+
+        public static void Load()
+        {
+            if (loaded)
+            {
+                return;
+            }
+            Configuration config = ConfigurationManager.OpenExeConfiguration(typeof(MainPage).Assembly.Location);
+            ConfigSettings.ConnectionString = config.AppSettings.Settings["ConnectionString"].Value;
+            DataLayer.GetInstance().UpdateLocalTables();
+            loaded = true;
+        }
+    }
+}
