@@ -114,7 +114,7 @@ namespace IxleTec
 						strikeY = this.measurements.GetStrikePoint(1).Y;
 					}
 					
-					if (this.measurements.GetHingePoint(0).X > 2)
+					if (this.measurements.GetStrikePoint(0).X > 2)
 					{
 						latchPointY = this.measurements.GetDoorPoint(4).Y;
 					}
@@ -323,7 +323,7 @@ namespace IxleTec
 
 			double topWidth = this.TopWidthAdjuster.Value;
 			MeasurePoint mp = this.measurements.GetDoorPoint(4);
-			MeasurePoint mpNew = new MeasurePoint(topWidth, mp.Y, mp.Z);
+			MeasurePoint mpNew = new MeasurePoint(this.measurements.GetDoorPoint(2).X + topWidth, mp.Y, mp.Z);
 			this.measurements.ReplaceDoorPoint(mpNew, 4);
 
 			double midWidth = this.MiddleWidthAdjuster.Value;
