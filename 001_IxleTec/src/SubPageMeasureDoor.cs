@@ -64,8 +64,10 @@ namespace IxleTec
             CurrentPoints().Add(new MeasurePoint(device.X, device.Y, device.Z));
             if (template.HighlightNextMeasureLocation())
             {
+                // A new measure is valid until the validation finds otherwise.
+                door.IsMeasureValid = true;
                 door.Measurements.CorrectMeasurePoints(device.SerialNumber);
-                IxleTec.Models.DoorRevalidater.Revalidate(door, this);
+                DoorRevalidater.Revalidate(door, this);
                 return;
             }
             UpdateLabels();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -26,7 +27,7 @@ namespace IxleTec.Tests
 
         private void AnswerOpenDialogs()
         {
-            foreach (Form form in Application.OpenForms)
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
                 if (!form.Modal || form.DialogResult != DialogResult.None)
                 {

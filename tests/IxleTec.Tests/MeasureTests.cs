@@ -28,12 +28,15 @@ namespace IxleTec.Tests
         {
             Job job = new Job();
             job.PoNumber = poNumber;
+            job.IsPrimary = true;
             Door door = new Door(job);
             door.OpeningNumber = "1";
             door.System = system;
             door.Swing = "Right";
             door.HingesPerDoor = 3;
             door.LocksetBoring = "Standard";
+            door.Family = "Interior Molded";
+            door.FamilyID = 1;
             door.StyleID = 1;
             door.CoreID = 1;
             door.Thickness = 1.375;
@@ -58,9 +61,22 @@ namespace IxleTec.Tests
             Arm.Pump(50);
         }
 
+        /// <summary>
+        /// Holds the arm on each point in turn and presses yellow.
+        /// </summary>
+        private static void Measure(double[,] points, int from, int to)
+        {
+            for (int i = from; i < to; i++)
+            {
+                MoveArmTo(points[i, 0], points[i, 1]);
+                Arm.Pump(250);
+                Press('Y');
+            }
+        }
+
         private static string PointLabel(SubPageMeasureDoor page)
         {
-            return StartTests.Descendants(page).OfType<Label>().Single(l => l.Name == "PointLabel").Text;
+            return Reach.Field<Label>(page, "PointLabel").Text;
         }
 
         [Fact]
@@ -73,49 +89,89 @@ namespace IxleTec.Tests
 
             // Door points up the left jamb, across the head and down the right jamb; hinge
             // points top to bottom on the left jamb; the latch on the right.
+            // The opening of a 30" x 80" door: 30.1875" wide (3/16" side reveals) and 80.75" high
+            // (1/8" at the head, 5/8" at the floor). Door points go up the left jamb, across the
+            // head and down the right jamb; hinge points top to bottom on the left jamb, each
+            // hinge's upper then lower edge; the latch on the right jamb.
             double[,] points =
             {
-                { 0.0985, 0.0985 }, { 0.0985, 40 }, { 0.0985, 79.9015 }, { 15, 79.9015 },
-                { 29.9015, 79.9015 }, { 29.9015, 40 }, { 29.9015, 0.0985 },
-                { 0.0985, 73 }, { 0.0985, 69.5 }, { 0.0985, 41.75 }, { 0.0985, 38.25 },
-                { 0.0985, 14.5 }, { 0.0985, 11 }, { 29.9015, 36 },
+                { 0.0985, 0.0985 }, { 0.0985, 40 }, { 0.0985, 80.6515 }, { 15, 80.6515 },
+                { 30.089, 80.6515 }, { 30.089, 40 }, { 30.089, 0.0985 },
+                { 0.0985, 73.75 }, { 0.0985, 70.25 }, { 0.0985, 42.5 }, { 0.0985, 39 },
+                { 0.0985, 15.25 }, { 0.0985, 11.75 }, { 30.089, 36 },
             };
 
             using (Dialogs dialogs = new Dialogs(new Dictionary<string, DialogResult>()))
             {
-                for (int i = 0; i < points.GetLength(0); i++)
+                try
                 {
-                    MoveArmTo(points[i, 0], points[i, 1]);
-                    Arm.Pump(250);
-                    Press('Y');
-                    if (i == 2)
-                    {
-                        Assert.Equal("Door point 4 of 7", PointLabel(page));
-                        Press('R');
-                        Assert.Equal("Door point 3 of 7", PointLabel(page));
-                        Assert.Equal(2, door.Measurements.DoorPointCount);
-                        Press('Y');
-                    }
-                    if (i == 7)
-                    {
-                        Assert.Equal("Hinge point 2 of 6", PointLabel(page));
-                    }
+                Measure(points, 0, 3);
+                Assert.Equal("Door point 4 of 7", PointLabel(page));
+                Press('R');
+                Assert.Equal("Door point 3 of 7", PointLabel(page));
+                Assert.Equal(2, door.Measurements.DoorPointCount);
+                Measure(points, 2, 8);
+                Assert.Equal("Hinge point 2 of 6", PointLabel(page));
+                Measure(points, 8, points.GetLength(0));
+                }
+                finally
+                {
+                    Console.WriteLine(string.Join("\n", dialogs.Seen));
+                    MainPage.OpenMenuPage();
                 }
                 Assert.Contains(dialogs.Seen, s => s.StartsWith("Preview"));
             }
 
             Assert.True(page.IsDisposed);
-            Assert.True(door.IsMeasured);
-            Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, "90001.xml"));
+            Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName));
+            Assert.True(((Door)saved.Doors[0]).IsMeasured);
+            Assert.True(((Door)saved.Doors[0]).IsMeasureValid);
             DoorMeasurements measured = ((Door)saved.Doors[0]).Measurements;
-            double[,] expected = { { 0, 0 }, { 0, 39.9015 }, { 0, 80 }, { 15, 80 }, { 30, 80 }, { 30, 39.9015 }, { 30, 0 } };
+            double[,] expected = { { 0, 0 }, { 0, 40 }, { 0, 80.75 }, { 15, 80.75 }, { 30.1875, 80.75 }, { 30.1875, 40 }, { 30.1875, 0 } };
             for (int i = 0; i < 7; i++)
             {
-                Assert.Equal(expected[i, 0], measured.GetDoorPoint(i).X, 2);
-                Assert.Equal(expected[i, 1], measured.GetDoorPoint(i).Y, 2);
+                Assert.Equal(expected[i, 0], measured.GetDoorPoint(i).X, 0.02);
+                Assert.Equal(expected[i, 1], measured.GetDoorPoint(i).Y, 0.02);
             }
             Assert.Equal(6, measured.HingePointCount);
             Assert.Equal(1, measured.StrikePointCount);
+        }
+
+        [Fact]
+        public void ATooNarrowBifoldGetsTheCodesErrorAndIsMeasuredAgain()
+        {
+            Job job = CreateJob("90002", "Sgl Bifold Std");
+            Door door = (Door)job.Doors[0];
+            door.SlabWidth = 20;
+            door.SlabLength = 80;
+            door.ClosetDoorHeight = 80;
+            SubPageMeasureDoor page = OpenMeasurePage(job);
+            double[,] points =
+            {
+                { 0.0985, 0.0985 }, { 0.0985, 40 }, { 0.0985, 80.6515 }, { 10, 80.6515 },
+                { 19.9015, 80.6515 }, { 19.9015, 40 }, { 19.9015, 0.0985 },
+            };
+
+            SubPageMeasureDoor again;
+            using (Dialogs dialogs = new Dialogs(new Dictionary<string, DialogResult>()))
+            {
+                try
+                {
+                    Measure(points, 0, points.GetLength(0));
+                    again = StartTests.Descendants(MainPage.GetInstance()).OfType<SubPageMeasureDoor>().Single();
+                }
+                finally
+                {
+                    MainPage.OpenMenuPage();
+                }
+                Assert.Equal(new[] { "Measurement Issues: The smallest available opening width for a single bi-fold is 23\". The door will need to be changed or remeasured." }, dialogs.Seen);
+            }
+
+            Assert.NotSame(page, again);
+            Assert.Equal("Door point 1 of 7", PointLabel(again));
+            Assert.Equal(0, door.Measurements.DoorPointCount);
+            Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName));
+            Assert.False(((Door)saved.Doors[0]).IsMeasureValid);
         }
     }
 }

@@ -39,11 +39,11 @@ namespace IxleTec.Models
 			strikePoints = new ArrayList();
 			encoderPoints = new ArrayList();
 
-			// Points into the roaming application-data folder; this constructor does not create
-			// the subfolder.
+			// The program's own folder under the roaming application-data folder, which
+			// ConfigSettings creates.
 			string folder = System.Environment.GetFolderPath( System.Environment.SpecialFolder.ApplicationData );
-			debugFilePath = folder + "\\Example Works\\HomePad\\debug.txt";
-			encoderFilePath = folder + "\\Example Works\\HomePad\\encoderVals.txt";
+			debugFilePath = folder + ConfigSettings.APPDATA_DIR + "\\debug.txt";
+			encoderFilePath = folder + ConfigSettings.APPDATA_DIR + "\\encoderVals.txt";
 		}
 
 		#endregion Constructors 
@@ -439,8 +439,9 @@ namespace IxleTec.Models
 			{
 				MeasurePoint currentPoint = (MeasurePoint)doorPoints[i];
 
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
-				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( currentPoint.X * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( x * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Y = System.Math.Round( currentPoint.Y, 4 );
@@ -448,8 +449,9 @@ namespace IxleTec.Models
 
 			foreach( MeasurePoint currentPoint in hingePoints )
 			{
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
-				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( currentPoint.X * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( x * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Y = System.Math.Round( currentPoint.Y, 4 );
@@ -457,8 +459,9 @@ namespace IxleTec.Models
 
 			foreach( MeasurePoint currentPoint in strikePoints )
 			{
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
-				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( currentPoint.X * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( fromYaw * Math.PI/180.0 )) - ( currentPoint.Y * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
+				currentPoint.Y = ( (currentPoint.Y * System.Math.Cos( fromYaw * Math.PI/180.0 )) + ( x * Math.Sin( fromYaw * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Y = System.Math.Round( currentPoint.Y, 4 );
