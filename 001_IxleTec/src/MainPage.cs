@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using IxleTec.Models;
 using IxleTec.Persistence;
+using IxleTec.UserControls;
 
 namespace IxleTec
 {
@@ -73,6 +74,60 @@ namespace IxleTec
         public static void OpenUploadPage()
         {
             GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// Shows the page where the door's options are set before measuring: the single-swing page,
+        /// the double-swing page, or for every other system SubPageSpecifyDoor with the panel of
+        /// that system.
+        /// </summary>
+        public static void OpenSpecifyDoorPage(Job job, Door door)
+        {
+            GetInstance().ShowPage(delegate
+            {
+                if (door.System == "Single Swing")
+                {
+                    return SpecifySingleSwingPageFactory.Create(job, door);
+                }
+                if (door.System == "Double Swing")
+                {
+                    return SpecifyDoubleSwingPageFactory.Create(job, door);
+                }
+                return new SubPageSpecifyDoor(job, door);
+            });
+        }
+
+        // PLACEHOLDER until the measure page lands: the five measure routes of a specified door
+        // save the job and go back to the job page.
+        public static void OpenPocketDoorMeasurePage(Job job, Door door)
+        {
+            OpenMeasurePagePlaceholder(job);
+        }
+
+        public static void OpenBarnDoorMeasurePage(Job job, Door door)
+        {
+            OpenMeasurePagePlaceholder(job);
+        }
+
+        public static void OpenClosetDoorMeasurePage(Job job, Door door)
+        {
+            OpenMeasurePagePlaceholder(job);
+        }
+
+        public static void OpenPrehungDoorMeasurePage(Job job, Door door)
+        {
+            OpenMeasurePagePlaceholder(job);
+        }
+
+        public static void OpenLegacyDeviceDoorMeasurePage(Job job, Door door)
+        {
+            OpenMeasurePagePlaceholder(job);
+        }
+
+        private static void OpenMeasurePagePlaceholder(Job job)
+        {
+            SaveJob(job);
+            OpenJobPage(job);
         }
 
         /// <summary>

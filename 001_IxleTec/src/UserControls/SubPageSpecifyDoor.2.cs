@@ -474,7 +474,7 @@ namespace IxleTec.UserControls
         /// not the controls, so a choice counts only once a change handler has written it to the
         /// door.
         /// </summary>
-        protected string ValidatePanelData()
+        protected virtual string ValidatePanelData()
         {
             string message = "";
 
