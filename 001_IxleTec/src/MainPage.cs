@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using IxleTec.Models;
 using IxleTec.Persistence;
+using IxleTec.UserControls;
 
 namespace IxleTec
 {
@@ -120,6 +121,27 @@ namespace IxleTec
         public static void OpenUploadPage()
         {
             GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// Shows the page where the door's options are set before measuring: the single-swing page,
+        /// the double-swing page, or for every other system SubPageSpecifyDoor with the panel of
+        /// that system.
+        /// </summary>
+        public static void OpenSpecifyDoorPage(Job job, Door door)
+        {
+            GetInstance().ShowPage(delegate
+            {
+                if (door.System == "Single Swing")
+                {
+                    return SpecifySingleSwingPageFactory.Create(job, door);
+                }
+                if (door.System == "Double Swing")
+                {
+                    return SpecifyDoubleSwingPageFactory.Create(job, door);
+                }
+                return new SubPageSpecifyDoor(job, door);
+            });
         }
 
         /// <summary>
