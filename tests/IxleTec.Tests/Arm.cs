@@ -41,6 +41,15 @@ namespace IxleTec.Tests
             Environment.SetEnvironmentVariable("PHIDGETS_ENCODER_FILE", CountsFile);
         }
 
+        /// <summary>
+        /// Makes the program's arm, which the page was given, read the coefficients again: another
+        /// test may have opened it before Setup wrote them.
+        /// </summary>
+        public static void UseCoefficients(Control page)
+        {
+            Reach.Field<PhidgetsInterop>(page, "device").InitializeCoefficients();
+        }
+
         public static void Rest()
         {
             Write(8192, 0, 0);

@@ -63,6 +63,7 @@ namespace IxleTec.Tests
             Assert.True(MainPage.CalibrationMode);
             try
             {
+                Arm.UseCoefficients(page);
                 Arm.Pump(600);
                 Reach.Click(page, "IndexRangeButton");
 
@@ -100,6 +101,7 @@ namespace IxleTec.Tests
             finally
             {
                 Reach.Click(Reach.Field<HeaderControl>(page, "headerControl1"), "BackButton");
+                Arm.Rest();
             }
             Assert.Single(StartTests.Descendants(mainPage).OfType<MenuPage>());
             Assert.False(MainPage.CalibrationMode);

@@ -51,8 +51,10 @@ namespace IxleTec.Tests
             MainPage mainPage = MainPage.GetInstance();
             mainPage.Show();
             MainPage.OpenLegacyDeviceDoorMeasurePage(job, (Door)job.Doors[0]);
+            SubPageMeasureDoor page = StartTests.Descendants(mainPage).OfType<SubPageMeasureDoor>().Single();
+            Arm.UseCoefficients(page);
             Arm.Pump(800);
-            return StartTests.Descendants(mainPage).OfType<SubPageMeasureDoor>().Single();
+            return page;
         }
 
         private static void Press(char button)
@@ -116,8 +118,8 @@ namespace IxleTec.Tests
                 }
                 finally
                 {
-                    Console.WriteLine(string.Join("\n", dialogs.Seen));
                     MainPage.OpenMenuPage();
+                    Arm.Rest();
                 }
                 Assert.Contains(dialogs.Seen, s => s.StartsWith("Preview"));
             }
@@ -163,6 +165,7 @@ namespace IxleTec.Tests
                 finally
                 {
                     MainPage.OpenMenuPage();
+                    Arm.Rest();
                 }
                 Assert.Equal(new[] { "Measurement Issues: The smallest available opening width for a single bi-fold is 23\". The door will need to be changed or remeasured." }, dialogs.Seen);
             }

@@ -1,10 +1,19 @@
+using System;
 using System.IO;
 using Xunit;
 
 namespace IxleTec.Tests
 {
-    public class PhidgetsInteropTests
+    public class PhidgetsInteropTests : IDisposable
     {
+        /// <summary>
+        /// Leaves the arm at rest, where the program's own arm expects to find its index.
+        /// </summary>
+        public void Dispose()
+        {
+            Arm.Rest();
+        }
+
         /// <summary>
         /// The worked example of devices.md A1: indexed at yaw 1000 and pitch 8192 counts, then
         /// the cord pulled out 30 inches.
