@@ -225,10 +225,12 @@ namespace IxleTec
 			measuring = false;
 			CalibrateTimer.Enabled = false;
 
-            if (currentPoint >= maxPoints) // Only write to the file when all points are complete
+            if (currentPoint > maxPoints) // Only write to the file when all points are complete
             {
                 WriteDataToFile();  // More gobal write to file
             }
+            // Only the Top 90 walk expects Z off the frame's plane.
+            currentZ = 0;
 
             UpdateButtonLabels();
 			UpdateLabels();
@@ -769,7 +771,8 @@ namespace IxleTec
                 }
                 else if (measureType == "BottomLeftSide" || measureType == "BottomRightSide")
                 { 
-                    // The bottom lines are not stepped back
+                    // Both bottom walks step X down by .5, so stepping back adds it again.
+                    currentX = Math.Round(currentX + bottomLineIncrement, 4);
                 }
                 else
                 {
@@ -931,8 +934,7 @@ namespace IxleTec
             {
                 measureType = "Top90";
                 secondCountdown = 5;
-                // Only this start assigns currentZ, so runs started after it keep 7.872 as the
-                // expected Z.
+                // Only this start assigns a non-zero currentZ; StopMeasuring sets it back to 0.
                 currentZ = 7.872; // (78-72)/6.25 + sqr(2)
                 StartMeasuring();
             }

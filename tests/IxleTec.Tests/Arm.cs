@@ -22,6 +22,9 @@ namespace IxleTec.Tests
         /// </summary>
         public const int IndexedRange = 8609;
 
+        private static int writtenYaw;
+        private static int writtenRange;
+
         public static readonly string CountsFile = Path.Combine(Path.GetTempPath(), "ixletec-arm-" + Guid.NewGuid().ToString("N") + ".txt");
 
         public static string HomePadFolder
@@ -60,6 +63,8 @@ namespace IxleTec.Tests
         /// </summary>
         public static void Write(int pitchCounts, int yawCounts, int rangeCounts)
         {
+            writtenYaw = yawCounts;
+            writtenRange = rangeCounts;
             File.WriteAllText(CountsFile, "serial 80123\n"
                 + (PitchIndex + pitchCounts) + " " + PitchIndex + "\n"
                 + (YawIndex + yawCounts) + " " + YawIndex + "\n"
@@ -78,6 +83,20 @@ namespace IxleTec.Tests
             double kValue = Math.Round(pitch / 360 * 2 * Math.PI * 375.724, 4);
             int rangeCounts = (int)Math.Round(length / 0.00043649 + kValue);
             Write(pitchCounts, yawCounts, rangeCounts - IndexedRange);
+        }
+
+        /// <summary>
+        /// Lets the window handle its messages until the program's arm, which the page was given,
+        /// has read the counts last written (at most 5 seconds).
+        /// </summary>
+        public static void WaitUntilRead(Control page)
+        {
+            PhidgetsInterop device = Reach.Field<PhidgetsInterop>(page, "device");
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while ((device.YawCounts != writtenYaw || device.LengthCounts != writtenRange + IndexedRange) && DateTime.Now < end)
+            {
+                Pump(10);
+            }
         }
 
         /// <summary>

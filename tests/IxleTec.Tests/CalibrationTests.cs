@@ -28,12 +28,12 @@ namespace IxleTec.Tests
         /// Captures points from..to with yellow, each with its own counts: yaw 10·n,
         /// pitch 8192 + n and 100·n more cord for point n.
         /// </summary>
-        private static void Capture(int from, int to)
+        private static void Capture(SubPageScribeCalibration page, int from, int to)
         {
             for (int n = from; n <= to; n++)
             {
                 Arm.Write(8192 + n, 10 * n, 100 * n);
-                Arm.Pump(120);
+                Arm.WaitUntilRead(page);
                 Press('Y');
             }
         }
@@ -66,14 +66,15 @@ namespace IxleTec.Tests
                 Arm.UseCoefficients(page);
                 Arm.Pump(600);
                 Reach.Click(page, "IndexRangeButton");
+                Arm.WaitUntilRead(page);
 
                 // The left side, with red stepping back from point 4 to point 3, which is then
                 // captured again.
                 Start(page, "CalibrateLeftSideButton");
-                Capture(1, 3);
+                Capture(page, 1, 3);
                 Press('R');
                 Assert.Equal("Waiting to calibrate point 3 of 81", Reach.Field<Label>(page, "StatusLabel").Text);
-                Capture(3, 81);
+                Capture(page, 3, 81);
 
                 string[][] left = ReadRows("leftside.csv");
                 Assert.Equal(81, left.Length);
@@ -88,7 +89,7 @@ namespace IxleTec.Tests
                 }
 
                 Start(page, "CalibrateTopButton");
-                Capture(1, 27);
+                Capture(page, 1, 27);
                 string[][] top = ReadRows("top.csv");
                 Assert.Equal(27, top.Length);
                 for (int n = 1; n <= 27; n++)
@@ -105,6 +106,55 @@ namespace IxleTec.Tests
             }
             Assert.Single(StartTests.Descendants(mainPage).OfType<MenuPage>());
             Assert.False(MainPage.CalibrationMode);
+        }
+
+        /// <summary>
+        /// A walk stopped at its last point writes nothing; Back Up on a bottom walk steps X back;
+        /// after a Top 90 walk the others expect Z 0 again.
+        /// </summary>
+        [Fact]
+        public void StopAndBackUpKeepTheBottomWalkRight()
+        {
+            Arm.Setup();
+            string file = Path.Combine(Arm.HomePadFolder, "bottomleftside.csv");
+            File.Delete(file);
+            MainPage mainPage = MainPage.GetInstance();
+            mainPage.Show();
+            MainPage.OpenCalibrationPage();
+            SubPageScribeCalibration page = StartTests.Descendants(mainPage).OfType<SubPageScribeCalibration>().Single();
+            try
+            {
+                Arm.UseCoefficients(page);
+                Arm.Pump(600);
+                Reach.Click(page, "IndexRangeButton");
+                Arm.WaitUntilRead(page);
+
+                Start(page, "CalibrateTop90Button");
+                Capture(page, 1, 1);
+                Reach.Click(page, "StopButton");
+
+                Start(page, "CalibrateBottomLeftSideButton");
+                Capture(page, 1, 8);
+                Reach.Click(page, "StopButton");
+                Assert.False(File.Exists(file));
+
+                Start(page, "CalibrateBottomLeftSideButton");
+                Capture(page, 1, 3);
+                Reach.Click(page, "BackupButton");
+                Capture(page, 3, 9);
+                string[][] rows = ReadRows("bottomleftside.csv");
+                Assert.Equal(9, rows.Length);
+                for (int n = 1; n <= 9; n++)
+                {
+                    Assert.Equal(-8.925 - 0.5 * (n - 1), Number(rows[n - 1][3]));
+                    Assert.Equal(0, Number(rows[n - 1][5]));
+                }
+            }
+            finally
+            {
+                MainPage.OpenMenuPage();
+                Arm.Rest();
+            }
         }
     }
 }

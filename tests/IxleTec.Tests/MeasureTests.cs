@@ -53,6 +53,8 @@ namespace IxleTec.Tests
             MainPage.OpenLegacyDeviceDoorMeasurePage(job, (Door)job.Doors[0]);
             SubPageMeasureDoor page = StartTests.Descendants(mainPage).OfType<SubPageMeasureDoor>().Single();
             Arm.UseCoefficients(page);
+            // Indexed at rest, then held there while the program settles the cord's length.
+            Arm.WaitUntilRead(page);
             Arm.Pump(800);
             return page;
         }
@@ -66,12 +68,12 @@ namespace IxleTec.Tests
         /// <summary>
         /// Holds the arm on each point in turn and presses yellow.
         /// </summary>
-        private static void Measure(double[,] points, int from, int to)
+        private static void Measure(SubPageMeasureDoor page, double[,] points, int from, int to)
         {
             for (int i = from; i < to; i++)
             {
                 MoveArmTo(points[i, 0], points[i, 1]);
-                Arm.Pump(250);
+                Arm.WaitUntilRead(page);
                 Press('Y');
             }
         }
@@ -107,14 +109,14 @@ namespace IxleTec.Tests
             {
                 try
                 {
-                Measure(points, 0, 3);
+                Measure(page, points, 0, 3);
                 Assert.Equal("Door point 4 of 7", PointLabel(page));
                 Press('R');
                 Assert.Equal("Door point 3 of 7", PointLabel(page));
                 Assert.Equal(2, door.Measurements.DoorPointCount);
-                Measure(points, 2, 8);
+                Measure(page, points, 2, 8);
                 Assert.Equal("Hinge point 2 of 6", PointLabel(page));
-                Measure(points, 8, points.GetLength(0));
+                Measure(page, points, 8, points.GetLength(0));
                 }
                 finally
                 {
@@ -159,7 +161,7 @@ namespace IxleTec.Tests
             {
                 try
                 {
-                    Measure(points, 0, points.GetLength(0));
+                    Measure(page, points, 0, points.GetLength(0));
                     again = StartTests.Descendants(MainPage.GetInstance()).OfType<SubPageMeasureDoor>().Single();
                 }
                 finally
