@@ -34,9 +34,17 @@ namespace IxleTec.Models
 			this.dealerId = (int)ConfigSettings.DealerID;
 			this.measurerName = ConfigSettings.MeasurerName;
 			this.currentVersion = ConfigSettings.CurrentVersion;
-			// This WMI query runs on every construction and can throw if WMI cannot answer.
-			System.Management.ManagementObject managementObject = new System.Management.ManagementObject("Win32_OperatingSystem=@");
-			this.windowsSerial = (string)managementObject["SerialNumber"];
+			// This WMI query runs on every construction. Where WMI cannot answer (Mono has no
+			// WMI), the serial is left empty so that the log is still written.
+			try
+			{
+				System.Management.ManagementObject managementObject = new System.Management.ManagementObject("Win32_OperatingSystem=@");
+				this.windowsSerial = (string)managementObject["SerialNumber"];
+			}
+			catch (Exception)
+			{
+				this.windowsSerial = "";
+			}
 		}
 
 		public string TimeStamp
