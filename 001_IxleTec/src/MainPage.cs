@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 using IxleTec.Models;
@@ -22,6 +23,11 @@ namespace IxleTec
         /// The page on show.
         /// </summary>
         private Control currentPage = null;
+
+        /// <summary>
+        /// Signs in and updates the catalogue at start, off the window's thread.
+        /// </summary>
+        private Thread startThread = null;
 
         private MainPage()
         {
@@ -113,6 +119,73 @@ namespace IxleTec
         private void MainPage_Load(object sender, EventArgs e)
         {
             OpenMenuPage();
+
+            // A user name saved in settings.xml signs in at once; without one the sign-in window
+            // asks for it, and the start goes on when it has found the user.
+            if (string.IsNullOrEmpty(ConfigSettings.UserName))
+            {
+                OAuthBrowser browser = new OAuthBrowser();
+                browser.FormClosed += delegate
+                {
+                    if (ConfigSettings.JambScanUser != null)
+                    {
+                        StartInBackground();
+                    }
+                };
+                browser.Show(this);
+            }
+            else
+            {
+                StartInBackground();
+            }
+        }
+
+        private void StartInBackground()
+        {
+            startThread = new Thread(Start);
+            startThread.IsBackground = true;
+            startThread.Start();
+        }
+
+        /// <summary>
+        /// With a connection: signs the saved user in, brings the local catalogue up to date,
+        /// sends the saved logs and counts the online jobs not yet on this tablet. Without one the
+        /// user saved in settings.xml is used as is.
+        /// </summary>
+        private void Start()
+        {
+            DataLayer dataLayer = DataLayer.GetInstance();
+            try
+            {
+                if (!Utilities.isConnectionAvailable())
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUserFromConfigSettings();
+                    return;
+                }
+
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUser(ConfigSettings.UserName);
+                }
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    return;
+                }
+
+                if (!dataLayer.IsLocalDbCurrent(ConfigSettings.CurrentVersion))
+                {
+                    dataLayer.UpdateLocalDatabase();
+                }
+                dataLayer.UpdateLocalTables();
+                dataLayer.PushLogsToHomeSource();
+
+                jobsToDownload = dataLayer.NumberOfDownloadJobsToSync;
+                askForDownloadSync = jobsToDownload > 0;
+            }
+            catch (Exception ex)
+            {
+                dataLayer.SaveLogItem(new LogItem("Error at start: " + ex.ToString()));
+            }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace IxleTec.Models
         public static bool isConnectionAvailable()
         {
             bool isConnection = false;
-            string[] hosts = new String[] { "www.google.com", "www.microsoft.com", "8.8.8.8", "8.8.4.4" };
+            string[] hosts = (System.Configuration.ConfigurationManager.AppSettings["ConnectionCheckHosts"] ?? "www.google.com,www.microsoft.com,8.8.8.8,8.8.4.4").Split(',');
 
             // Each ping waits at most 10 milliseconds. Any exception, such as from a host name
             // that cannot be resolved, is caught and reported as false.
