@@ -1090,12 +1090,12 @@ namespace IxleTec.Persistence
                             storeId,
                             userId,
                             dealerId,
+                            logsReader.GetValue(15), // timestamp, the local table's last column
                             measurerName,
                             currentVersion,
                             windowsSerial,
                             jobNumber,
                             doorNumber,
-                            callType,
                             message,
                             xml,
                             publicIp,
