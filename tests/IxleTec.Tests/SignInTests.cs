@@ -87,11 +87,13 @@ namespace IxleTec.Tests
             item.Longitude = "-121.49";
             item.Latitude = "38.58";
 
-            DataLayer.GetInstance().SaveLogItem(item);
-            DataLayer.GetInstance().PushLogsToHomeSource();
-
             using (OdbcConnection connection = SignedInStart.OpenCentralDatabase())
             {
+                long lastId = Convert.ToInt64(new OdbcCommand("SELECT COALESCE(MAX(id), 0) FROM homepad_logs", connection).ExecuteScalar());
+
+                DataLayer.GetInstance().SaveLogItem(item);
+                DataLayer.GetInstance().PushLogsToHomeSource();
+
                 OdbcCommand select = new OdbcCommand("SELECT store_id, user_id, dealer_id, `timestamp`, measurer_name, current_version, windows_serial, job_number, door_number, xml, public_ip, longitude, latitude FROM homepad_logs WHERE message = ?", connection);
                 select.Parameters.Add(new OdbcParameter("message", item.LogMessage));
                 ArrayList rows = new ArrayList();
@@ -104,8 +106,9 @@ namespace IxleTec.Tests
                         rows.Add(row);
                     }
                 }
-                OdbcCommand delete = new OdbcCommand("DELETE FROM homepad_logs WHERE message = ?", connection);
-                delete.Parameters.Add(new OdbcParameter("message", item.LogMessage));
+                // The rows this test sent go again.
+                OdbcCommand delete = new OdbcCommand("DELETE FROM homepad_logs WHERE id > ?", connection);
+                delete.Parameters.Add(new OdbcParameter("id", lastId));
                 delete.ExecuteNonQuery();
 
                 object[] pushed = (object[])Assert.Single(rows);
