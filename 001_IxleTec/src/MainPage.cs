@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using IxleTec.Models;
 using IxleTec.Persistence;
+using IxleTec.UserControls.LaserMeasure;
 
 namespace IxleTec
 {
@@ -73,6 +74,33 @@ namespace IxleTec
         public static void OpenUploadPage()
         {
             GetInstance().ShowPage(delegate { return new SubPageUpload(); });
+        }
+
+        /// <summary>
+        /// With the disto measure method in settings, opens the Leica laser page for a single or
+        /// double swing door and returns true. Otherwise opens nothing and returns false, and the
+        /// caller opens the arm's page.
+        /// </summary>
+        public static bool OpenLaserMeasurePage(Job job, Door door)
+        {
+            if (ConfigSettings.MeasureInputMethod != ConfigSettings.MEASURE_MTHD_DISTO)
+            {
+                return false;
+            }
+            DoorSystemType type = new DoorSystem(door.System).Type;
+            if (type == DoorSystemType.SingleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureSingleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else if (type == DoorSystemType.DoubleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureDoubleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else
+            {
+                return false;
+            }
+            return true;
         }
 
         /// <summary>

@@ -23,5 +23,10 @@ namespace IxleTec.Models
 		{
 			hingeUserMeasures.Add(hingeUserMeasure);
 		}
+
+		public void ClearHingeUserMeasures()
+		{
+			hingeUserMeasures.Clear();
+		}
 	}
 }

@@ -29,6 +29,12 @@ namespace IxleTec.UserControls.LaserMeasure
 
         public Door Door { get { return door; } }
 
+        /// <summary>
+        /// The hardware offsets the measure set places the hinges and strikes by; the page fills
+        /// them in from what the measurer types.
+        /// </summary>
+        public HardwareUserMeasures UserMeasures { get { return userMeasures; } }
+
         public string CustomerName { get { return CustomerNameFormatter.Format(job); } }
 
         public string DoorNumber { get { return DoorNumberFormatter.Format(job, door); } }

@@ -25,6 +25,10 @@ namespace IxleTec.Models.LeicaDisto.Csv {
             {
                 leicaDoor = CsvSingleSwingFactory.Create(door, csv);
             }
+            if (leicaDoor == null)
+            {
+                throw new Exception("There is no Leica CSV layout for this door's swing, lockset boring and hinge count.");
+            }
 
             // The factories run first, so when parsing throws, the door keeps its previous
             // Measurements and IsMeasured. Past this point, earlier measurements are replaced, not
