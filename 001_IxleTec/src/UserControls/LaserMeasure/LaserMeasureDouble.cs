@@ -176,13 +176,26 @@ namespace IxleTec.UserControls.LaserMeasure
         /// </summary>
         internal void ImportCsv(string csv)
         {
+            string problem = null;
             try
             {
                 LeicaCsvImporter.Import(controller.Door, csv);
             }
+            catch (LeicaDoorInvalidException)
+            {
+                problem = "The export does not hold the number of points this door takes.";
+            }
+            catch (LeicaPointsMissingException)
+            {
+                problem = "The export holds no points.";
+            }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, "Import CSV", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                problem = ex.Message;
+            }
+            if (problem != null)
+            {
+                MessageBox.Show(this, problem, "Import CSV", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             CompleteMeasure();
