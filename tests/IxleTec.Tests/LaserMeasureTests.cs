@@ -74,10 +74,9 @@ namespace IxleTec.Tests
             {
                 textBoxes[i].Text = offsets[i];
             }
-            Button measureButton = StartTests.Descendants(page).OfType<Button>().Single(b => b.Name == "MeasureButton");
             for (int i = 0; i < 9; i++)
             {
-                measureButton.PerformClick();
+                Reach.Click(page, "MeasureButton");
             }
         }
 
