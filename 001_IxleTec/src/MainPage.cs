@@ -1,9 +1,11 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 using IxleTec.Models;
 using IxleTec.Persistence;
 using IxleTec.UserControls;
+using IxleTec.UserControls.LaserMeasure;
 
 namespace IxleTec
 {
@@ -23,6 +25,11 @@ namespace IxleTec
         /// The page on show.
         /// </summary>
         private Control currentPage = null;
+
+        /// <summary>
+        /// Signs in and updates the catalogue at start, off the window's thread.
+        /// </summary>
+        private Thread startThread = null;
 
         private MainPage()
         {
@@ -131,6 +138,33 @@ namespace IxleTec
         }
 
         /// <summary>
+        /// With the disto measure method in settings, opens the Leica laser page for a single or
+        /// double swing door and returns true. Otherwise opens nothing and returns false, and the
+        /// caller opens the arm's page.
+        /// </summary>
+        public static bool OpenLaserMeasurePage(Job job, Door door)
+        {
+            if (ConfigSettings.MeasureInputMethod != ConfigSettings.MEASURE_MTHD_DISTO)
+            {
+                return false;
+            }
+            DoorSystemType type = new DoorSystem(door.System).Type;
+            if (type == DoorSystemType.SingleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureSingleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else if (type == DoorSystemType.DoubleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureDoubleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Saves the job to its files. Pages may call this from a worker thread; one save runs at
         /// a time.
         /// </summary>
@@ -168,6 +202,73 @@ namespace IxleTec
         private void MainPage_Load(object sender, EventArgs e)
         {
             OpenMenuPage();
+
+            // A user name saved in settings.xml signs in at once; without one the sign-in window
+            // asks for it, and the start goes on when it has found the user.
+            if (string.IsNullOrEmpty(ConfigSettings.UserName))
+            {
+                OAuthBrowser browser = new OAuthBrowser();
+                browser.FormClosed += delegate
+                {
+                    if (ConfigSettings.JambScanUser != null)
+                    {
+                        StartInBackground();
+                    }
+                };
+                browser.Show(this);
+            }
+            else
+            {
+                StartInBackground();
+            }
+        }
+
+        private void StartInBackground()
+        {
+            startThread = new Thread(Start);
+            startThread.IsBackground = true;
+            startThread.Start();
+        }
+
+        /// <summary>
+        /// With a connection: signs the saved user in, brings the local catalogue up to date,
+        /// sends the saved logs and counts the online jobs not yet on this tablet. Without one the
+        /// user saved in settings.xml is used as is.
+        /// </summary>
+        private void Start()
+        {
+            DataLayer dataLayer = DataLayer.GetInstance();
+            try
+            {
+                if (!Utilities.isConnectionAvailable())
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUserFromConfigSettings();
+                    return;
+                }
+
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUser(ConfigSettings.UserName);
+                }
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    return;
+                }
+
+                if (!dataLayer.IsLocalDbCurrent(ConfigSettings.CurrentVersion))
+                {
+                    dataLayer.UpdateLocalDatabase();
+                }
+                dataLayer.UpdateLocalTables();
+                dataLayer.PushLogsToHomeSource();
+
+                jobsToDownload = dataLayer.NumberOfDownloadJobsToSync;
+                askForDownloadSync = jobsToDownload > 0;
+            }
+            catch (Exception ex)
+            {
+                dataLayer.SaveLogItem(new LogItem("Error at start: " + ex.ToString()));
+            }
         }
     }
 }
