@@ -162,7 +162,9 @@ namespace IxleTec.Persistence
 			}
 
 			if (System.IO.Directory.Exists(Models.ConfigSettings.SignaturesPath)) {
-				signature.Save(Models.ConfigSettings.SignaturesPath + @"\" + job.SignatureFileName, System.Drawing.Imaging.ImageFormat.Png);
+				using (System.IO.Stream stream = System.IO.File.Create(Models.ConfigSettings.SignaturesPath + @"\" + job.SignatureFileName)) {
+					signature.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+				}
 			}
 		}
 
