@@ -76,6 +76,14 @@ namespace IxleTec
         }
 
         /// <summary>
+        /// Shows the job page: a line for each of the job's doors.
+        /// </summary>
+        public static void OpenJobPage(Job job)
+        {
+            GetInstance().ShowPage(delegate { return new IxleTec.UserControls.OrderLineItemContainer(job); });
+        }
+
+        /// <summary>
         /// Saves the job to its files. Pages may call this from a worker thread; one save runs at
         /// a time.
         /// </summary>
@@ -106,7 +114,16 @@ namespace IxleTec
             if (oldPage != null)
             {
                 PagePanel.Controls.Remove(oldPage);
-                oldPage.Dispose();
+                // The old page may be asking for this from one of its controls' events (a grid's
+                // double click), so it is disposed once that event is done.
+                if (IsHandleCreated)
+                {
+                    BeginInvoke((MethodInvoker)oldPage.Dispose);
+                }
+                else
+                {
+                    oldPage.Dispose();
+                }
             }
         }
 

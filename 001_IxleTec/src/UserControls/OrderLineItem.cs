@@ -1808,8 +1808,8 @@ namespace IxleTec.UserControls
                     long finishID = door.HardwareFinishID;
                     DataLayer dataLayer = DataLayer.GetInstance();
                     PopulateHardwareFinishComboBoxFromDatabase(hardwareID, finishID);
-                    PopulateHardwareFunctionComboBoxFromDatabase(hardwareID, finishID);
-                    PopulateHardwareRosetteComboBoxFromDatabase(hardwareID, finishID);
+                    PopulateHardwareFunctionComboBoxFromDatabase(hardwareID, door.HardwareFunctionID);
+                    PopulateHardwareRosetteComboBoxFromDatabase(hardwareID, door.HardwareRosetteID);
                     // Handing visibility comes from the catalog, not from the door's stored
                     // handing id.
                     door.HardwareHasHanding = dataLayer.IsHardwareHanded(hardwareID);
