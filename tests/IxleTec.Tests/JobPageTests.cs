@@ -12,8 +12,10 @@ using IxleTec.XmlSerialization;
 namespace IxleTec.Tests
 {
     /// <summary>
-    /// The job page on the seed job PO 10231: Master, Bath 2 and Linen, all Single Swing.
+    /// The job page on the seed job PO 10231: Master, Bath 2 and Linen, all Single Swing, priced
+    /// from the catalogue the signed-in start copied.
     /// </summary>
+    [Collection("Signed-in start")]
     public class JobPageTests : IDisposable
     {
         public void Dispose()
@@ -24,7 +26,6 @@ namespace IxleTec.Tests
 
         private static OrderLineItemContainer OpenJobPage(Job job)
         {
-            MainPage.GetInstance().Show();
             MainPage.OpenJobPage(job);
             Application.DoEvents();
             return StartTests.Descendants(MainPage.GetInstance()).OfType<OrderLineItemContainer>().Single();
@@ -37,13 +38,13 @@ namespace IxleTec.Tests
 
         private static void Choose(OrderLineItem line, string comboBoxName, string text)
         {
-            ComboBox comboBox = SeedJobs.Find<ComboBox>(line, comboBoxName);
+            ComboBox comboBox = Reach.Field<ComboBox>(line, comboBoxName);
             comboBox.SelectedItem = comboBox.Items.Cast<object>().Single(item => item.ToString() == text);
         }
 
         private static void TypePrice(OrderLineItem line, string text)
         {
-            TextBox price = SeedJobs.Find<TextBox>(line, "PriceTextBox");
+            TextBox price = Reach.Field<TextBox>(line, "PriceTextBox");
             price.Text = text;
             typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(price, new object[] { EventArgs.Empty });
         }
@@ -56,7 +57,7 @@ namespace IxleTec.Tests
 
             OrderLineItem[] lines = Lines(page);
             Assert.Equal(new[] { "Master", "Bath 2", "Linen" }, lines.Select(l => l.Door.RoomLocation));
-            Assert.Equal(new[] { "1", "2", "3" }, lines.Select(l => SeedJobs.Find<Label>(l, "LineItemOpeningNumberLabel").Text));
+            Assert.Equal(new[] { "1", "2", "3" }, lines.Select(l => Reach.Field<Label>(l, "LineItemOpeningNumberLabel").Text));
 
             // Linen on Double Swing (store price 60, multiplier 2) in Bright White (store price 30):
             // (6 Panel Colonist 105 + Solid Core 40) x 2 + 60 + 30 x 2 + size 80 x 1.375 40 x 2.
@@ -69,7 +70,7 @@ namespace IxleTec.Tests
             Choose(lines[1], "OpeningHeightComboBox", "84");
             Assert.Equal(150m, lines[1].Door.DoorPrice);
             Assert.True(lines[1].Door.DoorPriceOverride);
-            Assert.Equal(Color.Blue, SeedJobs.Find<TextBox>(lines[1], "PriceTextBox").ForeColor);
+            Assert.Equal(Color.Blue, Reach.Field<TextBox>(lines[1], "PriceTextBox").ForeColor);
             Assert.Equal(lines.Sum(l => l.Door.DoorPrice), job.DoorTotal);
         }
 
@@ -84,10 +85,10 @@ namespace IxleTec.Tests
             OrderLineItem[] lines = Lines(page);
             Assert.Equal(new[] { "Bath 2", "Master", "Linen" }, lines.Select(l => l.Door.RoomLocation));
             Assert.Equal(new[] { "Bath 2", "Master", "Linen" }, job.Doors.Cast<Door>().Select(d => d.RoomLocation));
-            Assert.Equal(new[] { "1", "2", "3" }, lines.Select(l => SeedJobs.Find<Label>(l, "LineItemOpeningNumberLabel").Text));
+            Assert.Equal(new[] { "1", "2", "3" }, lines.Select(l => Reach.Field<Label>(l, "LineItemOpeningNumberLabel").Text));
             Assert.True(lines[0].Top < lines[1].Top && lines[1].Top < lines[2].Top);
-            Assert.False(SeedJobs.Find<PictureBox>(lines[0], "MoveUpPictureBox").Visible);
-            Assert.True(SeedJobs.Find<PictureBox>(lines[1], "MoveUpPictureBox").Visible);
+            Assert.False(Reach.Field<PictureBox>(lines[0], "MoveUpPictureBox").Visible);
+            Assert.True(Reach.Field<PictureBox>(lines[1], "MoveUpPictureBox").Visible);
 
             // The copy of Linen is door 4, priced as Linen: 105 + 40 + 0 + 40.
             lines[2].OnCopyLineValues(EventArgs.Empty);
@@ -111,11 +112,11 @@ namespace IxleTec.Tests
 
             SeedJobs.WhenShown<DoorDefaultsDialog>(dialog =>
             {
-                SeedJobs.Find<ComboBox>(dialog, "DefaultHingeRadiusComboBox").SelectedItem = "Square";
-                SeedJobs.Find<ComboBox>(dialog, "DefaultHingeQuantityComboBox").SelectedItem = "4";
-                SeedJobs.Find<Button>(dialog, "OkButton").PerformClick();
+                Reach.Field<ComboBox>(dialog, "DefaultHingeRadiusComboBox").SelectedItem = "Square";
+                Reach.Field<ComboBox>(dialog, "DefaultHingeQuantityComboBox").SelectedItem = "4";
+                Reach.Click(dialog, "OkButton");
             });
-            SeedJobs.Find<Button>(page, "DoorDefaultsButton").PerformClick();
+            Reach.Click(page, "DoorDefaultsButton");
             Assert.Equal("Square", job.Defaults.HingeRadius);
             Assert.Equal(4, job.Defaults.HingeQuantity);
 
@@ -125,7 +126,7 @@ namespace IxleTec.Tests
                 dialog.NotesTextBox.Text = "Hinge side faces the hall";
                 dialog.AcceptButton.PerformClick();
             });
-            SeedJobs.Find<Button>(master, "ItemNotesButton").PerformClick();
+            Reach.Click(master, "ItemNotesButton");
             TypePrice(master, "150");
             master.OnMoveDown(new MoveEventArgs(master.Door));
 
