@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlServerCe;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -8,20 +7,25 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IxleTec.Models;
-using IxleTec.Persistence;
 using IxleTec.XmlSerialization;
 using Xunit;
 
 namespace IxleTec.Tests
 {
+    /// <summary>
+    /// The quote of the seed job PO 10198 (Margaret Olsen, Davis 95616): Double Doors, Shaker 1
+    /// Panel on Double Swing at 660 with hardware 44.50 (a Tubular Lever and a standard hinge)
+    /// and installation 170, and Master Closet, 2 Panel Square at 313 with installation 85. The
+    /// signed-in start copied the store's tax rules: doors and hardware taxed, installation not,
+    /// 8.25% in 95616.
+    /// </summary>
+    [Collection("Signed-in start")]
     public class PrintTests
     {
-        const string TERMS = "Quotes are valid for 30 days.";
-
         [Fact]
         public void TheQuoteLaysOutTheStoreCustomerDoorsNotesHardwareAndTotals()
         {
-            Job job = QuoteJob("P-1");
+            Job job = QuoteJob();
             PrintJobDialog dialog = new PrintJobDialog(job);
 
             List<Bitmap> pages = RenderPages(dialog.CreateDocument());
@@ -32,53 +36,52 @@ namespace IxleTec.Tests
             Assert.All(pages, page => Assert.True(HasInk(page, new Rectangle(0, 0, page.Width, page.Height))));
             string firstPage = string.Join("\n", printed.Where(p => p.Key == 0).Select(p => p.Value));
             Assert.Contains("1450 Harbor Blvd", firstPage);
-            Assert.Contains("Ana Ramirez", firstPage);
-            Assert.Contains("PO P-1", firstPage);
-            foreach (string expected in new[] { "Opening 1", "Master", "Colonist", "Paint: Snow White", "Not measured", 250m.ToString("C"),
-                "Opening 2", "Shaker", 300m.ToString("C"), "Match existing trim", "Tubular Lever", "Passage", 40m.ToString("C"),
-                "3.5\" Hinge (Satin Nickel)", "Wall Stop (Bronze)", 8m.ToString("C"), "Colonist", TERMS, "Customer signature: ___" })
+            Assert.Contains("Margaret Olsen", firstPage);
+            Assert.Contains("PO " + job.PoNumber, firstPage);
+            foreach (string expected in new[] { "Opening 1", "Double Doors", "Shaker 1 Panel", "System: Double Swing", "$660.00", "$170.00",
+                "Paint-grade pair", "Tubular Lever", "3.5\" Standard Hinge (Satin Nickel)", "$4.50",
+                "Opening 2", "Master Closet", "2 Panel Square", "$313.00", "Quotes are valid for 30 days", "Customer signature: ___" })
             {
                 Assert.Contains(expected, text);
             }
-            // Doors 550 and hardware 82 are taxed at the zip's 8.75%, installation 150 is not.
-            Assert.Equal(55.30m, job.TaxTotal);
-            Assert.Equal(837.30m, job.JobTotal);
-            Assert.Contains("Tax (8.75%)", text);
-            Assert.Contains(55.30m.ToString("C") + "\n" + 837.30m.ToString("C"), text);
+            // (Doors 973 + hardware 44.50) x 8.25%; installation 255 is not taxed.
+            Assert.Equal(83.94m, job.TaxTotal);
+            Assert.Equal(973m + 44.50m + 255m + 83.94m, job.JobTotal);
+            Assert.Contains("Tax (8.25%)", text);
+            Assert.Contains("$83.94\n$1,356.44", text);
             Assert.False(job.JobSigned);
         }
 
         [Fact]
         public void AZipWithNoTaxRateChargesNoTax()
         {
-            Job job = QuoteJob("P-2");
+            Job job = QuoteJob();
             job.CustomerZip = "10001";
 
             new PrintJobDialog(job).CreateDocument();
 
             Assert.Equal(0m, job.TaxTotal);
-            Assert.Equal(782m, job.JobTotal);
+            Assert.Equal(973m + 44.50m + 255m, job.JobTotal);
         }
 
         [Fact]
         public void WithoutPricesOnlyTheTotalsShowPrices()
         {
-            Job job = QuoteJob("P-3");
-            PrintJobDialog dialog = new PrintJobDialog(job);
+            PrintJobDialog dialog = new PrintJobDialog(QuoteJob());
             StartTests.Descendants(dialog).OfType<CheckBox>().First(c => c.Text == "Show prices").Checked = false;
 
             RenderPages(dialog.CreateDocument());
             string text = string.Join("\n", PrintedText(dialog).Select(p => p.Value));
 
-            Assert.DoesNotContain(250m.ToString("C"), text);
-            Assert.DoesNotContain(8m.ToString("C"), text);
-            Assert.Contains(837.30m.ToString("C"), text);
+            Assert.DoesNotContain("$660.00", text);
+            Assert.DoesNotContain("$4.50", text);
+            Assert.Contains("$1,356.44", text);
         }
 
         [Fact]
         public void ALongJobFlowsOntoMorePagesInOrder()
         {
-            Job job = QuoteJob("P-4");
+            Job job = QuoteJob();
             for (int i = 3; i <= 14; i++)
             {
                 Door door = new Door(job);
@@ -100,7 +103,7 @@ namespace IxleTec.Tests
         [Fact]
         public void SigningSavesThePngAndMarksTheJobSigned()
         {
-            Job job = QuoteJob("P-5");
+            Job job = QuoteJob();
             PrintJobDialog dialog = new PrintJobDialog(job);
             dialog.Show();
             Application.DoEvents();
@@ -121,7 +124,7 @@ namespace IxleTec.Tests
             {
                 Assert.Equal(box.Size, png.Size);
                 Assert.True(HasInk(png, new Rectangle(100, 50, 200, 4)));
-                Assert.False(HasInk(png, new Rectangle(0, 0, 600, 40)));
+                Assert.False(HasInk(png, new Rectangle(0, 0, png.Width, 40)));
             }
             Label signature = PrintedLabels(dialog).Single(l => l.Text == "Customer signature");
             Assert.Same(signatureControl.Signature, signature.Image);
@@ -130,96 +133,13 @@ namespace IxleTec.Tests
         }
 
         /// <summary>
-        /// A two-door job with main and additional hardware and notes, and the local tax, terms
-        /// and style rows its quote reads: zip 95814 at 8.75%, doors and hardware taxed for the
-        /// store, installation not.
+        /// The seed job PO 10198 as downloaded, with a note on its first door.
         /// </summary>
-        internal static Job QuoteJob(string poNumber)
+        static Job QuoteJob()
         {
-            ConfigSettings.StoreID = 7;
-            ConfigSettings.DealerID = 3;
-            ConfigSettings.StoreAddress = "1450 Harbor Blvd";
-            ConfigSettings.StoreCity = "Sacramento";
-            ConfigSettings.StoreState = "CA";
-            ConfigSettings.StoreZip = "95814";
-            FillLocalTables();
-
-            Job job = new Job();
-            job.PoNumber = poNumber;
-            job.IsPrimary = true;
-            job.CustomerFirstName = "Ana";
-            job.CustomerLastName = "Ramirez";
-            job.CustomerAddress = "2216 Alder St";
-            job.CustomerCity = "Sacramento";
-            job.CustomerState = "CA";
-            job.CustomerZip = "95814-1234";
-
-            Door first = new Door(job);
-            first.OpeningNumber = "1";
-            first.RoomLocation = "Master";
-            first.StyleID = 1;
-            first.Paint = "Snow White";
-            first.System = "Single Swing";
-            first.Swing = "Left";
-            first.DoorPrice = 250m;
-            first.LaborPrice = 75m;
-            first.Hardware = "Tubular Lever";
-            first.HardwareFinish = "Satin Nickel";
-            first.HardwareHandleFunction = "Passage";
-            first.MainHardwarePrice = 40m;
-            first.HardwarePrice = 52m;
-            first.Notes = "Match existing trim";
-            first.AddExtraHardware(new ExtraHardware("3.5\" Hinge (Satin Nickel)", "3.5\" Hinge", 5, "Hinge", 4m, "Satin Nickel", 87, 0m));
-            job.Doors.Add(first);
-
-            Door second = new Door(job);
-            second.OpeningNumber = "2";
-            second.StyleID = 2;
-            second.DoorPrice = 300m;
-            second.LaborPrice = 75m;
-            second.Hardware = "Round Knob";
-            second.HardwarePrice = 30m;
-            second.AddExtraHardware(new ExtraHardware("Wall Stop (Bronze)", "Wall Stop", 9, "Stop", 8m, "Bronze", 85, 0m));
-            job.Doors.Add(second);
+            Job job = SeedJobs.Download("10198");
+            ((Door)job.Doors[0]).Notes = "Paint-grade pair";
             return job;
-        }
-
-        static void FillLocalTables()
-        {
-            DataLayer dataLayer = DataLayer.GetInstance();
-            dataLayer.GetDealerTerms();
-            string[] statements =
-            {
-                "DELETE FROM TaxRates", "DELETE FROM TaxApplications", "DELETE FROM Dealer", "DELETE FROM Style",
-                "INSERT INTO TaxRates (ZipCode, Rate) VALUES (?,?)",
-                "INSERT INTO TaxApplications (ID, StoreID, TaxDoor, TaxHardware, TaxInstall) VALUES (?,?,?,?,?)",
-                "INSERT INTO Dealer (ID, Terms, Name) VALUES (?,?,?)",
-                "INSERT INTO Style (ID, Name, Image) VALUES (?,?,?)",
-                "INSERT INTO Style (ID, Name) VALUES (?,?)"
-            };
-            object[][] values =
-            {
-                new object[0], new object[0], new object[0], new object[0],
-                new object[] { "95814", 8.75m },
-                new object[] { 1, 7, 1, 1, 0 },
-                new object[] { 3, TERMS, "Valley Door & Trim" },
-                new object[] { 1, "Colonist", "colonist.png" },
-                new object[] { 2, "Shaker" }
-            };
-            using (SqlCeConnection connection = new SqlCeConnection("Data Source=" + Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Fensaren Digital\HomePad\JambScanData.sdf"))
-            {
-                connection.Open();
-                for (int i = 0; i < statements.Length; i++)
-                {
-                    dataLayer.CreateSqlCeCommand(connection, statements[i], dataLayer.CreateSqlCeParameterArray(values[i])).ExecuteNonQuery();
-                }
-            }
-            using (Bitmap image = new Bitmap(40, 100))
-            using (Graphics g = Graphics.FromImage(image))
-            {
-                g.Clear(Color.SaddleBrown);
-                image.Save(ConfigSettings.KnockoutImagesPath.Replace('\\', '/') + "/colonist.png");
-            }
         }
 
         /// <summary>
@@ -227,7 +147,7 @@ namespace IxleTec.Tests
         /// bitmaps (100 dpi, half-inch margins), as a print preview does, without needing a
         /// printer.
         /// </summary>
-        internal static List<Bitmap> RenderPages(PrintDocument document)
+        static List<Bitmap> RenderPages(PrintDocument document)
         {
             document.PrintController = new PreviewPrintController();
             BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
