@@ -138,6 +138,14 @@ namespace IxleTec
         }
 
         /// <summary>
+        /// Shows the job page: a line for each of the job's doors.
+        /// </summary>
+        public static void OpenJobPage(Job job)
+        {
+            GetInstance().ShowPage(delegate { return new IxleTec.UserControls.OrderLineItemContainer(job); });
+        }
+
+        /// <summary>
         /// With the disto measure method in settings, opens the Leica laser page for a single or
         /// double swing door and returns true. Otherwise opens nothing and returns false, and the
         /// caller opens the arm's page.
@@ -195,7 +203,16 @@ namespace IxleTec
             if (oldPage != null)
             {
                 PagePanel.Controls.Remove(oldPage);
-                oldPage.Dispose();
+                // The old page may be asking for this from one of its controls' events (a grid's
+                // double click), so it is disposed once that event is done.
+                if (IsHandleCreated)
+                {
+                    BeginInvoke((MethodInvoker)oldPage.Dispose);
+                }
+                else
+                {
+                    oldPage.Dispose();
+                }
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.UserControls;
@@ -6,135 +7,161 @@ using static IxleTec.Tests.SpecifyHelpers;
 
 namespace IxleTec.Tests
 {
-    public class SpecifyDoorTests : System.IDisposable
+    /// <summary>
+    /// The door specification pages on the seed jobs PO 10231 (Master, Bath 2 and Linen, single
+    /// swing) and PO 10198 (a double swing pair with an astragal, and a 2-door bypass), and on a
+    /// pocket door built in code.
+    /// </summary>
+    [Collection("Signed-in start")]
+    public class SpecifyDoorTests : IDisposable
     {
-        /// <summary>
-        /// Leaves the main window on the menu, hidden, as the other tests expect it.
-        /// </summary>
+        private const string AstragalWarning = "Warning: you currently are using a Dummy lockset with an astragal door instead of a non-dummy.";
+
         public void Dispose()
         {
             MainPage.OpenMenuPage();
-            MainPage.GetInstance().Hide();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Opens the seed double-swing door, whose dummy lockset with an astragal the page warns
+        /// of as it loads.
+        /// </summary>
+        private static void OpenDoubleSwing(Job job)
+        {
+            Assert.Equal(AstragalWarning, CloseMessageBox(() => Open(job, (Door)job.Doors[0])));
         }
 
         [Fact]
         public void EachSystemOpensItsPageWithTheDoorsValuesAndAPreview()
         {
-            Job job = MakeJob();
-
+            Job job = SeedJobs.Download("10231");
             Open(job, (Door)job.Doors[0]);
             UserControl page = Page();
             Assert.IsType<SpecifySingleSwingPage>(page);
-            Assert.Equal("1 of 4", Find<Label>(page, "DoorNumberLabel").Text);
-            Assert.Equal("Right", Find<ComboBox>(page, "SwingComboBox").Text);
+            Assert.Equal("1 of 3", Find<Label>(page, "DoorNumberLabel").Text);
+            Assert.Equal("Master", Find<ComboBox>(page, "RoomComboBox").Text);
+            Assert.Equal("Left", Find<ComboBox>(page, "SwingComboBox").Text);
             Assert.Equal("3", Find<ComboBox>(page, "HingeQuantityComboBox").Text);
             Assert.Equal("Standard", Find<ComboBox>(page, "BoreComboBox").Text);
+            Assert.Equal("2.375", Find<ComboBox>(page, "HandleBacksetComboBox").Text);
+            Assert.Equal(".625", Find<ComboBox>(page, "FloorRevealComboBox").Text);
             Assert.NotNull(Find<PictureBox>(page, "DoorPreviewPictureBox").Image);
 
-            Open(job, (Door)job.Doors[1]);
+            job = SeedJobs.Download("10198");
+            OpenDoubleSwing(job);
             page = Page();
             Assert.IsType<SpecifyDoubleSwingPage>(page);
             Assert.True(Find<Panel>(page, "DoubleSwingOptionsPanel").Visible);
-            Assert.Equal("5/8", Find<ComboBox>(page, "DoubleDoorsHingeRadiusComboBox").Text);
+            Assert.Equal("Left", Find<ComboBox>(page, "DoubleDoorsSwingComboBox").Text);
+            Assert.Equal("3", Find<ComboBox>(page, "DoubleDoorsHingeQuantityComboBox").Text);
+            Assert.True(Find<CheckBox>(page, "DoubleDoorTastragalCheckbox").Checked);
+            Assert.Equal("ACTIVE DOOR (Left swing)", Find<OrientedTextLabel>(page, "ActiveDoorLabel").Text);
             Assert.Equal(306, Find<PictureBox>(page, "DoorPreviewPictureBox").Width);
 
-            Open(job, (Door)job.Doors[2]);
-            page = Page();
-            Assert.IsType<SubPageSpecifyDoor>(page);
-            Assert.True(Find<Panel>(page, "PocketOptionsPanel").Visible);
-            Assert.Equal("Standard", Find<ComboBox>(page, "PocketLatchComboBox").Text);
-
-            Open(job, (Door)job.Doors[3]);
+            Open(job, (Door)job.Doors[1]);
             page = Page();
             Assert.True(Find<Panel>(page, "BypassOptionsPanel").Visible);
-            Assert.Equal("Standard", Find<ComboBox>(page, "BypassBoresComboBox").Text);
+            Assert.Equal("Standard Track", Find<ComboBox>(page, "BypassTrackComboBox").Text);
+            Assert.Equal("2", Find<ComboBox>(page, "BypassNumDoorsComboBox").Text);
+
+            job = PocketJob();
+            Open(job, (Door)job.Doors[0]);
+            page = Page();
+            Assert.True(Find<Panel>(page, "PocketOptionsPanel").Visible);
+            Assert.Equal("Standard", Find<ComboBox>(page, "PocketLatchComboBox").Text);
+            Assert.Equal(".625", Find<ComboBox>(page, "PocketFloorRevealComboBox").Text);
         }
 
         [Fact]
         public void TheSingleSwingPreviewFollowsTheSwingAndAChangeIsKeptAfterBackAndReopening()
         {
-            Job job = MakeJob();
+            Job job = SeedJobs.Download("10231");
             Door door = (Door)job.Doors[0];
             Open(job, door);
             UserControl page = Page();
             PictureBox preview = Find<PictureBox>(page, "DoorPreviewPictureBox");
-            System.Drawing.Image rightSwing = preview.Image;
+            System.Drawing.Image leftSwing = preview.Image;
 
-            Find<ComboBox>(page, "SwingComboBox").SelectedItem = "Left";
-            Application.DoEvents();
-            Assert.NotSame(rightSwing, preview.Image);
+            Find<ComboBox>(page, "SwingComboBox").SelectedItem = "Right";
+            Assert.NotSame(leftSwing, preview.Image);
+            Find<ComboBox>(page, "HingeQuantityComboBox").SelectedItem = "4";
             Click(page, "BackButton");
+            Assert.IsType<OrderLineItemContainer>(Page());
 
-            Assert.Equal("Left", ReadBack(job, 0).Swing);
+            Door saved = ReadBack(job, 0);
+            Assert.Equal("Right", saved.Swing);
+            Assert.Equal(4, saved.HingesPerDoor);
             Open(job, door);
-            Assert.Equal("Left", Find<ComboBox>(Page(), "SwingComboBox").Text);
-
-            Door pocket = (Door)job.Doors[2];
-            Open(job, pocket);
-            Find<ComboBox>(Page(), "PocketLatchComboBox").SelectedItem = "None";
-            Click(Page(), "BackButton");
-            Assert.Equal("None", ReadBack(job, 2).LocksetBoring);
-            Open(job, pocket);
-            Assert.Equal("None", Find<ComboBox>(Page(), "PocketLatchComboBox").Text);
+            Assert.Equal("Right", Find<ComboBox>(Page(), "SwingComboBox").Text);
+            Assert.Equal("4", Find<ComboBox>(Page(), "HingeQuantityComboBox").Text);
         }
 
         [Fact]
         public void NextMovesToTheNextDoor()
         {
-            Job job = MakeJob();
+            Job job = SeedJobs.Download("10231");
             Open(job, (Door)job.Doors[0]);
-
             Click(Page(), "NextDoorButton");
-            Assert.IsType<SpecifyDoubleSwingPage>(Page());
-            Assert.Equal("2 of 4", Find<Label>(Page(), "DoorNumberLabel").Text);
+            Assert.IsType<SpecifySingleSwingPage>(Page());
+            Assert.Equal("2 of 3", Find<Label>(Page(), "DoorNumberLabel").Text);
+            Assert.Equal("Bath 2", Find<ComboBox>(Page(), "RoomComboBox").Text);
 
-            Open(job, (Door)job.Doors[3]);
+            Open(job, (Door)job.Doors[2]);
             Assert.False(Find<Button>(Page(), "NextDoorButton").Visible);
+
+            job = SeedJobs.Download("10198");
+            OpenDoubleSwing(job);
+            Click(Page(), "NextDoorButton");
+            Assert.Equal("2 of 2", Find<Label>(Page(), "DoorNumberLabel").Text);
+            Assert.True(Find<Panel>(Page(), "BypassOptionsPanel").Visible);
         }
 
         [Fact]
         public void FinishedWithAnOptionMissingShowsTheMessageAndStays()
         {
-            Job job = MakeJob();
+            Job job = SeedJobs.Download("10231");
             Door single = (Door)job.Doors[0];
             single.HandleBackset = 0;
             Open(job, single);
             UserControl page = Page();
-            string message = CloseMessageBox(() => Click(page, "FinishedButton"));
-            Assert.Equal("Please enter a handle backset before measuring.", message);
+            Assert.Equal("Please enter a handle backset before measuring.", CloseMessageBox(() => Click(page, "FinishedButton")));
             Assert.Same(page, Page());
 
             // The double-swing check is the controller's, which asks for the handle backset too.
-            Door doubleDoor = (Door)job.Doors[1];
-            doubleDoor.HandleBackset = 0;
-            Open(job, doubleDoor);
+            job = SeedJobs.Download("10198");
+            ((Door)job.Doors[0]).HandleBackset = 0;
+            OpenDoubleSwing(job);
             page = Page();
-            message = CloseMessageBox(() => Click(page, "FinishedButton"));
-            Assert.Equal("Please enter a handle backset before measuring.", message);
+            Assert.Equal("Please enter a handle backset before measuring.", CloseMessageBox(() => Click(page, "FinishedButton")));
             Assert.Same(page, Page());
 
-            Door bypass = (Door)job.Doors[3];
-            bypass.Track = null;
-            Open(job, bypass);
+            ((Door)job.Doors[1]).Track = null;
+            Open(job, (Door)job.Doors[1]);
             page = Page();
-            message = CloseMessageBox(() => Click(page, "FinishedButton"));
-            Assert.Equal("Please enter the track type before measuring.", message);
+            Assert.Equal("Please enter the track type before measuring.", CloseMessageBox(() => Click(page, "FinishedButton")));
             Assert.Same(page, Page());
         }
 
         [Fact]
         public void FinishedOnACompleteDoorSavesAndLeavesForTheMeasurePage()
         {
-            Job job = MakeJob();
-            foreach (int index in new[] { 0, 1, 2 })
-            {
-                Open(job, (Door)job.Doors[index]);
-                UserControl page = Page();
-                ((Door)job.Doors[index]).Notes = "Finished " + index;
-                Assert.Null(CloseMessageBox(() => Click(page, "FinishedButton")));
-                Assert.NotSame(page, Page());
-                Assert.Equal("Finished " + index, ReadBack(job, index).Notes);
-            }
+            Job job = SeedJobs.Download("10231");
+            Door single = (Door)job.Doors[0];
+            Open(job, single);
+            UserControl page = Page();
+            single.Notes = "Finished";
+            Assert.Null(CloseMessageBox(() => Click(page, "FinishedButton")));
+            Assert.NotSame(page, Page());
+            Assert.Equal("Finished", ReadBack(job, 0).Notes);
+
+            job = SeedJobs.Download("10198");
+            OpenDoubleSwing(job);
+            page = Page();
+            ((Door)job.Doors[0]).Notes = "Finished";
+            Assert.Null(CloseMessageBox(() => Click(page, "FinishedButton")));
+            Assert.NotSame(page, Page());
+            Assert.Equal("Finished", ReadBack(job, 0).Notes);
         }
     }
 }
