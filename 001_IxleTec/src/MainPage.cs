@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Persistence;
 using IxleTec.UserControls;
+using IxleTec.UserControls.LaserMeasure;
 
 namespace IxleTec
 {
@@ -32,6 +33,11 @@ namespace IxleTec
         /// The page on show.
         /// </summary>
         private Control currentPage = null;
+
+        /// <summary>
+        /// Signs in and updates the catalogue at start, off the window's thread.
+        /// </summary>
+        private Thread startThread = null;
 
         private MainPage()
         {
@@ -199,6 +205,41 @@ namespace IxleTec
         }
 
         /// <summary>
+        /// Shows the job page: a line for each of the job's doors.
+        /// </summary>
+        public static void OpenJobPage(Job job)
+        {
+            GetInstance().ShowPage(delegate { return new IxleTec.UserControls.OrderLineItemContainer(job); });
+        }
+
+        /// <summary>
+        /// With the disto measure method in settings, opens the Leica laser page for a single or
+        /// double swing door and returns true. Otherwise opens nothing and returns false, and the
+        /// caller opens the arm's page.
+        /// </summary>
+        public static bool OpenLaserMeasurePage(Job job, Door door)
+        {
+            if (ConfigSettings.MeasureInputMethod != ConfigSettings.MEASURE_MTHD_DISTO)
+            {
+                return false;
+            }
+            DoorSystemType type = new DoorSystem(door.System).Type;
+            if (type == DoorSystemType.SingleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureSingleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else if (type == DoorSystemType.DoubleSwing)
+            {
+                GetInstance().ShowPage(delegate { return LaserMeasureDoubleFactory.Create(job, door, new HardwareUserMeasures()); });
+            }
+            else
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Saves the job to its files. Pages may call this from a worker thread; one save runs at
         /// a time.
         /// </summary>
@@ -234,7 +275,16 @@ namespace IxleTec
             if (oldPage != null)
             {
                 PagePanel.Controls.Remove(oldPage);
-                oldPage.Dispose();
+                // The old page may be asking for this from one of its controls' events (a grid's
+                // double click), so it is disposed once that event is done.
+                if (IsHandleCreated)
+                {
+                    BeginInvoke((MethodInvoker)oldPage.Dispose);
+                }
+                else
+                {
+                    oldPage.Dispose();
+                }
             }
         }
 
@@ -340,6 +390,73 @@ namespace IxleTec
         {
             OpenButtonPort();
             OpenMenuPage();
+
+            // A user name saved in settings.xml signs in at once; without one the sign-in window
+            // asks for it, and the start goes on when it has found the user.
+            if (string.IsNullOrEmpty(ConfigSettings.UserName))
+            {
+                OAuthBrowser browser = new OAuthBrowser();
+                browser.FormClosed += delegate
+                {
+                    if (ConfigSettings.JambScanUser != null)
+                    {
+                        StartInBackground();
+                    }
+                };
+                browser.Show(this);
+            }
+            else
+            {
+                StartInBackground();
+            }
+        }
+
+        private void StartInBackground()
+        {
+            startThread = new Thread(Start);
+            startThread.IsBackground = true;
+            startThread.Start();
+        }
+
+        /// <summary>
+        /// With a connection: signs the saved user in, brings the local catalogue up to date,
+        /// sends the saved logs and counts the online jobs not yet on this tablet. Without one the
+        /// user saved in settings.xml is used as is.
+        /// </summary>
+        private void Start()
+        {
+            DataLayer dataLayer = DataLayer.GetInstance();
+            try
+            {
+                if (!Utilities.isConnectionAvailable())
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUserFromConfigSettings();
+                    return;
+                }
+
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    ConfigSettings.JambScanUser = dataLayer.GetUser(ConfigSettings.UserName);
+                }
+                if (ConfigSettings.JambScanUser == null)
+                {
+                    return;
+                }
+
+                if (!dataLayer.IsLocalDbCurrent(ConfigSettings.CurrentVersion))
+                {
+                    dataLayer.UpdateLocalDatabase();
+                }
+                dataLayer.UpdateLocalTables();
+                dataLayer.PushLogsToHomeSource();
+
+                jobsToDownload = dataLayer.NumberOfDownloadJobsToSync;
+                askForDownloadSync = jobsToDownload > 0;
+            }
+            catch (Exception ex)
+            {
+                dataLayer.SaveLogItem(new LogItem("Error at start: " + ex.ToString()));
+            }
         }
     }
 }

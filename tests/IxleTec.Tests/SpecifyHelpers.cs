@@ -4,54 +4,31 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IxleTec.Models;
-using Xunit;
 
 namespace IxleTec.Tests
 {
     /// <summary>
-    /// A job built in code for the specification pages, the page on show, and the message box a
-    /// click brings up.
+    /// The specification page on show, its controls, and the message box a click brings up.
     /// </summary>
     internal static class SpecifyHelpers
     {
-        internal static Door AddDoor(Job job, string system, string swing, int hinges, string boring)
-        {
-            Door door = new Door(job);
-            door.OpeningNumber = (job.Doors.Count + 1).ToString();
-            door.System = system;
-            door.Swing = swing;
-            door.HingesPerDoor = hinges;
-            door.LocksetBoring = boring;
-            door.Family = "Interior Molded";
-            door.Core = "Hollow Core";
-            door.HingeRadius = "5/8";
-            door.HingeSize = 3.5;
-            door.Backset = "None";
-            door.HandleBackset = 2.375;
-            door.Thickness = 1.375;
-            door.Reveal = "Standard";
-            door.Track = "Standard Track";
-            job.Doors.Add(door);
-            return door;
-        }
-
         /// <summary>
-        /// Single swing, double swing, pocket and bypass doors, specified.
+        /// A job with one specified pocket door, built in code: the seed catalogue has no pocket
+        /// system.
         /// </summary>
-        internal static Job MakeJob()
+        internal static Job PocketJob()
         {
-            // The program's start reads its settings first, which makes the user data folder the
-            // local database is copied to.
-            Assert.NotNull(ConfigSettings.SettingsPath);
             Job job = new Job();
             job.PoNumber = "90" + DateTime.Now.Ticks % 10000;
             job.IsPrimary = true;
-            job.CustomerLastName = "Ramirez";
-            job.CustomerFirstName = "Ana";
-            AddDoor(job, "Single Swing", "Right", 3, "Standard");
-            AddDoor(job, "Double Swing", "Left", 3, "Standard");
-            AddDoor(job, "Pocket", null, 0, "Standard");
-            AddDoor(job, "2-Door Bypass", null, 0, "Standard");
+            Door door = new Door(job);
+            door.OpeningNumber = "1";
+            door.System = "Pocket";
+            door.Family = "Interior Molded";
+            door.LocksetBoring = "Standard";
+            door.HingeRadius = "5/8";
+            door.Thickness = 1.375;
+            job.Doors.Add(door);
             return job;
         }
 
