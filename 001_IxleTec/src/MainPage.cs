@@ -185,10 +185,15 @@ namespace IxleTec
 
         /// <summary>
         /// Every system is measured with the arm on the same page; the door's template decides
-        /// which points it asks for.
+        /// which points it asks for. With the disto measure method, swing doors go to the laser
+        /// page instead.
         /// </summary>
         private static void OpenDeviceMeasurePage(Job job, Door door)
         {
+            if (OpenLaserMeasurePage(job, door))
+            {
+                return;
+            }
             GetInstance().ShowPage(delegate { return new SubPageMeasureDoor(GetInstance().Device, job, door); });
         }
 
