@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 using IxleTec.Models;
@@ -113,6 +114,49 @@ namespace IxleTec
         private void MainPage_Load(object sender, EventArgs e)
         {
             OpenMenuPage();
+            ThreadPool.QueueUserWorkItem(delegate { CheckJobsToDownload(); });
+        }
+
+        /// <summary>
+        /// Runs at start on a worker thread: reads the store's online jobs for the download page,
+        /// counts those not on this tablet yet and, when there are some, offers to download them.
+        /// </summary>
+        internal void CheckJobsToDownload()
+        {
+            try
+            {
+                Repository.RefreshOneCutJobs(false);
+                jobsToDownload = DataLayer.GetInstance().NumberOfDownloadJobsToSync;
+            }
+            catch (Exception)
+            {
+                // No central database now: there is nothing to offer.
+                return;
+            }
+            if (jobsToDownload > 0)
+            {
+                askForDownloadSync = true;
+                BeginInvoke((MethodInvoker)AskToSyncDownloadJobs);
+            }
+        }
+
+        /// <summary>
+        /// The offer to download the waiting online jobs, unless the download page has already
+        /// shown them.
+        /// </summary>
+        private void AskToSyncDownloadJobs()
+        {
+            if (!askForDownloadSync)
+            {
+                return;
+            }
+            askForDownloadSync = false;
+            string message = jobsToDownload + " of your online jobs are not on this tablet yet. Download them now?";
+            if (MessageBox.Show(this, message, "Download Jobs", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                DataLayer.GetInstance().SyncDownloadJobs();
+                jobsToDownload = DataLayer.GetInstance().NumberOfDownloadJobsToSync;
+            }
         }
     }
 }

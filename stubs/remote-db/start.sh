@@ -1,13 +1,16 @@
 #!/usr/bin/env bash
-# Starts the stand-ins for the program's two servers on this machine, as root, and leaves them
+# Starts the stand-ins for the program's three servers on this machine, as root, and leaves them
 # running; safe to run again (it only starts or loads what is missing):
 #  - the central "HomeSource" MySQL database: Debian's MariaDB on 127.0.0.1:3306 with database
 #    vallatro_prod and user ixletec/ixletec, loaded from schema.sql and seed.sql when the database
 #    is first created, and Debian's MariaDB ODBC driver registered under the name that the
 #    program's connection string asks for, "MySQL ODBC 5.1 Driver";
 #  - the catalogue image FTP server: pyftpdlib serving stubs/ftp/ read-only on 127.0.0.1:2121,
-#    user ixletec, password ixletec.
-# Needs the Debian packages mariadb-server, odbc-mariadb, unixodbc and python3-pyftpdlib.
+#    user ixletec, password ixletec;
+#  - the SMTP server for the quote e-mails: aiosmtpd on 127.0.0.1:2525, which writes each message
+#    it receives as one file into the Maildir /var/spool/ixletec-mail (new messages in new/).
+# Needs the Debian packages mariadb-server, odbc-mariadb, unixodbc, python3-pyftpdlib and
+# python3-aiosmtpd.
 set -euo pipefail
 
 here=$(cd "$(dirname "$0")" && pwd)
@@ -20,7 +23,7 @@ sql_mode=NO_ENGINE_SUBSTITUTION
 
 for tool in mysqld_safe mariadb mariadb-admin odbcinst; do
     if ! command -v "$tool" >/dev/null; then
-        echo "start.sh: $tool is missing; install mariadb-server, odbc-mariadb, unixodbc and python3-pyftpdlib" >&2
+        echo "start.sh: $tool is missing; install mariadb-server, odbc-mariadb, unixodbc, python3-pyftpdlib and python3-aiosmtpd" >&2
         exit 1
     fi
 done
@@ -100,4 +103,30 @@ if ! ftp_answers; then
     fi
 fi
 
-echo "start.sh: MariaDB (vallatro_prod) on 127.0.0.1:3306 and FTP on 127.0.0.1:2121 are up"
+# --- SMTP ------------------------------------------------------------------------------------
+
+mail_dir=/var/spool/ixletec-mail
+
+smtp_answers()
+{
+    (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null
+}
+
+if ! smtp_answers; then
+    # aiosmtpd's own Mailbox handler keeps every message as a file in a Maildir.
+    setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$mail_dir" \
+        </dev/null >/var/log/ixletec-smtp.log 2>&1 &
+    for _ in $(seq 30); do
+        if smtp_answers; then
+            break
+        fi
+        sleep 0.5
+    done
+    if ! smtp_answers; then
+        echo "start.sh: the SMTP server did not come up; see /var/log/ixletec-smtp.log" >&2
+        tail -n 20 /var/log/ixletec-smtp.log >&2 || true
+        exit 1
+    fi
+fi
+
+echo "start.sh: MariaDB (vallatro_prod) on 127.0.0.1:3306, FTP on 127.0.0.1:2121 and SMTP on 127.0.0.1:2525 (mail in $mail_dir/new) are up"

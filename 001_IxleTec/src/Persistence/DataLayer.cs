@@ -234,12 +234,12 @@ namespace IxleTec.Persistence
                         if (MessageBox.Show("Job " + job.PoNumber + " already exists on this computer.  Do you wish to overwrite?", "Confirm", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
 
-                            FileSystem.SaveJobToJambscan(job, false);
+                            FileSystem.SaveJobToJambscan(DownloadJob(job.Id), false);
                         }
                     }
                     else
                     {
-                        FileSystem.SaveJobToJambscan(job, false);
+                        FileSystem.SaveJobToJambscan(DownloadJob(job.Id), false);
                     }
                 }
             }

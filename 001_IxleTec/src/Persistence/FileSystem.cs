@@ -119,8 +119,9 @@ namespace IxleTec.Persistence
 						// A name counts as stamped when it has a hyphen after the first character
 						// and a later second hyphen. The "MM-dd-yyyy" stamp supplies both, so
 						// "A-1" is stamped but "A-1-2" is not. This keeps a PoNumber from being
-						// stamped twice.
-						if (job.FileName.IndexOf("-") <= 0 || job.FileName.LastIndexOf("-") <= job.FileName.IndexOf("-")) {
+						// stamped twice. A job from the central database (Id set) keeps its PO
+						// number, so its file is found under that number.
+						if (job.Id == 0 && (job.FileName.IndexOf("-") <= 0 || job.FileName.LastIndexOf("-") <= job.FileName.IndexOf("-"))) {
 							if (job.PoNumber.IndexOf("-") <= 0 || job.PoNumber.LastIndexOf("-") <= job.PoNumber.IndexOf("-")) {
 								job.PoNumber = job.PoNumber + " " + DateTime.Now.ToString("MM-dd-yyyy");
 							}
