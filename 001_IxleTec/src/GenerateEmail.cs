@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Globalization;
 using System.Net.Mail;
 using System.Text;
@@ -14,17 +15,6 @@ namespace IxleTec
     /// </summary>
     internal class GenerateEmail
     {
-        private static string smtpHost = "localhost";
-
-        /// <summary>
-        /// The SMTP server, as host or host:port. Program sets it from the exe's config.
-        /// </summary>
-        public static string SmtpHost
-        {
-            get { return smtpHost; }
-            set { smtpHost = value; }
-        }
-
         /// <summary>
         /// Sends the estimate of the job as the central database now holds it: each opening with
         /// its door and hardware prices, then the totals.
@@ -71,7 +61,8 @@ namespace IxleTec
             body.AppendLine(ConfigSettings.StoreCity + ", " + ConfigSettings.StoreState + " " + ConfigSettings.StoreZip);
             body.AppendLine(ConfigSettings.StorePhone + "  " + ConfigSettings.StoreEmail);
 
-            string[] hostAndPort = SmtpHost.Split(':');
+            // The SMTP server as host or host:port, from the exe's config.
+            string[] hostAndPort = (ConfigurationManager.AppSettings["SmtpHost"] ?? "localhost").Split(':');
             try
             {
                 using (MailMessage message = new MailMessage(ConfigSettings.StoreEmail, job.CustomerEmail))

@@ -20,11 +20,6 @@ namespace IxleTec
             {
                 ConfigSettings.ConnectionString = connectionString;
             }
-            string smtpHost = ConfigurationManager.AppSettings["SmtpHost"];
-            if (smtpHost != null)
-            {
-                GenerateEmail.SmtpHost = smtpHost;
-            }
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

@@ -63,8 +63,7 @@ namespace IxleTec
             this.SuspendLayout();
            
             OneCutGrid.BorderStyle = BorderStyle.FixedSingle;
-            // This overrides the Row selection mode set in the designer.
-            OneCutGrid.SelectionMode = GridSelectionMode.Column;
+            OneCutGrid.SelectionMode = GridSelectionMode.Row;
             OneCutGrid.Selection.EnableMultiSelection = false;
 
             SourceGrid.Cells.Views.ColumnHeader columnHeader = new SourceGrid.Cells.Views.ColumnHeader();
@@ -116,15 +115,15 @@ namespace IxleTec
         }
 
             /// <summary>
-            /// Same layout as the online grid, without the icon column. Column 0 is the hidden id
-            /// and column 1 is the job number, which serves as the file name for open and delete.
+            /// Same layout as the online grid, without the icon column. Column 0 is the hidden
+            /// file name, which open and delete use, and column 1 is the job number.
             /// </summary>
             private void DrawJambscanGrid()
         {
             this.SuspendLayout();
 
             JambscanGrid.BorderStyle = BorderStyle.FixedSingle;
-            JambscanGrid.SelectionMode = GridSelectionMode.Column;
+            JambscanGrid.SelectionMode = GridSelectionMode.Row;
             JambscanGrid.Selection.EnableMultiSelection = false;
 
             SourceGrid.Cells.Views.ColumnHeader columnHeader = new SourceGrid.Cells.Views.ColumnHeader();
@@ -271,7 +270,7 @@ namespace IxleTec
                     }
 
                     JambscanGrid.Rows.Insert(counter);
-                    JambscanGrid[counter, 0] = new SourceGrid.Cells.Cell(job.Id, typeof(int));
+                    JambscanGrid[counter, 0] = new SourceGrid.Cells.Cell(job.FileName, typeof(string));
                     JambscanGrid[counter, 1] = new SourceGrid.Cells.Cell(job.PoNumber, typeof(string));
                     JambscanGrid[counter, 2] = new SourceGrid.Cells.Cell(job.CustomerLastName, typeof(string));
                     JambscanGrid[counter, 3] = new SourceGrid.Cells.Cell(job.Doors.Count.ToString(), typeof(string));
@@ -295,7 +294,7 @@ namespace IxleTec
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            long localId = 0;
+            string localFileName = "";
             string localJobNumber = "";
             int[] selectedIndexes = JambscanGrid.Selection.GetSelectionRegion().GetRowsIndex();
             
@@ -305,16 +304,14 @@ namespace IxleTec
 
                 if (JambscanGrid[selectedRow, 0].Value != null)
                 {
-                    localId = (int)JambscanGrid[selectedRow, 0].Value;
+                    localFileName = JambscanGrid[selectedRow, 0].Value.ToString();
                     localJobNumber = JambscanGrid[selectedRow, 1].Value.ToString();
                 }
             }
 
-            // The file is found by job number, not id. For example, job "A12" is read from
-            // JobsPath\A12.xml.
-            if (localId > 0 || localJobNumber != "")
+            if (localFileName != "")
             {
-                Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + localJobNumber + ".xml");
+                Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + localFileName);
                 // The cursor is reset before the job page takes over the screen.
                 Cursor.Current = Cursors.Default;
                 MainPage.OpenJobPage(job);
@@ -522,7 +519,7 @@ namespace IxleTec
 
                 if (localJobNumber != "")
                 {
-                    string activeJob = ConfigSettings.JobsPath + "\\" + localJobNumber + ".xml";
+                    string activeJob = ConfigSettings.JobsPath + "\\" + JambscanGrid[selectedIndexes[0], 0].Value;
                     // The && only asks for confirmation when the file exists. A missing file means
                     // no prompt and no deletion.
                     if (File.Exists(activeJob) == true

@@ -25,6 +25,11 @@ namespace IxleTec
         /// </summary>
         String currentJobName = "";
         Job currentJob;
+        /// <summary>
+        /// The file name of each listed job, keyed by its row's PO number cell, which moves with
+        /// the row when the grid sorts.
+        /// </summary>
+        Hashtable uploadFileNames = new Hashtable();
 
         public SubPageUpload()
         {
@@ -45,6 +50,8 @@ namespace IxleTec
             // The USB tab is always removed, so only the online upload tab is shown.
             // DrawUploadGrid and DrawDoorGrid are never called from here.
             TransferTabControl.TabPages.Remove(JambscanOpenTab);
+            // Mono leaves the tab that moves into the removed one's place hidden.
+            OneCutUploadTab.Show();
             if (Utilities.isConnectionAvailable())
             {
                 DrawOneCutUploadGrid();
@@ -241,6 +248,7 @@ namespace IxleTec
             // Rows.Clear also removes the header row, so the header is drawn again before any job
             // rows are added.
             OnecutUploadGrid.Rows.Clear();
+            uploadFileNames.Clear();
             DrawOneCutUploadGrid();
 
             // rowCount is raised before each insert, so job rows start at 1, just under header row
@@ -297,6 +305,7 @@ namespace IxleTec
                     {
                         OnecutUploadGrid.Rows.Insert(rowCount);
                         OnecutUploadGrid[rowCount, 0] = new SourceGrid.Cells.Cell(currentJob.PoNumber, typeof(String));
+                        uploadFileNames[OnecutUploadGrid[rowCount, 0]] = currentJob.FileName;
                         OnecutUploadGrid[rowCount, 1] = new SourceGrid.Cells.Cell(currentJob.CustomerLastName, typeof(String));
                         OnecutUploadGrid[rowCount, 2] = new SourceGrid.Cells.Cell(uploadDate, typeof(String));
                         OnecutUploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell(currentJob.Doors.Count.ToString(), typeof(String));
@@ -365,7 +374,7 @@ namespace IxleTec
                     // The job is saved and its upload time stamped after the quote step and before
                     // the delete prompt. A job the user keeps therefore carries its upload date.
                     SaveJobToFile();
-                    ShowDeletePopupIfNeeded(selectedJobName);
+                    ShowDeletePopupIfNeeded(System.IO.Path.GetFileNameWithoutExtension(currentJob.FileName));
                     MainPage.OpenUploadPage();
                 }
                 else
@@ -405,8 +414,8 @@ namespace IxleTec
                 // Multi-selection is off, so at most one row is selected and the first index is
                 // that row.
                 int index = selectedIndexes[0];
-                // Column 0 holds the PO number, which doubles as the job's file name. PO 1234 is
-                // read from JobsPath\1234.xml by the selection handler.
+                // Column 0 holds the PO number. The selection handler reads the job from the file
+                // of that row.
                 selectedJobName = OnecutUploadGrid[index, 0].Value.ToString();
             }
             return selectedJobName;
@@ -550,9 +559,9 @@ namespace IxleTec
             if (indexes.Length != 0)
             {
                 int index = indexes[0];
-                String jobName = OnecutUploadGrid[index, 0].Value.ToString();
+                String jobName = (String)uploadFileNames[OnecutUploadGrid[index, 0]];
                 // Picking the row of the job already loaded does nothing. The door list is rebuilt
-                // and the file re-read only when the PO number changes.
+                // and the file re-read only when the file changes.
                 if (jobName != currentJobName)
                 {
                     //Remove all doors from OnecutDoorGrid
@@ -562,7 +571,7 @@ namespace IxleTec
                     }
 
                     currentJobName = jobName;
-                    Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobName + ".xml");
+                    Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobName);
                     currentJob = job;
                     int rows = 0;
                     foreach (Door door in job.Doors)

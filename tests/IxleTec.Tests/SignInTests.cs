@@ -72,7 +72,8 @@ namespace IxleTec.Tests
         public void TheOnlineJobsNotOnTheTabletAreCounted()
         {
             Assert.Equal(4, MainPage.JobsToDownload);
-            Assert.True(MainPage.AskForDownloadSync);
+            Assert.Equal("Download Jobs: 4 of your online jobs are not on this tablet yet. Download them now?", start.Home.DownloadOffer);
+            Assert.False(MainPage.AskForDownloadSync);
         }
 
         [Fact]

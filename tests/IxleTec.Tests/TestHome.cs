@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -60,10 +62,17 @@ namespace IxleTec.Tests
         }
 
         /// <summary>
-        /// Starts the program anew and opens its main window, then waits for the work the window
-        /// starts in the background.
+        /// The start's offer to download the online jobs not on the tablet, as "title: text", or
+        /// null when the start made none.
         /// </summary>
-        public MainPage StartMainPage()
+        public string DownloadOffer { get; private set; }
+
+        /// <summary>
+        /// Starts the program anew and opens its main window, then waits for the work the window
+        /// starts in the background. The start's offer to download the online jobs not on the
+        /// tablet is answered as told (No keeps the tablet empty).
+        /// </summary>
+        public MainPage StartMainPage(DialogResult downloadOfferAnswer = DialogResult.No)
         {
             Start();
             MainPage mainPage = MainPage.GetInstance();
@@ -73,6 +82,17 @@ namespace IxleTec.Tests
             if (startThread != null && !startThread.Join(TimeSpan.FromMinutes(2)))
             {
                 throw new TimeoutException("The start did not finish.");
+            }
+            DownloadOffer = null;
+            using (Dialogs dialogs = new Dialogs(new Dictionary<string, DialogResult> { { "Download Jobs", downloadOfferAnswer } }))
+            {
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (MainPage.AskForDownloadSync && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                DownloadOffer = dialogs.Seen.FirstOrDefault(seen => seen.StartsWith("Download Jobs: "));
             }
             return mainPage;
         }

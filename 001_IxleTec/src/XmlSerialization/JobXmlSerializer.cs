@@ -222,6 +222,8 @@ namespace IxleTec.XmlSerialization
 						// here.
 						job.PoNumber = fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf("."));
 					}
+					// Setting PoNumber renames the file; the job keeps the name of the file it came from.
+					job.FileName = fileInfo.Name;
 
 					XmlNode addressNode = xmlDoc.SelectSingleNode("Job/Street/@Value");
 					if (addressNode != null)
@@ -422,6 +424,8 @@ namespace IxleTec.XmlSerialization
                     {
                         job.PoNumber = fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf("."));
                     }
+                    // Setting PoNumber renames the file; the job keeps the name of the file it came from.
+                    job.FileName = fileInfo.Name;
 
                     XmlNode addressNode = xmlDoc.SelectSingleNode("Job/Street/@Value");
                     if (addressNode != null)
