@@ -446,20 +446,19 @@ namespace IxleTec
                 if (Repository.CheckedDownloadableJobs == true)
                 {
                     // Invoke blocks until the UI thread has run the delegate, so the three steps
-                    // happen in order: show the grid, hide the loading label, fill the rows.
-                    if(this.InvokeRequired)
+                    // happen in order: show the grid, hide the loading label, fill the rows. Under
+                    // Mono the page's InvokeRequired can be false on this thread, so every step
+                    // goes through Invoke.
                     this.Invoke((MethodInvoker)delegate
                     {
                         OneCutGrid.Visible = true;
                     });
 
-                    if (this.InvokeRequired)
                         this.Invoke((MethodInvoker)delegate
                     {
                         JobsLoadingLabel.Visible = false;
 
                     });
-                    if (this.InvokeRequired)
                         this.Invoke((MethodInvoker)delegate
                         {
                         LoadOnecutJobs();
