@@ -450,12 +450,37 @@ namespace IxleTec
                 dataLayer.UpdateLocalTables();
                 dataLayer.PushLogsToHomeSource();
 
+                // The download page's online list is read now, in the background.
+                Repository.RefreshOneCutJobs(false);
                 jobsToDownload = dataLayer.NumberOfDownloadJobsToSync;
                 askForDownloadSync = jobsToDownload > 0;
+                if (askForDownloadSync)
+                {
+                    BeginInvoke((MethodInvoker)AskToSyncDownloadJobs);
+                }
             }
             catch (Exception ex)
             {
                 dataLayer.SaveLogItem(new LogItem("Error at start: " + ex.ToString()));
+            }
+        }
+
+        /// <summary>
+        /// The start's offer to download the waiting online jobs, unless the download page has
+        /// shown them meanwhile.
+        /// </summary>
+        private void AskToSyncDownloadJobs()
+        {
+            if (!askForDownloadSync)
+            {
+                return;
+            }
+            askForDownloadSync = false;
+            string message = jobsToDownload + " of your online jobs are not on this tablet yet. Download them now?";
+            if (MessageBox.Show(this, message, "Download Jobs", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                DataLayer.GetInstance().SyncDownloadJobs();
+                jobsToDownload = DataLayer.GetInstance().NumberOfDownloadJobsToSync;
             }
         }
     }
