@@ -178,5 +178,32 @@ namespace IxleTec.Tests
             Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName));
             Assert.False(((Door)saved.Doors[0]).IsMeasureValid);
         }
+
+        /// <summary>
+        /// With the disto measure method a swing door's measure route opens the laser page; a
+        /// pocket door still gets the arm's page.
+        /// </summary>
+        [Fact]
+        public void WithTheDistoMethodOnlySwingDoorsGoToTheLaserPage()
+        {
+            MainPage mainPage = MainPage.GetInstance();
+            mainPage.Show();
+            ConfigSettings.MeasureInputMethod = ConfigSettings.MEASURE_MTHD_DISTO;
+            try
+            {
+                Job job = CreateJob("90003", "Single Swing");
+                MainPage.OpenLegacyDeviceDoorMeasurePage(job, (Door)job.Doors[0]);
+                Assert.Single(StartTests.Descendants(mainPage).OfType<IxleTec.UserControls.LaserMeasure.LaserMeasureSingle>());
+
+                job = CreateJob("90004", "Pocket");
+                MainPage.OpenPocketDoorMeasurePage(job, (Door)job.Doors[0]);
+                Assert.Single(StartTests.Descendants(mainPage).OfType<SubPageMeasureDoor>());
+            }
+            finally
+            {
+                ConfigSettings.MeasureInputMethod = ConfigSettings.MEASURE_MTHD_CLASSIC;
+                MainPage.OpenMenuPage();
+            }
+        }
     }
 }
