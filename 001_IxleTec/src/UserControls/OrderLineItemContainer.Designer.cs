@@ -20,6 +20,7 @@ namespace IxleTec.UserControls
             this.PriceHoverLabel = new System.Windows.Forms.Label();
             this.DoorDefaultsButton = new System.Windows.Forms.Button();
             this.UploadButton = new System.Windows.Forms.Button();
+            this.PrintButton = new System.Windows.Forms.Button();
             this.JobLabel = new System.Windows.Forms.Label();
             this.StatusLabel = new System.Windows.Forms.Label();
             this.DoorTotalLabel = new System.Windows.Forms.Label();
@@ -230,6 +231,18 @@ namespace IxleTec.UserControls
             this.DoorDefaultsButton.UseVisualStyleBackColor = true;
             this.DoorDefaultsButton.Click += new System.EventHandler(this.DoorDefaultsButton_Click);
             // 
+            // PrintButton
+            // 
+            this.PrintButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.PrintButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold);
+            this.PrintButton.Location = new System.Drawing.Point(1064, 632);
+            this.PrintButton.Name = "PrintButton";
+            this.PrintButton.Size = new System.Drawing.Size(170, 40);
+            this.PrintButton.TabIndex = 21;
+            this.PrintButton.Text = "Print Quote";
+            this.PrintButton.UseVisualStyleBackColor = true;
+            this.PrintButton.Click += new System.EventHandler(this.PrintButton_Click);
+            // 
             // UploadButton
             // 
             this.UploadButton.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -247,6 +260,7 @@ namespace IxleTec.UserControls
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.PriceHoverLabel);
+            this.Controls.Add(this.PrintButton);
             this.Controls.Add(this.UploadButton);
             this.Controls.Add(this.DoorDefaultsButton);
             this.Controls.Add(this.LinesPanel);
@@ -279,6 +293,7 @@ namespace IxleTec.UserControls
         private System.Windows.Forms.Label PriceHoverLabel;
         private System.Windows.Forms.Button DoorDefaultsButton;
         private System.Windows.Forms.Button UploadButton;
+        private System.Windows.Forms.Button PrintButton;
         private System.Windows.Forms.Label JobLabel;
         private System.Windows.Forms.Label StatusLabel;
         private System.Windows.Forms.Label DoorTotalLabel;

@@ -262,6 +262,15 @@ namespace IxleTec.UserControls
             }
         }
 
+        private void PrintButton_Click(object sender, EventArgs e)
+        {
+            MainPage.SaveJob(job);
+            using (PrintJobDialog dialog = new PrintJobDialog(job))
+            {
+                dialog.ShowDialog(MainPage.GetInstance());
+            }
+        }
+
         private void UploadButton_Click(object sender, EventArgs e)
         {
             MainPage.SaveJob(job);
