@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -7,8 +8,19 @@ using Xunit;
 
 namespace IxleTec.Tests
 {
-    public class CalibrationTests
+    public class CalibrationTests : IDisposable
     {
+        /// <summary>
+        /// Says No to the start's offer to download the online jobs, whenever a signed-in start
+        /// before this test asks it.
+        /// </summary>
+        private readonly Dialogs downloadOffer = new Dialogs(new Dictionary<string, DialogResult> { { "Download Jobs", DialogResult.No } }, true);
+
+        public void Dispose()
+        {
+            downloadOffer.Dispose();
+        }
+
         private static void Press(char button)
         {
             MainPage.GetInstance().OnButtonByte((byte)button);

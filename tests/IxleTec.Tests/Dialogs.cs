@@ -17,9 +17,12 @@ namespace IxleTec.Tests
         private readonly Dictionary<string, DialogResult> answers;
         public readonly List<string> Seen = new List<string>();
 
-        public Dialogs(Dictionary<string, DialogResult> answers)
+        private readonly bool onlyListed;
+
+        public Dialogs(Dictionary<string, DialogResult> answers, bool onlyListed = false)
         {
             this.answers = answers;
+            this.onlyListed = onlyListed;
             timer.Interval = 50;
             timer.Tick += delegate { AnswerOpenDialogs(); };
             timer.Start();
@@ -29,7 +32,7 @@ namespace IxleTec.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (!form.Modal || form.DialogResult != DialogResult.None)
+                if (!form.Modal || form.DialogResult != DialogResult.None || (onlyListed && !answers.ContainsKey(form.Text)))
                 {
                     continue;
                 }

@@ -10,8 +10,19 @@ using IxleTec.XmlSerialization;
 
 namespace IxleTec.Tests
 {
-    public class MeasureTests
+    public class MeasureTests : IDisposable
     {
+        /// <summary>
+        /// Says No to the start's offer to download the online jobs, whenever a signed-in start
+        /// before this test asks it.
+        /// </summary>
+        private readonly Dialogs downloadOffer = new Dialogs(new Dictionary<string, DialogResult> { { "Download Jobs", DialogResult.No } }, true);
+
+        public void Dispose()
+        {
+            downloadOffer.Dispose();
+        }
+
         /// <summary>
         /// The arm's base sits on the left jamb 30 inches up, its yaw zero turned 2 degrees off
         /// the jamb. The probe's centre stays 0.0985 inside the opening.
