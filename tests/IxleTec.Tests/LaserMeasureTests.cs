@@ -1,11 +1,13 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Models.LeicaDisto.Csv;
 using IxleTec.UserControls.LaserMeasure;
+using IxleTec.XmlSerialization;
 using Leica.Disto.Api;
 using Xunit;
 
@@ -21,8 +23,15 @@ namespace IxleTec.Tests
 
         private readonly Job job;
 
+        /// <summary>
+        /// Answers the validation's dialogs with OK, and No to a signed-in start's download offer.
+        /// </summary>
+        private readonly Dialogs dialogs = new Dialogs(new Dictionary<string, DialogResult> { { "Download Jobs", DialogResult.No } });
+
         public LaserMeasureTests()
         {
+            // Loaded first: signing in saves the settings, which must not keep the disto method.
+            Catalogue.Load();
             ConfigSettings.MeasureInputMethod = ConfigSettings.MEASURE_MTHD_DISTO;
             job = new Job();
             job.PoNumber = "10231";
@@ -33,7 +42,9 @@ namespace IxleTec.Tests
 
         public void Dispose()
         {
+            dialogs.Dispose();
             ConfigSettings.MeasureInputMethod = ConfigSettings.MEASURE_MTHD_CLASSIC;
+            ConfigSettings.SaveConfig();
             Environment.SetEnvironmentVariable(Instrument.ReadingsFileVariable, null);
             MainPage.OpenMenuPage();
             MainPage.GetInstance().Hide();
@@ -48,6 +59,11 @@ namespace IxleTec.Tests
             door.LocksetBoring = Door.BORING_NONE;
             door.HingesPerDoor = 2;
             door.HingeSize = 3.5;
+            door.Family = "Interior Molded";
+            door.FamilyID = 1;
+            door.StyleID = 1;
+            door.CoreID = 1;
+            door.Thickness = 1.375;
             job.Doors.Add(door);
             return door;
         }
@@ -104,13 +120,24 @@ namespace IxleTec.Tests
             AssertPoints(door.Measurements.HingePoints, 0.05, 73.1, 0.05, 69.6, 0.05, 18.1, 0.05, 14.6);
             Assert.Equal(0, door.Measurements.StrikePointCount);
             Assert.True(door.IsMeasured);
-            Assert.True(File.Exists(Path.Combine(ConfigSettings.JobsPath, job.FileName)));
+            // 80.1" high less the 5/8" undercut is shorter than the style's 80" door less its
+            // tolerance: the validation says so, and the laser page opens again to remeasure.
+            Assert.Contains(dialogs.Seen, s => s.StartsWith("Measurement Issues: The longest available door"));
+            Assert.NotSame(page, StartTests.Descendants(MainPage.GetInstance()).OfType<LaserMeasureSingle>().Single());
+            Assert.False(SavedDoor().IsMeasureValid);
+        }
+
+        private Door SavedDoor()
+        {
+            return (Door)JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName)).Doors[0];
         }
 
         [Fact]
         public void ADoubleSwingDoorGetsItsHingesOnBothJambs()
         {
             Door door = NewDoor("Double Swing", "Left");
+            // With a 1/4" undercut each leaf is the style's 30" x 80" door.
+            door.Shorten = 0.25;
             LaserMeasureDouble page = OpenPage<LaserMeasureDouble>(door, "double-2-hinges.txt");
 
             TypeOffsetsAndMeasure(page, "7", "62", "7.5", "62.5");
@@ -122,6 +149,11 @@ namespace IxleTec.Tests
                 0.05, 73.1, 0.05, 69.6, 0.05, 18.1, 0.05, 14.6,
                 60, 72.55, 60, 69.05, 60, 17.55, 60, 14.05);
             Assert.True(door.IsMeasured);
+            // The validation passed the door: its outline was shown, the job page follows and
+            // the saved job holds the valid measure.
+            Assert.Contains(dialogs.Seen, s => s.StartsWith("Preview"));
+            Assert.Single(StartTests.Descendants(MainPage.GetInstance()).OfType<IxleTec.UserControls.OrderLineItemContainer>());
+            Assert.True(SavedDoor().IsMeasureValid);
         }
 
         [Fact]

@@ -8,9 +8,19 @@ namespace IxleTec.Tests
     /// </summary>
     internal static class Reach
     {
+        /// <summary>
+        /// The field of the owner's class or of the class it is built on.
+        /// </summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (System.Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(owner);
+                }
+            }
         }
 
         public static void Click(object owner, string buttonName)

@@ -1,6 +1,6 @@
 namespace IxleTec.UserControls.LaserMeasure
 {
-    partial class LaserMeasureDouble
+    partial class LaserMeasurePage
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -178,7 +178,7 @@ namespace IxleTec.UserControls.LaserMeasure
             this.CsvOpenFileDialog.Filter = "Leica CSV export (*.csv)|*.csv|All files (*.*)|*.*";
             this.CsvOpenFileDialog.Title = "Import a Leica CSV export";
             // 
-            // LaserMeasureDouble
+            // LaserMeasurePage
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
@@ -197,7 +197,7 @@ namespace IxleTec.UserControls.LaserMeasure
             this.Controls.Add(this.CustomerNameLabel);
             this.Controls.Add(this.CustomerCaptionLabel);
             this.Controls.Add(this.headerControl1);
-            this.Name = "LaserMeasureDouble";
+            this.Name = "LaserMeasurePage";
             this.Size = new System.Drawing.Size(1280, 748);
             ((System.ComponentModel.ISupportInitialize)(this.DiagramPictureBox)).EndInit();
             this.ResumeLayout(false);
