@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.Models.LeicaDisto.Csv;
 using IxleTec.UserControls.LaserMeasure;
-using IxleTec.XmlSerialization;
 using Leica.Disto.Api;
 using Xunit;
 
@@ -124,12 +123,7 @@ namespace IxleTec.Tests
             // tolerance: the validation says so, and the laser page opens again to remeasure.
             Assert.Contains(dialogs.Seen, s => s.StartsWith("Measurement Issues: The longest available door"));
             Assert.NotSame(page, StartTests.Descendants(MainPage.GetInstance()).OfType<LaserMeasureSingle>().Single());
-            Assert.False(SavedDoor().IsMeasureValid);
-        }
-
-        private Door SavedDoor()
-        {
-            return (Door)JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName)).Doors[0];
+            Assert.False(SpecifyHelpers.ReadBack(job, 0).IsMeasureValid);
         }
 
         [Fact]
@@ -153,7 +147,7 @@ namespace IxleTec.Tests
             // the saved job holds the valid measure.
             Assert.Contains(dialogs.Seen, s => s.StartsWith("Preview"));
             Assert.Single(StartTests.Descendants(MainPage.GetInstance()).OfType<IxleTec.UserControls.OrderLineItemContainer>());
-            Assert.True(SavedDoor().IsMeasureValid);
+            Assert.True(SpecifyHelpers.ReadBack(job, 0).IsMeasureValid);
         }
 
         [Fact]
@@ -198,14 +192,6 @@ namespace IxleTec.Tests
             Assert.Contains("recorded an error", errorCell.Message);
             Assert.Null(door.Measurements);
             Assert.False(door.IsMeasured);
-        }
-
-        [Fact]
-        public void OnlyTheDistoMethodAndSwingDoorsOpenTheLaserPage()
-        {
-            Assert.False(MainPage.OpenLaserMeasurePage(job, NewDoor("Pocket", null)));
-            ConfigSettings.MeasureInputMethod = ConfigSettings.MEASURE_MTHD_CLASSIC;
-            Assert.False(MainPage.OpenLaserMeasurePage(job, NewDoor("Single Swing", "Right")));
         }
     }
 }

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 using IxleTec.Models;
-using IxleTec.XmlSerialization;
 
 namespace IxleTec.Tests
 {
@@ -138,10 +136,10 @@ namespace IxleTec.Tests
             }
 
             Assert.True(page.IsDisposed);
-            Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName));
-            Assert.True(((Door)saved.Doors[0]).IsMeasured);
-            Assert.True(((Door)saved.Doors[0]).IsMeasureValid);
-            DoorMeasurements measured = ((Door)saved.Doors[0]).Measurements;
+            Door saved = SpecifyHelpers.ReadBack(job, 0);
+            Assert.True(saved.IsMeasured);
+            Assert.True(saved.IsMeasureValid);
+            DoorMeasurements measured = saved.Measurements;
             double[,] expected = { { 0, 0 }, { 0, 40 }, { 0, 80.75 }, { 15, 80.75 }, { 30.1875, 80.75 }, { 30.1875, 40 }, { 30.1875, 0 } };
             for (int i = 0; i < 7; i++)
             {
@@ -186,8 +184,7 @@ namespace IxleTec.Tests
             Assert.NotSame(page, again);
             Assert.Equal("Door point 1 of 7", PointLabel(again));
             Assert.Equal(0, door.Measurements.DoorPointCount);
-            Job saved = JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, job.FileName));
-            Assert.False(((Door)saved.Doors[0]).IsMeasureValid);
+            Assert.False(SpecifyHelpers.ReadBack(job, 0).IsMeasureValid);
         }
 
         /// <summary>

@@ -39,38 +39,38 @@ namespace IxleTec.Tests
             Open(job, (Door)job.Doors[0]);
             UserControl page = Page();
             Assert.IsType<SpecifySingleSwingPage>(page);
-            Assert.Equal("1 of 3", Find<Label>(page, "DoorNumberLabel").Text);
-            Assert.Equal("Master", Find<ComboBox>(page, "RoomComboBox").Text);
-            Assert.Equal("Left", Find<ComboBox>(page, "SwingComboBox").Text);
-            Assert.Equal("3", Find<ComboBox>(page, "HingeQuantityComboBox").Text);
-            Assert.Equal("Standard", Find<ComboBox>(page, "BoreComboBox").Text);
-            Assert.Equal("2.375", Find<ComboBox>(page, "HandleBacksetComboBox").Text);
-            Assert.Equal(".625", Find<ComboBox>(page, "FloorRevealComboBox").Text);
-            Assert.NotNull(Find<PictureBox>(page, "DoorPreviewPictureBox").Image);
+            Assert.Equal("1 of 3", Reach.Field<Label>(page, "DoorNumberLabel").Text);
+            Assert.Equal("Master", Reach.Field<ComboBox>(page, "RoomComboBox").Text);
+            Assert.Equal("Left", Reach.Field<ComboBox>(page, "SwingComboBox").Text);
+            Assert.Equal("3", Reach.Field<ComboBox>(page, "HingeQuantityComboBox").Text);
+            Assert.Equal("Standard", Reach.Field<ComboBox>(page, "BoreComboBox").Text);
+            Assert.Equal("2.375", Reach.Field<ComboBox>(page, "HandleBacksetComboBox").Text);
+            Assert.Equal(".625", Reach.Field<ComboBox>(page, "FloorRevealComboBox").Text);
+            Assert.NotNull(Reach.Field<PictureBox>(page, "DoorPreviewPictureBox").Image);
 
             job = SeedJobs.Download("10198");
             OpenDoubleSwing(job);
             page = Page();
             Assert.IsType<SpecifyDoubleSwingPage>(page);
-            Assert.True(Find<Panel>(page, "DoubleSwingOptionsPanel").Visible);
-            Assert.Equal("Left", Find<ComboBox>(page, "DoubleDoorsSwingComboBox").Text);
-            Assert.Equal("3", Find<ComboBox>(page, "DoubleDoorsHingeQuantityComboBox").Text);
-            Assert.True(Find<CheckBox>(page, "DoubleDoorTastragalCheckbox").Checked);
-            Assert.Equal("ACTIVE DOOR (Left swing)", Find<OrientedTextLabel>(page, "ActiveDoorLabel").Text);
-            Assert.Equal(306, Find<PictureBox>(page, "DoorPreviewPictureBox").Width);
+            Assert.True(Reach.Field<Panel>(page, "DoubleSwingOptionsPanel").Visible);
+            Assert.Equal("Left", Reach.Field<ComboBox>(page, "DoubleDoorsSwingComboBox").Text);
+            Assert.Equal("3", Reach.Field<ComboBox>(page, "DoubleDoorsHingeQuantityComboBox").Text);
+            Assert.True(Reach.Field<CheckBox>(page, "DoubleDoorTastragalCheckbox").Checked);
+            Assert.Equal("ACTIVE DOOR (Left swing)", Reach.Field<OrientedTextLabel>(page, "ActiveDoorLabel").Text);
+            Assert.Equal(306, Reach.Field<PictureBox>(page, "DoorPreviewPictureBox").Width);
 
             Open(job, (Door)job.Doors[1]);
             page = Page();
-            Assert.True(Find<Panel>(page, "BypassOptionsPanel").Visible);
-            Assert.Equal("Standard Track", Find<ComboBox>(page, "BypassTrackComboBox").Text);
-            Assert.Equal("2", Find<ComboBox>(page, "BypassNumDoorsComboBox").Text);
+            Assert.True(Reach.Field<Panel>(page, "BypassOptionsPanel").Visible);
+            Assert.Equal("Standard Track", Reach.Field<ComboBox>(page, "BypassTrackComboBox").Text);
+            Assert.Equal("2", Reach.Field<ComboBox>(page, "BypassNumDoorsComboBox").Text);
 
             job = PocketJob();
             Open(job, (Door)job.Doors[0]);
             page = Page();
-            Assert.True(Find<Panel>(page, "PocketOptionsPanel").Visible);
-            Assert.Equal("Standard", Find<ComboBox>(page, "PocketLatchComboBox").Text);
-            Assert.Equal(".625", Find<ComboBox>(page, "PocketFloorRevealComboBox").Text);
+            Assert.True(Reach.Field<Panel>(page, "PocketOptionsPanel").Visible);
+            Assert.Equal("Standard", Reach.Field<ComboBox>(page, "PocketLatchComboBox").Text);
+            Assert.Equal(".625", Reach.Field<ComboBox>(page, "PocketFloorRevealComboBox").Text);
         }
 
         [Fact]
@@ -80,12 +80,12 @@ namespace IxleTec.Tests
             Door door = (Door)job.Doors[0];
             Open(job, door);
             UserControl page = Page();
-            PictureBox preview = Find<PictureBox>(page, "DoorPreviewPictureBox");
+            PictureBox preview = Reach.Field<PictureBox>(page, "DoorPreviewPictureBox");
             System.Drawing.Image leftSwing = preview.Image;
 
-            Find<ComboBox>(page, "SwingComboBox").SelectedItem = "Right";
+            Reach.Field<ComboBox>(page, "SwingComboBox").SelectedItem = "Right";
             Assert.NotSame(leftSwing, preview.Image);
-            Find<ComboBox>(page, "HingeQuantityComboBox").SelectedItem = "4";
+            Reach.Field<ComboBox>(page, "HingeQuantityComboBox").SelectedItem = "4";
             Click(page, "BackButton");
             Assert.IsType<OrderLineItemContainer>(Page());
 
@@ -93,8 +93,8 @@ namespace IxleTec.Tests
             Assert.Equal("Right", saved.Swing);
             Assert.Equal(4, saved.HingesPerDoor);
             Open(job, door);
-            Assert.Equal("Right", Find<ComboBox>(Page(), "SwingComboBox").Text);
-            Assert.Equal("4", Find<ComboBox>(Page(), "HingeQuantityComboBox").Text);
+            Assert.Equal("Right", Reach.Field<ComboBox>(Page(), "SwingComboBox").Text);
+            Assert.Equal("4", Reach.Field<ComboBox>(Page(), "HingeQuantityComboBox").Text);
         }
 
         [Fact]
@@ -104,17 +104,17 @@ namespace IxleTec.Tests
             Open(job, (Door)job.Doors[0]);
             Click(Page(), "NextDoorButton");
             Assert.IsType<SpecifySingleSwingPage>(Page());
-            Assert.Equal("2 of 3", Find<Label>(Page(), "DoorNumberLabel").Text);
-            Assert.Equal("Bath 2", Find<ComboBox>(Page(), "RoomComboBox").Text);
+            Assert.Equal("2 of 3", Reach.Field<Label>(Page(), "DoorNumberLabel").Text);
+            Assert.Equal("Bath 2", Reach.Field<ComboBox>(Page(), "RoomComboBox").Text);
 
             Open(job, (Door)job.Doors[2]);
-            Assert.False(Find<Button>(Page(), "NextDoorButton").Visible);
+            Assert.False(Reach.Field<Button>(Page(), "NextDoorButton").Visible);
 
             job = SeedJobs.Download("10198");
             OpenDoubleSwing(job);
             Click(Page(), "NextDoorButton");
-            Assert.Equal("2 of 2", Find<Label>(Page(), "DoorNumberLabel").Text);
-            Assert.True(Find<Panel>(Page(), "BypassOptionsPanel").Visible);
+            Assert.Equal("2 of 2", Reach.Field<Label>(Page(), "DoorNumberLabel").Text);
+            Assert.True(Reach.Field<Panel>(Page(), "BypassOptionsPanel").Visible);
         }
 
         [Fact]

@@ -1,14 +1,13 @@
 using System;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IxleTec.Models;
 
 namespace IxleTec.Tests
 {
     /// <summary>
-    /// The specification page on show, its controls, and the message box a click brings up.
+    /// The specification page on show, a click on it, and the message box a click brings up.
     /// </summary>
     internal static class SpecifyHelpers
     {
@@ -49,49 +48,28 @@ namespace IxleTec.Tests
                 .Single(c => c.Parent != null && c.Parent.Parent == MainPage.GetInstance());
         }
 
-        /// <summary>
-        /// The page's control of that name; the banner's own controls are left out.
-        /// </summary>
-        internal static T Find<T>(Control page, string name) where T : Control
-        {
-            return (T)StartTests.Descendants(page).Single(c => c.Name == name && !(c.Parent is HeaderControl));
-        }
-
         internal static void Click(Control page, string buttonName)
         {
-            Find<Button>(page, buttonName).PerformClick();
+            Reach.Click(page, buttonName);
             Application.DoEvents();
         }
 
         /// <summary>
-        /// Runs the action and closes the first message box it shows; returns the box's text, or
-        /// null when none was shown.
+        /// Runs the action, answering the dialogs it shows with OK; returns the first one's text,
+        /// or null when none was shown.
         /// </summary>
         internal static string CloseMessageBox(Action action)
         {
-            string text = null;
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
+            using (Dialogs dialogs = new Dialogs(new Dictionary<string, DialogResult>()))
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    timer.Stop();
-                    text = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(f => f.FieldType == typeof(string))
-                        .Select(f => (string)f.GetValue(box))
-                        .FirstOrDefault(s => !string.IsNullOrEmpty(s) && s != box.Text);
-                    box.Close();
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            timer.Dispose();
-            return text;
+                action();
+                return dialogs.Seen.Select(seen => seen.Substring(seen.IndexOf(": ") + 2)).FirstOrDefault();
+            }
         }
 
+        /// <summary>
+        /// The door as the saved job file holds it.
+        /// </summary>
         internal static Door ReadBack(Job job, int index)
         {
             Job saved = IxleTec.XmlSerialization.JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + job.FileName);

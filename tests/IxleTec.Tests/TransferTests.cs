@@ -24,18 +24,12 @@ namespace IxleTec.Tests
         /// </summary>
         private const string MailFolder = "/var/spool/ixletec-mail/new";
 
-        private readonly TestHome home = new TestHome();
-        private readonly MainPage mainPage;
-
-        public TransferTests()
-        {
-            home.SaveUserName(SignedInStart.SeedUser);
-            mainPage = home.StartMainPage();
-        }
+        private readonly SignedInStart start = new SignedInStart();
+        private readonly MainPage mainPage = MainPage.GetInstance();
 
         public void Dispose()
         {
-            home.Dispose();
+            start.Dispose();
         }
 
         private T Page<T>() where T : Control
@@ -316,14 +310,9 @@ namespace IxleTec.Tests
 
                 Assert.Equal("Download Jobs: 4 of your online jobs are not on this tablet yet. Download them now?", home.DownloadOffer);
                 Assert.Equal(new[] { "10198.xml", "10231.xml", "10244.xml", "10260.xml" }, Directory.GetFiles(ConfigSettings.JobsPath, "*.xml").Select(Path.GetFileName).OrderBy(n => n));
-                Assert.Equal(3, JobXmlSerializerReadDoors("10231.xml"));
+                Assert.Equal(3, IxleTec.XmlSerialization.JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, "10231.xml")).Doors.Count);
                 Assert.Equal(0, MainPage.JobsToDownload);
             }
-        }
-
-        private static int JobXmlSerializerReadDoors(string fileName)
-        {
-            return IxleTec.XmlSerialization.JobXmlSerializer.ReadJobFromFile(Path.Combine(ConfigSettings.JobsPath, fileName)).Doors.Count;
         }
     }
 }
