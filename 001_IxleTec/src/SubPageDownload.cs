@@ -295,7 +295,6 @@ namespace IxleTec
             Cursor.Current = Cursors.WaitCursor;
 
             string localFileName = "";
-            string localJobNumber = "";
             int[] selectedIndexes = JambscanGrid.Selection.GetSelectionRegion().GetRowsIndex();
             
             if (selectedIndexes.Length > 0)
@@ -305,7 +304,6 @@ namespace IxleTec
                 if (JambscanGrid[selectedRow, 0].Value != null)
                 {
                     localFileName = JambscanGrid[selectedRow, 0].Value.ToString();
-                    localJobNumber = JambscanGrid[selectedRow, 1].Value.ToString();
                 }
             }
 
