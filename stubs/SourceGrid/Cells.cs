@@ -15,9 +15,6 @@ namespace SourceGrid.Cells
 
         /// <summary>The text the cell shows for its value.</summary>
         string DisplayText { get; }
-
-        /// <summary>The grid that holds the cell, or null.</summary>
-        Grid Grid { get; }
     }
 
     /// <summary>
@@ -33,11 +30,6 @@ namespace SourceGrid.Cells
         private Grid m_Grid;
         private GridRow m_Row;
         private GridColumn m_Column;
-
-        public Cell()
-            : this(null)
-        {
-        }
 
         public Cell(object cellValue)
         {
@@ -92,23 +84,6 @@ namespace SourceGrid.Cells
             }
         }
 
-        public Grid Grid
-        {
-            get { return m_Grid; }
-        }
-
-        /// <summary>The cell's row, or null while it is not in a grid.</summary>
-        public GridRow Row
-        {
-            get { return m_Row; }
-        }
-
-        /// <summary>The cell's column, or null while it is not in a grid.</summary>
-        public GridColumn Column
-        {
-            get { return m_Column; }
-        }
-
         public override string ToString()
         {
             return DisplayText;
@@ -143,11 +118,6 @@ namespace SourceGrid.Cells
     /// </summary>
     public class ColumnHeader : Cell
     {
-        public ColumnHeader()
-            : this(null)
-        {
-        }
-
         public ColumnHeader(object cellValue)
             : base(cellValue)
         {
@@ -157,11 +127,6 @@ namespace SourceGrid.Cells
     /// <summary>A cell that shows an image. Its Value is the Image.</summary>
     public class Image : Cell
     {
-        public Image()
-            : this(null)
-        {
-        }
-
         public Image(System.Drawing.Image cellValue)
             : base(cellValue)
         {
@@ -173,20 +138,15 @@ namespace SourceGrid.Cells
         }
     }
 
-    /// <summary>A cell that shows a check box. Its Value is a bool; a click on the box flips it.</summary>
+    /// <summary>
+    /// A cell that shows a check box. Its Value is a bool; a click on the box flips it. The caption
+    /// is not shown (the program passes none).
+    /// </summary>
     public class CheckBox : Cell
     {
-        private string m_Caption;
-
-        public CheckBox()
-            : this(null, false)
-        {
-        }
-
         public CheckBox(string caption, bool checkValue)
             : base(checkValue, typeof(bool))
         {
-            m_Caption = caption;
         }
 
         public bool Checked
@@ -194,26 +154,14 @@ namespace SourceGrid.Cells
             get { return Value is bool && (bool)Value; }
             set { Value = value; }
         }
-
-        public string Caption
-        {
-            get { return m_Caption; }
-            set
-            {
-                m_Caption = value;
-                Value = Value;
-            }
-        }
     }
 }
 
 namespace SourceGrid.Cells.Views
 {
-    /// <summary>The look of a cell: colours and font. Empty values leave the grid's own.</summary>
+    /// <summary>The look of a cell: text colour and font. Empty values leave the grid's own.</summary>
     public class Cell
     {
-        public Color BackColor { get; set; } = Color.Empty;
-
         public Color ForeColor { get; set; } = Color.Empty;
 
         public Font Font { get; set; }

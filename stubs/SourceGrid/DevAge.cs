@@ -3,7 +3,6 @@
 // control, handed on to System.Windows.Forms.Label.
 using System;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace DevAge.Drawing
@@ -75,12 +74,11 @@ namespace DevAge.Windows.Forms
 {
     /// <summary>
     /// A label used as a link: it shows its text with TextAlignment and, while the mouse is over
-    /// it, a border in BorderColor with corners rounded by BorderRound.
+    /// it, a border in BorderColor.
     /// </summary>
     public class LinkLabel : Label
     {
         private Color m_BorderColor = Color.Black;
-        private int m_BorderRound;
         private DevAge.Drawing.ContentAlignment m_TextAlignment = DevAge.Drawing.ContentAlignment.MiddleLeft;
         private bool m_MouseOver;
 
@@ -100,15 +98,11 @@ namespace DevAge.Windows.Forms
             }
         }
 
-        public int BorderRound
-        {
-            get { return m_BorderRound; }
-            set
-            {
-                m_BorderRound = Math.Max(0, value);
-                Invalidate();
-            }
-        }
+        /// <summary>
+        /// Radius of the border's corners. Kept for the designer, which sets 0; the border is drawn
+        /// with square corners.
+        /// </summary>
+        public int BorderRound { get; set; }
 
         public DevAge.Drawing.ContentAlignment TextAlignment
         {
@@ -141,29 +135,9 @@ namespace DevAge.Windows.Forms
             {
                 return;
             }
-            Rectangle box = new Rectangle(0, 0, Width - 1, Height - 1);
             using (Pen pen = new Pen(m_BorderColor))
             {
-                if (m_BorderRound <= 0)
-                {
-                    e.Graphics.DrawRectangle(pen, box);
-                    return;
-                }
-                int d = Math.Min(m_BorderRound * 2, Math.Min(box.Width, box.Height));
-                if (d <= 0)
-                {
-                    e.Graphics.DrawRectangle(pen, box);
-                    return;
-                }
-                using (GraphicsPath path = new GraphicsPath())
-                {
-                    path.AddArc(box.Left, box.Top, d, d, 180, 90);
-                    path.AddArc(box.Right - d, box.Top, d, d, 270, 90);
-                    path.AddArc(box.Right - d, box.Bottom - d, d, d, 0, 90);
-                    path.AddArc(box.Left, box.Bottom - d, d, d, 90, 90);
-                    path.CloseFigure();
-                    e.Graphics.DrawPath(pen, path);
-                }
+                e.Graphics.DrawRectangle(pen, new Rectangle(0, 0, Width - 1, Height - 1));
             }
         }
     }

@@ -11,12 +11,11 @@ using System.Windows.Forms;
 
 namespace SourceGrid
 {
-    /// <summary>What a click selects: the cell, its whole row or its whole column.</summary>
+    /// <summary>What a click selects: the cell or its whole row.</summary>
     public enum GridSelectionMode
     {
         Cell,
-        Row,
-        Column
+        Row
     }
 
     /// <summary>How SourceGrid stores cells. Kept for the designer; it changes nothing here.</summary>
@@ -43,8 +42,6 @@ namespace SourceGrid
         private int m_FixedRows;
         private bool m_EnableSort = true;
         private CellOptimizeMode m_OptimizeMode = CellOptimizeMode.ForRows;
-        private string m_ToolTipText = "";
-        private ToolTip m_ToolTip;
         // Header rows the view shows now (0 or 1) and a count that is above 0 while this class
         // itself changes the view, so that the DataGridView's own events are not taken as the
         // user's.
@@ -95,7 +92,6 @@ namespace SourceGrid
         public int RowsCount
         {
             get { return m_RowList.Count; }
-            set { m_Rows.SetCount(value); }
         }
 
         /// <summary>The model's rows (not the DataGridView's).</summary>
@@ -154,23 +150,10 @@ namespace SourceGrid
             get { return m_Selection; }
         }
 
-        /// <summary>Tool tip shown over the whole grid; empty for none.</summary>
-        public string ToolTipText
-        {
-            get { return m_ToolTipText; }
-            set
-            {
-                m_ToolTipText = value ?? "";
-                if (m_ToolTipText.Length > 0 && m_ToolTip == null)
-                {
-                    m_ToolTip = new ToolTip();
-                }
-                if (m_ToolTip != null)
-                {
-                    m_ToolTip.SetToolTip(this, m_ToolTipText);
-                }
-            }
-        }
+        /// <summary>
+        /// Tool tip over the whole grid. Kept for the designer, which sets it empty; nothing shows it here.
+        /// </summary>
+        public string ToolTipText { get; set; }
 
         /// <summary>Colour of the grid's empty area (the DataGridView's BackgroundColor).</summary>
         public override Color BackColor
@@ -203,11 +186,6 @@ namespace SourceGrid
             set { SetCell(row, column, value); }
         }
 
-        public Cells.ICell GetCell(int row, int column)
-        {
-            return this[row, column];
-        }
-
         public void SetCell(int row, int column, Cells.ICell cell)
         {
             if (column >= m_ColumnList.Count)
@@ -237,40 +215,34 @@ namespace SourceGrid
         /// </summary>
         public void AutoSizeCells()
         {
-            for (int c = 0; c < m_ColumnList.Count; c++)
-            {
-                int width = 0;
-                bool any = false;
-                for (int r = 0; r < m_RowList.Count; r++)
-                {
-                    Cells.ICell cell = this[r, c];
-                    if (cell != null)
-                    {
-                        any = true;
-                        width = Math.Max(width, MeasureCell(r, cell).Width);
-                    }
-                }
-                if (any)
-                {
-                    m_ColumnList[c].Width = width;
-                }
-            }
+            // -1 marks a column or row without cells; it keeps its size.
+            int[] widths = Enumerable.Repeat(-1, m_ColumnList.Count).ToArray();
+            int[] heights = Enumerable.Repeat(-1, m_RowList.Count).ToArray();
             for (int r = 0; r < m_RowList.Count; r++)
             {
-                int height = 0;
-                bool any = false;
                 for (int c = 0; c < m_ColumnList.Count; c++)
                 {
                     Cells.ICell cell = this[r, c];
                     if (cell != null)
                     {
-                        any = true;
-                        height = Math.Max(height, MeasureCell(r, cell).Height);
+                        Size size = MeasureCell(r, cell);
+                        widths[c] = Math.Max(widths[c], size.Width);
+                        heights[r] = Math.Max(heights[r], size.Height);
                     }
                 }
-                if (any)
+            }
+            for (int c = 0; c < widths.Length; c++)
+            {
+                if (widths[c] >= 0)
                 {
-                    m_RowList[r].Height = height;
+                    m_ColumnList[c].Width = widths[c];
+                }
+            }
+            for (int r = 0; r < heights.Length; r++)
+            {
+                if (heights[r] >= 0)
+                {
+                    m_RowList[r].Height = heights[r];
                 }
             }
         }
@@ -352,11 +324,7 @@ namespace SourceGrid
                 base.Rows.Insert(start - m_ViewHeaderRows, count);
                 for (int r = start; r < start + count; r++)
                 {
-                    base.Rows[r - m_ViewHeaderRows].Height = Math.Max(2, m_RowList[r].Height);
-                    for (int c = 0; c < m_ColumnList.Count; c++)
-                    {
-                        UpdateViewCell(r, c);
-                    }
+                    UpdateViewRow(r);
                 }
             }
             finally
@@ -367,9 +335,7 @@ namespace SourceGrid
 
         internal void OnRowsRemoved(int start, int count)
         {
-            int header = (m_FixedRows > 0 && m_RowList.Count + count > 0) ? 1 : 0;
-            if (base.Columns.Count != m_ColumnList.Count || header != m_ViewHeaderRows || HeaderRows != m_ViewHeaderRows
-                || start < m_ViewHeaderRows)
+            if (!ViewInStep || start < m_ViewHeaderRows)
             {
                 RebuildView();
             }
@@ -468,7 +434,7 @@ namespace SourceGrid
             }
         }
 
-        /// <summary>A left click on a cell focuses it and selects it (or its row or column).</summary>
+        /// <summary>A left click on a cell focuses it and selects it (or its row).</summary>
         protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseDown(e);
@@ -616,16 +582,6 @@ namespace SourceGrid
             e.Handled = true;
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && m_ToolTip != null)
-            {
-                m_ToolTip.Dispose();
-                m_ToolTip = null;
-            }
-            base.Dispose(disposing);
-        }
-
         private static Color Blend(Color back, Color fore, double amount)
         {
             return Color.FromArgb(
@@ -669,14 +625,7 @@ namespace SourceGrid
                 }
                 for (int r = 0; r < m_RowList.Count; r++)
                 {
-                    if (r >= m_ViewHeaderRows && m_ColumnList.Count > 0)
-                    {
-                        base.Rows[r - m_ViewHeaderRows].Height = Math.Max(2, m_RowList[r].Height);
-                    }
-                    for (int c = 0; c < m_ColumnList.Count; c++)
-                    {
-                        UpdateViewCell(r, c);
-                    }
+                    UpdateViewRow(r);
                 }
                 for (int c = 0; c < base.Columns.Count; c++)
                 {
@@ -689,6 +638,19 @@ namespace SourceGrid
                 m_Updating--;
             }
             Invalidate();
+        }
+
+        /// <summary>Sets the view row's height from the model row (not for the header) and shows the row's cells.</summary>
+        private void UpdateViewRow(int row)
+        {
+            if (row >= m_ViewHeaderRows && m_ColumnList.Count > 0)
+            {
+                base.Rows[row - m_ViewHeaderRows].Height = Math.Max(2, m_RowList[row].Height);
+            }
+            for (int c = 0; c < m_ColumnList.Count; c++)
+            {
+                UpdateViewCell(row, c);
+            }
         }
 
         /// <summary>Shows the model's cell in the view: a header, a text, image or check box cell.</summary>
@@ -743,7 +705,6 @@ namespace SourceGrid
                     target.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 }
                 target.Value = value;
-                target.Style.BackColor = view == null ? Color.Empty : view.BackColor;
                 target.Style.ForeColor = view == null ? Color.Empty : view.ForeColor;
                 target.Style.Font = view == null ? null : view.Font;
             }
@@ -758,7 +719,7 @@ namespace SourceGrid
             DataGridViewColumnHeaderCell header = base.Columns[column].HeaderCell;
             header.Value = cell == null ? "" : cell.DisplayText;
             Cells.Views.ColumnHeader headerView = view as Cells.Views.ColumnHeader;
-            Color back = view == null ? Color.Empty : view.BackColor;
+            Color back = Color.Empty;
             if (headerView != null && headerView.Background != null && !headerView.Background.BackColor.IsEmpty)
             {
                 back = headerView.Background.BackColor;

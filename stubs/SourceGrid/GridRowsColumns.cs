@@ -23,11 +23,6 @@ namespace SourceGrid
             }
         }
 
-        public Grid Grid
-        {
-            get { return m_Grid; }
-        }
-
         public int Index
         {
             get { return m_Grid.RowList.IndexOf(this); }
@@ -45,11 +40,6 @@ namespace SourceGrid
                     m_Grid.OnRowHeightChanged(this);
                 }
             }
-        }
-
-        public Range Range
-        {
-            get { return new Range(Index, 0, Index, m_Grid.ColumnsCount - 1); }
         }
 
         internal List<Cells.ICell> Cells
@@ -71,11 +61,6 @@ namespace SourceGrid
         public int Count
         {
             get { return m_Grid.RowList.Count; }
-        }
-
-        public GridRow this[int index]
-        {
-            get { return m_Grid.RowList[index]; }
         }
 
         /// <summary>Inserts an empty row at the index (0 to Count).</summary>
@@ -135,24 +120,6 @@ namespace SourceGrid
                 RemoveRange(0, Count);
             }
         }
-
-        /// <summary>Adds or removes rows at the end until there are value rows.</summary>
-        public void SetCount(int value)
-        {
-            if (Count < value)
-            {
-                InsertRange(Count, value - Count);
-            }
-            else if (Count > value)
-            {
-                RemoveRange(value, Count - value);
-            }
-        }
-
-        public Range GetRange(int row)
-        {
-            return new Range(row, 0, row, m_Grid.ColumnsCount - 1);
-        }
     }
 
     /// <summary>
@@ -170,11 +137,6 @@ namespace SourceGrid
         {
             m_Grid = grid;
             m_Width = grid.DefaultWidth;
-        }
-
-        public Grid Grid
-        {
-            get { return m_Grid; }
         }
 
         public int Index
@@ -248,11 +210,6 @@ namespace SourceGrid
             }
         }
 
-        public Range Range
-        {
-            get { return new Range(0, Index, m_Grid.RowsCount - 1, Index); }
-        }
-
         /// <summary>Sets the width from the view (a user's drag) without telling the view back.</summary>
         internal void SetWidthFromView(int width)
         {
@@ -311,11 +268,6 @@ namespace SourceGrid
                 m_Grid.ColumnList.RemoveAt(last);
             }
             m_Grid.OnColumnsChanged();
-        }
-
-        public Range GetRange(int column)
-        {
-            return new Range(0, column, m_Grid.RowsCount - 1, column);
         }
     }
 }

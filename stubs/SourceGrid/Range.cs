@@ -60,11 +60,6 @@ namespace SourceGrid
         {
             return (m_Row * 397) ^ m_Column;
         }
-
-        public override string ToString()
-        {
-            return m_Row.ToString() + ";" + m_Column.ToString();
-        }
     }
 
     /// <summary>
@@ -138,31 +133,6 @@ namespace SourceGrid
             }
             return new Range(startRow, startColumn, endRow, endColumn);
         }
-
-        public static bool operator ==(Range a, Range b)
-        {
-            return a.m_Start == b.m_Start && a.m_End == b.m_End;
-        }
-
-        public static bool operator !=(Range a, Range b)
-        {
-            return !(a == b);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Range && (Range)obj == this;
-        }
-
-        public override int GetHashCode()
-        {
-            return (m_Start.GetHashCode() * 397) ^ m_End.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return m_Start.ToString() + " to " + m_End.ToString();
-        }
     }
 
     /// <summary>
@@ -172,34 +142,6 @@ namespace SourceGrid
     {
         private readonly List<Range> m_Ranges = new List<Range>();
 
-        public RangeRegion()
-        {
-        }
-
-        public RangeRegion(Range range)
-        {
-            Add(range);
-        }
-
-        public RangeRegion(Position position)
-        {
-            if (!position.IsEmpty())
-            {
-                Add(new Range(position, position));
-            }
-        }
-
-        /// <summary>Number of ranges in the region.</summary>
-        public int Count
-        {
-            get { return m_Ranges.Count; }
-        }
-
-        public Range this[int index]
-        {
-            get { return m_Ranges[index]; }
-        }
-
         /// <summary>Adds a range; an empty range is ignored.</summary>
         public void Add(Range range)
         {
@@ -207,28 +149,6 @@ namespace SourceGrid
             {
                 m_Ranges.Add(range);
             }
-        }
-
-        public bool IsEmpty()
-        {
-            return m_Ranges.Count == 0;
-        }
-
-        public Range[] GetRanges()
-        {
-            return m_Ranges.ToArray();
-        }
-
-        public bool Contains(Position position)
-        {
-            foreach (Range range in m_Ranges)
-            {
-                if (range.Contains(position))
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         /// <summary>
@@ -249,50 +169,14 @@ namespace SourceGrid
             }
             return rows.ToArray();
         }
-
-        /// <summary>
-        /// The indexes of the columns that the ranges cover, each once, in the order of the ranges.
-        /// </summary>
-        public int[] GetColumnsIndex()
-        {
-            List<int> columns = new List<int>();
-            foreach (Range range in m_Ranges)
-            {
-                for (int c = range.Start.Column; c <= range.End.Column; c++)
-                {
-                    if (!columns.Contains(c))
-                    {
-                        columns.Add(c);
-                    }
-                }
-            }
-            return columns.ToArray();
-        }
     }
 
     /// <summary>
-    /// What a selection change added and removed.
+    /// The event data of a selection change. The program's handlers read the selection itself,
+    /// so it carries nothing.
     /// </summary>
     public class RangeRegionChangedEventArgs : EventArgs
     {
-        private readonly RangeRegion m_AddedRange;
-        private readonly RangeRegion m_RemovedRange;
-
-        public RangeRegionChangedEventArgs(RangeRegion addedRange, RangeRegion removedRange)
-        {
-            m_AddedRange = addedRange;
-            m_RemovedRange = removedRange;
-        }
-
-        public RangeRegion AddedRange
-        {
-            get { return m_AddedRange; }
-        }
-
-        public RangeRegion RemovedRange
-        {
-            get { return m_RemovedRange; }
-        }
     }
 
     public delegate void RangeRegionChangedEventHandler(object sender, RangeRegionChangedEventArgs e);

@@ -1,6 +1,6 @@
-// Stands in for SourceGrid 4.x (SourceGrid.Selection: FreeSelection, RowSelection and
-// ColumnSelection), which no package registry serves here. One class keeps the selected cells,
-// rows or columns by the grid's SelectionMode and raises SelectionChanged as SourceGrid does.
+// Stands in for SourceGrid 4.x (SourceGrid.Selection: FreeSelection and RowSelection), which no
+// package registry serves here. One class keeps the selected cells or rows by the grid's
+// SelectionMode and raises SelectionChanged as SourceGrid does.
 using System;
 using System.Collections.Generic;
 
@@ -9,16 +9,13 @@ namespace SourceGrid.Selection
     /// <summary>
     /// The selection of a grid. The grid makes a new one each time its SelectionMode is set, so
     /// handlers added to the old one are no longer called (as in SourceGrid).
-    /// Cell mode keeps cells, Row mode whole rows, Column mode whole columns. In Column mode the
-    /// region of a selected column runs from the first row under the fixed rows to the last row,
-    /// so GetSelectionRegion().GetRowsIndex() lists every data row, whichever row was clicked.
+    /// Cell mode keeps cells, Row mode whole rows.
     /// </summary>
     public class SelectionBase
     {
         private readonly Grid m_Grid;
         private readonly GridSelectionMode m_Mode;
-        // Row indexes (Row mode), column indexes (Column mode) or positions (Cell mode), in the
-        // order they were selected.
+        // Row indexes (Row mode) or positions (Cell mode), in the order they were selected.
         private readonly List<int> m_Indexes = new List<int>();
         private readonly List<Position> m_Cells = new List<Position>();
         private Position m_ActivePosition = Position.Empty;
@@ -33,22 +30,11 @@ namespace SourceGrid.Selection
         /// <summary>Raised when cells are selected or deselected and when the focus moves.</summary>
         public event RangeRegionChangedEventHandler SelectionChanged;
 
-        public Grid Grid
-        {
-            get { return m_Grid; }
-        }
-
-        /// <summary>True lets Ctrl+click add to the selection, false keeps one row, column or cell.</summary>
+        /// <summary>True lets Ctrl+click add to the selection, false keeps one row or cell.</summary>
         public bool EnableMultiSelection
         {
             get { return m_EnableMultiSelection; }
             set { m_EnableMultiSelection = value; }
-        }
-
-        /// <summary>The cell with the focus, or Position.Empty.</summary>
-        public Position ActivePosition
-        {
-            get { return m_ActivePosition; }
         }
 
         public bool IsEmpty()
@@ -56,176 +42,82 @@ namespace SourceGrid.Selection
             return m_Indexes.Count == 0 && m_Cells.Count == 0;
         }
 
-        public bool IsSelectedRow(int row)
-        {
-            return m_Mode == GridSelectionMode.Row && m_Indexes.Contains(row);
-        }
-
-        public bool IsSelectedColumn(int column)
-        {
-            return m_Mode == GridSelectionMode.Column && m_Indexes.Contains(column);
-        }
-
         public bool IsSelectedCell(Position position)
         {
-            switch (m_Mode)
+            if (m_Mode == GridSelectionMode.Row)
             {
-                case GridSelectionMode.Row:
-                    return m_Indexes.Contains(position.Row) && position.Row >= m_Grid.FixedRows;
-                case GridSelectionMode.Column:
-                    return m_Indexes.Contains(position.Column) && position.Row >= m_Grid.FixedRows;
-                default:
-                    return m_Cells.Contains(position);
+                return m_Indexes.Contains(position.Row) && position.Row >= m_Grid.FixedRows;
             }
+            return m_Cells.Contains(position);
         }
 
         /// <summary>
-        /// The selected cells as ranges: one per row (Row mode), per column (Column mode) or per
-        /// cell (Cell mode), cut to the grid's current size.
+        /// The selected cells as ranges: one per row (Row mode) or per cell (Cell mode), cut to
+        /// the grid's current size.
         /// </summary>
         public RangeRegion GetSelectionRegion()
         {
             RangeRegion region = new RangeRegion();
             Range complete = CompleteRange;
-            switch (m_Mode)
+            if (m_Mode == GridSelectionMode.Row)
             {
-                case GridSelectionMode.Row:
-                    foreach (int row in m_Indexes)
-                    {
-                        region.Add(new Range(row, 0, row, m_Grid.ColumnsCount - 1).Intersect(complete));
-                    }
-                    break;
-                case GridSelectionMode.Column:
-                    foreach (int column in m_Indexes)
-                    {
-                        region.Add(new Range(m_Grid.FixedRows, column, m_Grid.RowsCount - 1, column).Intersect(complete));
-                    }
-                    break;
-                default:
-                    foreach (Position cell in m_Cells)
-                    {
-                        region.Add(new Range(cell, cell).Intersect(complete));
-                    }
-                    break;
+                foreach (int row in m_Indexes)
+                {
+                    region.Add(new Range(row, 0, row, m_Grid.ColumnsCount - 1).Intersect(complete));
+                }
+            }
+            else
+            {
+                foreach (Position cell in m_Cells)
+                {
+                    region.Add(new Range(cell, cell).Intersect(complete));
+                }
             }
             return region;
         }
 
-        /// <summary>Selects or deselects a whole row (Row and Cell modes).</summary>
-        public void SelectRow(int row, bool select)
-        {
-            if (m_Mode == GridSelectionMode.Column)
-            {
-                throw new NotImplementedException("The method or operation is not implemented.");
-            }
-            if (m_Mode == GridSelectionMode.Cell)
-            {
-                SelectRange(new Range(row, 0, row, m_Grid.ColumnsCount - 1), select);
-                return;
-            }
-            SelectIndex(row, select, new Range(row, 0, row, m_Grid.ColumnsCount - 1));
-        }
-
-        /// <summary>Selects or deselects a whole column (Column and Cell modes).</summary>
-        public void SelectColumn(int column, bool select)
-        {
-            if (m_Mode == GridSelectionMode.Row)
-            {
-                throw new NotImplementedException("The method or operation is not implemented.");
-            }
-            if (m_Mode == GridSelectionMode.Cell)
-            {
-                SelectRange(new Range(0, column, m_Grid.RowsCount - 1, column), select);
-                return;
-            }
-            SelectIndex(column, select, new Range(m_Grid.FixedRows, column, m_Grid.RowsCount - 1, column));
-        }
-
-        /// <summary>Selects the cell, or its row or column in Row and Column modes.</summary>
-        public void SelectCell(Position position, bool select)
-        {
-            switch (m_Mode)
-            {
-                case GridSelectionMode.Row:
-                    SelectRow(position.Row, select);
-                    break;
-                case GridSelectionMode.Column:
-                    SelectColumn(position.Column, select);
-                    break;
-                default:
-                    SelectRange(new Range(position, position), select);
-                    break;
-            }
-        }
-
-        /// <summary>Selects every cell of the range, or its rows or columns.</summary>
-        public void SelectRange(Range range, bool select)
-        {
-            if (range.IsEmpty())
-            {
-                return;
-            }
-            if (m_Mode == GridSelectionMode.Row)
-            {
-                for (int r = range.Start.Row; r <= range.End.Row; r++)
-                {
-                    SelectRow(r, select);
-                }
-                return;
-            }
-            if (m_Mode == GridSelectionMode.Column)
-            {
-                for (int c = range.Start.Column; c <= range.End.Column; c++)
-                {
-                    SelectColumn(c, select);
-                }
-                return;
-            }
-            RangeRegion changed = new RangeRegion();
-            for (int r = range.Start.Row; r <= range.End.Row; r++)
-            {
-                for (int c = range.Start.Column; c <= range.End.Column; c++)
-                {
-                    Position position = new Position(r, c);
-                    if (select && !m_Cells.Contains(position))
-                    {
-                        m_Cells.Add(position);
-                        changed.Add(new Range(position, position));
-                    }
-                    else if (!select && m_Cells.Remove(position))
-                    {
-                        changed.Add(new Range(position, position));
-                    }
-                }
-            }
-            if (!changed.IsEmpty())
-            {
-                OnSelectionChanged(select ? new RangeRegionChangedEventArgs(changed, new RangeRegion())
-                                          : new RangeRegionChangedEventArgs(new RangeRegion(), changed));
-            }
-        }
-
         /// <summary>
-        /// Deselects everything. With maintainFocus false the focus is cleared as well.
+        /// Selects the cell, or its row in Row mode. Without EnableMultiSelection a newly selected
+        /// row replaces the rows selected before.
         /// </summary>
-        public void ResetSelection(bool maintainFocus)
+        private void SelectCell(Position position)
         {
-            if (!maintainFocus)
+            if (m_Mode == GridSelectionMode.Row)
             {
-                m_ActivePosition = Position.Empty;
+                if (m_Indexes.Contains(position.Row))
+                {
+                    return;
+                }
+                if (!m_EnableMultiSelection && m_Indexes.Count > 0)
+                {
+                    Position active = m_ActivePosition;
+                    ResetSelection();
+                    m_ActivePosition = active;
+                }
+                m_Indexes.Add(position.Row);
             }
+            else
+            {
+                if (m_Cells.Contains(position))
+                {
+                    return;
+                }
+                m_Cells.Add(position);
+            }
+            OnSelectionChanged();
+        }
+
+        /// <summary>Deselects everything and clears the focus.</summary>
+        public void ResetSelection()
+        {
+            m_ActivePosition = Position.Empty;
             if (IsEmpty())
             {
                 return;
             }
-            RangeRegion previous = GetSelectionRegion();
             m_Indexes.Clear();
             m_Cells.Clear();
-            OnSelectionChanged(new RangeRegionChangedEventArgs(new RangeRegion(), previous));
-            if (maintainFocus && !m_ActivePosition.IsEmpty())
-            {
-                SelectCell(m_ActivePosition, true);
-            }
+            OnSelectionChanged();
         }
 
         /// <summary>
@@ -242,38 +134,27 @@ namespace SourceGrid.Selection
         }
 
         /// <summary>
-        /// Moves the focus to the cell and selects it (its row in Row mode, its column in Column
-        /// mode). With resetSelection true the rest is deselected first. Returns false when the
-        /// cell cannot take the focus.
+        /// Moves the focus to the cell and selects it (its row in Row mode). With resetSelection
+        /// true the rest is deselected first. Returns false when the cell cannot take the focus.
         /// </summary>
         public bool Focus(Position position, bool resetSelection)
         {
-            if (position.IsEmpty())
-            {
-                if (resetSelection)
-                {
-                    ResetSelection(false);
-                }
-                m_ActivePosition = Position.Empty;
-                return true;
-            }
             if (!CanReceiveFocus(position))
             {
                 return false;
             }
             if (position == m_ActivePosition)
             {
-                SelectCell(position, true);
+                SelectCell(position);
                 return true;
             }
-            RangeRegion oldFocus = new RangeRegion(m_ActivePosition);
             if (resetSelection)
             {
-                ResetSelection(false);
+                ResetSelection();
             }
             m_ActivePosition = position;
-            SelectCell(position, true);
-            OnSelectionChanged(new RangeRegionChangedEventArgs(new RangeRegion(position), oldFocus));
+            SelectCell(position);
+            OnSelectionChanged();
             m_Grid.ShowCell(position);
             return true;
         }
@@ -315,10 +196,9 @@ namespace SourceGrid.Selection
         {
             Range complete = CompleteRange;
             bool invalid = !m_ActivePosition.IsEmpty() && !complete.Contains(m_ActivePosition);
-            int limit = m_Mode == GridSelectionMode.Column ? m_Grid.ColumnsCount : m_Grid.RowsCount;
-            foreach (int index in m_Indexes)
+            foreach (int row in m_Indexes)
             {
-                invalid |= index >= limit;
+                invalid |= row >= m_Grid.RowsCount;
             }
             foreach (Position cell in m_Cells)
             {
@@ -326,17 +206,17 @@ namespace SourceGrid.Selection
             }
             if (invalid)
             {
-                ResetSelection(false);
+                ResetSelection();
             }
         }
 
-        protected virtual void OnSelectionChanged(RangeRegionChangedEventArgs e)
+        private void OnSelectionChanged()
         {
             m_Grid.OnSelectionChangedInternal(this);
             RangeRegionChangedEventHandler handler = SelectionChanged;
             if (handler != null)
             {
-                handler(this, e);
+                handler(this, new RangeRegionChangedEventArgs());
             }
         }
 
@@ -349,25 +229,6 @@ namespace SourceGrid.Selection
                     return Range.Empty;
                 }
                 return new Range(0, 0, m_Grid.RowsCount - 1, m_Grid.ColumnsCount - 1);
-            }
-        }
-
-        private void SelectIndex(int index, bool select, Range range)
-        {
-            if (select && !m_Indexes.Contains(index))
-            {
-                if (!m_EnableMultiSelection && m_Indexes.Count > 0)
-                {
-                    Position active = m_ActivePosition;
-                    ResetSelection(false);
-                    m_ActivePosition = active;
-                }
-                m_Indexes.Add(index);
-                OnSelectionChanged(new RangeRegionChangedEventArgs(new RangeRegion(range), new RangeRegion()));
-            }
-            else if (!select && m_Indexes.Remove(index))
-            {
-                OnSelectionChanged(new RangeRegionChangedEventArgs(new RangeRegion(), new RangeRegion(range)));
             }
         }
     }
