@@ -88,7 +88,7 @@ namespace IxleTec
             SaveSignature();
             bool showPrices = ShowPricesCheckBox.Checked;
             bool showHWFunction = ShowHWFunctionCheckBox.Checked;
-            CalculateTotals();
+            decimal taxRate = CalculateTotals();
 
             headerLabels = new List<Label>();
             headerLabels.Add(NewLabel(JoinLines(ConfigSettings.StoreAddress, ConfigSettings.StoreAddress2,
@@ -151,7 +151,6 @@ namespace IxleTec
             }
 
             totalsLabels = new List<Label>();
-            decimal taxRate = DataLayer.GetInstance().GetTaxRate(job.CustomerZip);
             string names = JoinLines("Doors", "Hardware", "Installation", job.AdditionalItemsTotal != 0 ? "Additional items" : "",
                 "Tax (" + (taxRate * 100).ToString("0.###") + "%)", job.DiscountAmount != 0 ? "Discount" : "", "Total",
                 job.DepositAmount != 0 ? "Deposit" : "", job.DepositAmount != 0 ? "Balance due" : "");
@@ -197,12 +196,14 @@ namespace IxleTec
         }
 
         /// <summary>
-        /// Fills the job's totals. Tax is charged at the customer's zip code rate on the parts
-        /// the store taxes; additional items are not taxed, and the discount comes off last.
+        /// Fills the job's totals and returns the tax rate. Tax is charged at the customer's zip
+        /// code rate on the parts the store taxes; additional items are not taxed, and the
+        /// discount comes off last.
         /// </summary>
-        private void CalculateTotals()
+        private decimal CalculateTotals()
         {
             DataLayer dataLayer = DataLayer.GetInstance();
+            decimal taxRate = dataLayer.GetTaxRate(job.CustomerZip);
             job.DoorTotal = 0;
             job.HardwareTotal = 0;
             job.InstallTotal = 0;
@@ -225,8 +226,9 @@ namespace IxleTec
             {
                 taxable += job.InstallTotal;
             }
-            job.TaxTotal = Math.Round(taxable * dataLayer.GetTaxRate(job.CustomerZip), 2, MidpointRounding.AwayFromZero);
+            job.TaxTotal = Math.Round(taxable * taxRate, 2, MidpointRounding.AwayFromZero);
             job.JobTotal = job.DoorTotal + job.HardwareTotal + job.InstallTotal + job.AdditionalItemsTotal + job.TaxTotal - job.DiscountAmount;
+            return taxRate;
         }
 
         private void Document_BeginPrint(object sender, PrintEventArgs e)

@@ -16,7 +16,6 @@ namespace IxleTec
     public partial class SubPageMeasureDoor : UserControl
     {
         private PhidgetsInterop device;
-        private Job job;
         private Door door;
         private DoorTemplate template;
 
@@ -27,7 +26,6 @@ namespace IxleTec
         {
             InitializeComponent();
             this.device = device;
-            this.job = job;
             this.door = door;
 
             door.Measurements = new DoorMeasurements();

@@ -84,6 +84,8 @@ namespace IxleTec.UserControls
 
         /// <summary>
         /// Takes the line and its door off the job and numbers the remaining doors 1, 2, 3...
+        /// The line's delete button then raises the events that update the totals and saves the
+        /// job.
         /// </summary>
         public void RemoveLineItem(OrderLineItem line)
         {
@@ -96,8 +98,6 @@ namespace IxleTec.UserControls
                 ((Door)job.Doors[i]).OpeningNumber = (i + 1).ToString();
             }
             LayOutLineItems();
-            UpdateTotals();
-            MainPage.SaveJob(job);
         }
 
         /// <summary>

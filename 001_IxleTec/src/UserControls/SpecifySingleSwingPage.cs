@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using IxleTec.ControlHelpers;
 using IxleTec.Models;
 
 namespace IxleTec.UserControls
@@ -18,7 +19,6 @@ namespace IxleTec.UserControls
         private Job job;
         private Door door;
         private SpecifySingleSwingPageController controller;
-        private DoorTemplate template;
         private bool isLoading = false;
 
         public SpecifySingleSwingPage(Job job, Door door, SpecifySingleSwingPageController controller)
@@ -34,9 +34,8 @@ namespace IxleTec.UserControls
             isLoading = true;
             controller.CopyValuesFromPreviousDoorIfNeeded();
 
-            DoorNumberLabel.Text = door.OpeningNumber + " of " + job.Doors.Count;
-            if (job.CustomerLastName != null && job.CustomerLastName.Length > 0)
-                CustomerValueLabel.Text = job.CustomerLastName + ", " + job.CustomerFirstName;
+            DoorNumberLabel.Text = DoorNumberFormatter.Format(job, door);
+            CustomerValueLabel.Text = CustomerNameFormatter.Format(job);
             DoorSystemValueLabel.Text = door.System;
             StyleLabel.Text = door.Style;
             NotesTextBox.Text = door.InstallNotes;
@@ -50,19 +49,19 @@ namespace IxleTec.UserControls
             for (int c = 1; c <= (controller.IsEntryDoor() ? 22 : 21); c++)
                 hingeBacksets.Add(c.ToString());
 
-            Fill(RoomComboBox, controller.GetRoomTypes());
-            Fill(SwingComboBox, controller.GetDoorSwings());
-            Fill(BoreComboBox, controller.GetBores());
-            Fill(HandleBacksetComboBox, controller.GetHandleBacksets());
-            Fill(HingeBacksetComboBox, hingeBacksets);
-            Fill(HingeQuantityComboBox, controller.GetNumHinges());
-            Fill(HingeSizeComboBox, controller.GetHingeSizes());
-            Fill(HingeRadiusComboBox, controller.GetHingeRadii());
-            Fill(ThicknessComboBox, controller.GetDoorThicknesses());
-            Fill(RevealComboBox, controller.GetRevealTypes());
-            Fill(FloorRevealComboBox, controller.GetFloorReveals());
+            ComboBoxHelper.PopulateFromArrayList(RoomComboBox, controller.GetRoomTypes());
+            ComboBoxHelper.PopulateFromArrayList(SwingComboBox, controller.GetDoorSwings());
+            ComboBoxHelper.PopulateFromArrayList(BoreComboBox, controller.GetBores());
+            ComboBoxHelper.PopulateFromArrayList(HandleBacksetComboBox, controller.GetHandleBacksets());
+            ComboBoxHelper.PopulateFromArrayList(HingeBacksetComboBox, hingeBacksets);
+            ComboBoxHelper.PopulateFromArrayList(HingeQuantityComboBox, controller.GetNumHinges());
+            ComboBoxHelper.PopulateFromArrayList(HingeSizeComboBox, controller.GetHingeSizes());
+            ComboBoxHelper.PopulateFromArrayList(HingeRadiusComboBox, controller.GetHingeRadii());
+            ComboBoxHelper.PopulateFromArrayList(ThicknessComboBox, controller.GetDoorThicknesses());
+            ComboBoxHelper.PopulateFromArrayList(RevealComboBox, controller.GetRevealTypes());
+            ComboBoxHelper.PopulateFromArrayList(FloorRevealComboBox, controller.GetFloorReveals());
             FloorRevealComboBox.Items.Add(MINIMUM_FLOOR_REVEAL);
-            Fill(MirrorSideComboBox, controller.GetMirrorSides());
+            ComboBoxHelper.PopulateFromArrayList(MirrorSideComboBox, controller.GetMirrorSides());
             MirrorSideLabel.Visible = controller.IsGlassDoor();
             MirrorSideComboBox.Visible = controller.IsGlassDoor();
 
@@ -86,12 +85,6 @@ namespace IxleTec.UserControls
             isLoading = false;
         }
 
-        private static void Fill(ComboBox box, ArrayList values)
-        {
-            foreach (object value in values)
-                box.Items.Add(value);
-        }
-
         /// <summary>
         /// Selects the item whose text is the number given, so that 0.625 finds ".625".
         /// </summary>
@@ -110,7 +103,7 @@ namespace IxleTec.UserControls
 
         private void DrawPreviewDoor()
         {
-            template = controller.SelectDoorTemplate();
+            DoorTemplate template = controller.SelectDoorTemplate();
             Bitmap area = new Bitmap(DoorPreviewPictureBox.Width, DoorPreviewPictureBox.Height);
             using (Graphics canvas = Graphics.FromImage(area))
             {
