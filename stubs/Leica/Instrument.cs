@@ -13,9 +13,10 @@
 //       0 1.5707963 80.0
 //       0.0523 1.5707963 80.1
 using System;
+using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using Leica.Disto.Api.GeoMath;
+using Stubs;
 
 namespace Leica.Disto.Api
 {
@@ -32,59 +33,37 @@ namespace Leica.Disto.Api
         private int m_readingsTaken = 0;
 
         /// <summary>
-        /// True when LEICA_DISTO_READINGS names a file that exists.
-        /// </summary>
-        public bool IsConnected
-        {
-            get
-            {
-                string path = Environment.GetEnvironmentVariable(ReadingsFileVariable);
-                return !String.IsNullOrEmpty(path) && File.Exists(path);
-            }
-        }
-
-        /// <summary>
         /// The next reading in the file, or null when there is none (yet). A line that is not
         /// three numbers throws InvalidDataException and is not counted as taken.
         /// </summary>
         public SensorPoint GetNextMeasurement()
         {
-            if (!IsConnected)
+            string path = ReadingsFile.PathOf(ReadingsFileVariable);
+            if (path == null)
             {
                 return null;
             }
-            string[] lines = File.ReadAllLines(Environment.GetEnvironmentVariable(ReadingsFileVariable));
-            int reading = 0;
-            for (int i = 0; i < lines.Length; i++)
+            List<ReadingsFile> readings = ReadingsFile.Read(path);
+            if (m_readingsTaken >= readings.Count)
             {
-                string line = lines[i].Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
-                {
-                    continue;
-                }
-                if (reading == m_readingsTaken)
-                {
-                    SensorPoint point = ParseReading(line, i + 1);
-                    m_readingsTaken++;
-                    return point;
-                }
-                reading++;
+                return null;
             }
-            return null;
+            SensorPoint point = ParseReading(readings[m_readingsTaken]);
+            m_readingsTaken++;
+            return point;
         }
 
-        private static SensorPoint ParseReading(string line, int lineNumber)
+        private static SensorPoint ParseReading(ReadingsFile line)
         {
-            string[] parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
             double[] values = new double[3];
-            bool ok = parts.Length == 3;
+            bool ok = line.Parts.Length == 3;
             for (int i = 0; ok && i < 3; i++)
             {
-                ok = Double.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out values[i]);
+                ok = Double.TryParse(line.Parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out values[i]);
             }
             if (!ok)
             {
-                throw new InvalidDataException("Line " + lineNumber + ": expected 'Hz V Dist', found '" + line + "'.");
+                throw line.Fault("expected 'Hz V Dist', found '" + line.Text + "'.");
             }
             return new SensorPoint(values[0], values[1], values[2]);
         }

@@ -11,7 +11,9 @@
 //     touches the board).
 //   - The file is read again on every read of Position or IndexPosition, so a run moves the arm
 //     by rewriting it. Write a new file and rename it over the old one: a half-written file reads
-//     as a fault (Error is raised and that read throws).
+//     as a fault (Error is raised and that read throws). The number of encoders (Count, and the
+//     check of an input's index when Enabled is read or set) is taken from the last file read
+//     since the board attached, so a change in it shows there one read later.
 //   - Format, one item a line; blank lines and lines starting with # are skipped:
 //         serial <n>              optional, the board's serial number (0 when absent)
 //         <position> <index>      one line per encoder, in order: pitch, yaw, range
@@ -32,6 +34,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using Phidgets.Events;
+using Stubs;
 
 namespace Phidgets
 {
@@ -42,24 +46,59 @@ namespace Phidgets
         /// </summary>
         public const string EncoderFileVariable = "PHIDGETS_ENCODER_FILE";
 
-        private readonly EncoderEncoderCollection m_encoders;
-        private readonly EncoderWithEnableCollection m_encodersWithEnable;
         private readonly Dictionary<int, int> m_positionOffsets = new Dictionary<int, int>();
         private readonly Dictionary<int, bool> m_enabled = new Dictionary<int, bool>();
         private EncoderFile m_lastGoodFile;
+        private bool m_opened = false;
+        private bool m_attached = false;
 
-        public Encoder()
+        public event AttachEventHandler Attach;
+        public event DetachEventHandler Detach;
+        public event Events.ErrorEventHandler Error;
+
+        /// <summary>
+        /// Starts looking for the board. As with the real library, open() returns at once and
+        /// attachment is reported later through Attach: here, the next time the program touches
+        /// the board (Attached, SerialNumber or a collection), so handlers added right after
+        /// open() see it.
+        /// </summary>
+        public void open()
         {
-            m_encoders = new EncoderEncoderCollection(this);
-            m_encodersWithEnable = new EncoderWithEnableCollection(this);
+            m_opened = true;
         }
 
         /// <summary>
-        /// All encoder inputs of the board.
+        /// True while the board is there. Reading it checks again, and raises Attach or Detach
+        /// when the answer has changed since the last look.
         /// </summary>
-        public EncoderEncoderCollection encoders
+        public bool Attached
         {
-            get { return m_encoders; }
+            get
+            {
+                CheckAttachment();
+                return m_attached;
+            }
+        }
+
+        /// <summary>
+        /// The board's serial number. Throws when the board is not attached, as the real library
+        /// does.
+        /// </summary>
+        public int SerialNumber
+        {
+            get
+            {
+                RequireAttached();
+                return ReadFile(false).SerialNumber;
+            }
+        }
+
+        /// <summary>
+        /// All encoder inputs of the board: the same inputs as encodersWithEnable.
+        /// </summary>
+        public EncoderWithEnableCollection encoders
+        {
+            get { return new EncoderWithEnableCollection(this); }
         }
 
         /// <summary>
@@ -67,29 +106,11 @@ namespace Phidgets
         /// </summary>
         public EncoderWithEnableCollection encodersWithEnable
         {
-            get { return m_encodersWithEnable; }
-        }
-
-        protected override bool IsDevicePresent()
-        {
-            string path = FilePath();
-            return !String.IsNullOrEmpty(path) && File.Exists(path);
-        }
-
-        protected override int ReadSerialNumber()
-        {
-            return ReadFile(false).SerialNumber;
-        }
-
-        protected override void OnDeviceAttached()
-        {
-            m_positionOffsets.Clear();
-            m_enabled.Clear();
-            m_lastGoodFile = null;
+            get { return new EncoderWithEnableCollection(this); }
         }
 
         /// <summary>
-        /// The number of encoder lines in the file, or 0 when the board is not attached.
+        /// The number of encoder lines in the last file read, or 0 when the board is not attached.
         /// </summary>
         internal int EncoderCount
         {
@@ -99,7 +120,7 @@ namespace Phidgets
                 {
                     return 0;
                 }
-                return ReadFile(false).Counts.Count;
+                return LastFile().Counts.Count;
             }
         }
 
@@ -126,7 +147,7 @@ namespace Phidgets
         internal bool GetEnabled(int index)
         {
             RequireAttached();
-            GetCounts(ReadFile(false), index);
+            GetCounts(LastFile(), index);
             bool enabled;
             return m_enabled.TryGetValue(index, out enabled) && enabled;
         }
@@ -134,8 +155,54 @@ namespace Phidgets
         internal void SetEnabled(int index, bool value)
         {
             RequireAttached();
-            GetCounts(ReadFile(false), index);
+            GetCounts(LastFile(), index);
             m_enabled[index] = value;
+        }
+
+        /// <summary>
+        /// Looks for the board (the file exists) and raises Attach or Detach if it came or went.
+        /// Offsets and Enabled start afresh on attach, as a freshly plugged board's would.
+        /// </summary>
+        private void CheckAttachment()
+        {
+            if (!m_opened)
+            {
+                return;
+            }
+            bool present = ReadingsFile.PathOf(EncoderFileVariable) != null;
+            if (present && !m_attached)
+            {
+                m_attached = true;
+                m_positionOffsets.Clear();
+                m_enabled.Clear();
+                m_lastGoodFile = null;
+                AttachEventHandler handler = Attach;
+                if (handler != null)
+                {
+                    handler(this, new AttachEventArgs());
+                }
+            }
+            else if (!present && m_attached)
+            {
+                m_attached = false;
+                DetachEventHandler handler = Detach;
+                if (handler != null)
+                {
+                    handler(this, new DetachEventArgs());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks for the board and throws if it is not attached.
+        /// </summary>
+        private void RequireAttached()
+        {
+            CheckAttachment();
+            if (!m_attached)
+            {
+                throw new InvalidOperationException("Phidget not physically attached.");
+            }
         }
 
         private int GetOffset(int index)
@@ -154,9 +221,12 @@ namespace Phidgets
             return file.Counts[index];
         }
 
-        private static string FilePath()
+        /// <summary>
+        /// The last file read since the board attached; reads it when there is none yet.
+        /// </summary>
+        private EncoderFile LastFile()
         {
-            return Environment.GetEnvironmentVariable(EncoderFileVariable);
+            return m_lastGoodFile ?? ReadFile(true);
         }
 
         /// <summary>
@@ -168,13 +238,17 @@ namespace Phidgets
         {
             try
             {
-                EncoderFile file = EncoderFile.Parse(File.ReadAllLines(FilePath()));
+                EncoderFile file = EncoderFile.Parse(ReadingsFile.Read(Environment.GetEnvironmentVariable(EncoderFileVariable)));
                 m_lastGoodFile = file;
                 return file;
             }
             catch (Exception ex) when (ex is IOException || ex is InvalidDataException || ex is UnauthorizedAccessException)
             {
-                RaiseError("Cannot read the encoder file: " + ex.Message);
+                Events.ErrorEventHandler handler = Error;
+                if (handler != null)
+                {
+                    handler(this, new Events.ErrorEventArgs());
+                }
                 if (!mustBeFresh && m_lastGoodFile != null)
                 {
                     return m_lastGoodFile;
@@ -191,39 +265,33 @@ namespace Phidgets
             public int SerialNumber;
             public readonly List<int[]> Counts = new List<int[]>();
 
-            public static EncoderFile Parse(string[] lines)
+            public static EncoderFile Parse(List<ReadingsFile> lines)
             {
                 EncoderFile file = new EncoderFile();
-                for (int i = 0; i < lines.Length; i++)
+                foreach (ReadingsFile line in lines)
                 {
-                    string line = lines[i].Trim();
-                    if (line.Length == 0 || line.StartsWith("#"))
+                    if (line.Parts.Length == 2 && String.Equals(line.Parts[0], "serial", StringComparison.OrdinalIgnoreCase))
                     {
-                        continue;
+                        file.SerialNumber = ParseInt(line.Parts[1], line);
                     }
-                    string[] parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (parts.Length == 2 && String.Equals(parts[0], "serial", StringComparison.OrdinalIgnoreCase))
+                    else if (line.Parts.Length == 2)
                     {
-                        file.SerialNumber = ParseInt(parts[1], i);
-                    }
-                    else if (parts.Length == 2)
-                    {
-                        file.Counts.Add(new int[] { ParseInt(parts[0], i), ParseInt(parts[1], i) });
+                        file.Counts.Add(new int[] { ParseInt(line.Parts[0], line), ParseInt(line.Parts[1], line) });
                     }
                     else
                     {
-                        throw new InvalidDataException("Line " + (i + 1) + ": expected '<position> <index>' or 'serial <n>', found '" + line + "'.");
+                        throw line.Fault("expected '<position> <index>' or 'serial <n>', found '" + line.Text + "'.");
                     }
                 }
                 return file;
             }
 
-            private static int ParseInt(string text, int lineIndex)
+            private static int ParseInt(string text, ReadingsFile line)
             {
                 int value;
                 if (!Int32.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out value))
                 {
-                    throw new InvalidDataException("Line " + (lineIndex + 1) + ": '" + text + "' is not a whole number.");
+                    throw line.Fault("'" + text + "' is not a whole number.");
                 }
                 return value;
             }
@@ -231,28 +299,7 @@ namespace Phidgets
     }
 
     /// <summary>
-    /// The encoder inputs of an Encoder board.
-    /// </summary>
-    public class EncoderEncoderCollection
-    {
-        private readonly Encoder m_encoder;
-
-        internal EncoderEncoderCollection(Encoder encoder)
-        {
-            m_encoder = encoder;
-        }
-
-        /// <summary>
-        /// The number of encoder inputs; 0 when the board is not attached.
-        /// </summary>
-        public int Count
-        {
-            get { return m_encoder.EncoderCount; }
-        }
-    }
-
-    /// <summary>
-    /// The encoder inputs of an Encoder board that can be enabled and disabled.
+    /// The encoder inputs of an Encoder board, all of which can be enabled and disabled.
     /// </summary>
     public class EncoderWithEnableCollection
     {

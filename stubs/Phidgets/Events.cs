@@ -19,58 +19,25 @@ namespace Phidgets.Events
     /// </summary>
     public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
 
+    /// <summary>
+    /// Named by PhidgetsInterop's Attach handler, which reads nothing from it.
+    /// </summary>
     public class AttachEventArgs : EventArgs
     {
-        private Phidget m_device;
-
-        public AttachEventArgs(Phidget device)
-        {
-            m_device = device;
-        }
-
-        /// <summary>
-        /// The board that attached.
-        /// </summary>
-        public Phidget Device
-        {
-            get { return m_device; }
-        }
     }
 
+    /// <summary>
+    /// Named by PhidgetsInterop's Detach handler, which reads nothing from it.
+    /// </summary>
     public class DetachEventArgs : EventArgs
     {
-        private Phidget m_device;
-
-        public DetachEventArgs(Phidget device)
-        {
-            m_device = device;
-        }
-
-        /// <summary>
-        /// The board that detached.
-        /// </summary>
-        public Phidget Device
-        {
-            get { return m_device; }
-        }
     }
 
+    /// <summary>
+    /// Named by PhidgetsInterop's Error handler, which reads nothing from it.
+    /// </summary>
     public class ErrorEventArgs : EventArgs
     {
-        private string m_description;
-
-        public ErrorEventArgs(string description)
-        {
-            m_description = description;
-        }
-
-        /// <summary>
-        /// What went wrong.
-        /// </summary>
-        public string Description
-        {
-            get { return m_description; }
-        }
     }
 
     /// <summary>
