@@ -32,9 +32,51 @@ if [ ! -f "$driver_lib" ]; then
     exit 1
 fi
 
+# Whether something answers on 127.0.0.1:PORT.
+answers()
+{
+    (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null
+}
+
+db_answers()
+{
+    mariadb-admin --silent ping >/dev/null 2>&1
+}
+
+# Runs CHECK... until it succeeds, at most TRIES times PAUSE seconds apart; if it still fails,
+# says that NAME did not come up, shows the end of LOG and exits.
+wait_for()
+{
+    local name=$1 log=$2 tries=$3 pause=$4
+    shift 4
+    for _ in $(seq "$tries"); do
+        if "$@"; then
+            return
+        fi
+        sleep "$pause"
+    done
+    if ! "$@"; then
+        echo "start.sh: $name did not come up; see $log" >&2
+        tail -n 20 "$log" >&2 || true
+        exit 1
+    fi
+}
+
+# Unless something answers on PORT, starts COMMAND... in the background with its output in LOG
+# and waits for it to answer.
+start_server()
+{
+    local port=$1 name=$2 log=$3
+    shift 3
+    if ! answers "$port"; then
+        setsid "$@" </dev/null >"$log" 2>&1 &
+        wait_for "$name" "$log" 30 0.5 answers "$port"
+    fi
+}
+
 # --- MariaDB ---------------------------------------------------------------------------------
 
-if ! mariadb-admin --silent ping >/dev/null 2>&1; then
+if ! db_answers; then
     if [ ! -d /var/lib/mysql/mysql ]; then
         mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null
     fi
@@ -42,17 +84,7 @@ if ! mariadb-admin --silent ping >/dev/null 2>&1; then
     chown mysql:mysql /run/mysqld /var/log/mysql
     setsid mysqld_safe --user=mysql --skip-syslog --log-error=/var/log/mysql/error.log \
         --sql-mode="$sql_mode" </dev/null >/dev/null 2>&1 &
-    for _ in $(seq 60); do
-        if mariadb-admin --silent ping >/dev/null 2>&1; then
-            break
-        fi
-        sleep 1
-    done
-    if ! mariadb-admin --silent ping >/dev/null 2>&1; then
-        echo "start.sh: MariaDB did not come up; see /var/log/mysql/error.log" >&2
-        tail -n 20 /var/log/mysql/error.log >&2 || true
-        exit 1
-    fi
+    wait_for MariaDB /var/log/mysql/error.log 60 1 db_answers
 fi
 
 # A server started some other way gets the same mode for its new connections.
@@ -79,54 +111,15 @@ if ! odbcinst -q -d -n "$driver_name" >/dev/null 2>&1; then
         | odbcinst -i -d -r >/dev/null
 fi
 
-# --- FTP -------------------------------------------------------------------------------------
+# --- FTP and SMTP ----------------------------------------------------------------------------
 
-ftp_answers()
-{
-    (exec 3<>/dev/tcp/127.0.0.1/2121) 2>/dev/null
-}
-
-if ! ftp_answers; then
-    # Debian's python3, which has pyftpdlib, whatever python3 comes first on PATH.
-    setsid /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -d "$ftp_root" -u ixletec -P ixletec \
-        </dev/null >/var/log/ixletec-ftp.log 2>&1 &
-    for _ in $(seq 30); do
-        if ftp_answers; then
-            break
-        fi
-        sleep 0.5
-    done
-    if ! ftp_answers; then
-        echo "start.sh: the FTP server did not come up; see /var/log/ixletec-ftp.log" >&2
-        tail -n 20 /var/log/ixletec-ftp.log >&2 || true
-        exit 1
-    fi
-fi
-
-# --- SMTP ------------------------------------------------------------------------------------
+# Debian's python3, which has pyftpdlib, whatever python3 comes first on PATH.
+start_server 2121 "the FTP server" /var/log/ixletec-ftp.log \
+    /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -d "$ftp_root" -u ixletec -P ixletec
 
 mail_dir=/var/spool/ixletec-mail
-
-smtp_answers()
-{
-    (exec 3<>/dev/tcp/127.0.0.1/2525) 2>/dev/null
-}
-
-if ! smtp_answers; then
-    # aiosmtpd's own Mailbox handler keeps every message as a file in a Maildir.
-    setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$mail_dir" \
-        </dev/null >/var/log/ixletec-smtp.log 2>&1 &
-    for _ in $(seq 30); do
-        if smtp_answers; then
-            break
-        fi
-        sleep 0.5
-    done
-    if ! smtp_answers; then
-        echo "start.sh: the SMTP server did not come up; see /var/log/ixletec-smtp.log" >&2
-        tail -n 20 /var/log/ixletec-smtp.log >&2 || true
-        exit 1
-    fi
-fi
+# aiosmtpd's own Mailbox handler keeps every message as a file in a Maildir.
+start_server 2525 "the SMTP server" /var/log/ixletec-smtp.log \
+    /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$mail_dir"
 
 echo "start.sh: MariaDB (vallatro_prod) on 127.0.0.1:3306, FTP on 127.0.0.1:2121 and SMTP on 127.0.0.1:2525 (mail in $mail_dir/new) are up"
