@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
@@ -244,6 +245,8 @@ namespace IxleTec
         {
             PrintQuoteDocument document = (PrintQuoteDocument)sender;
             Graphics g = e.Graphics;
+            // Mono hands every page of a print job the same Graphics: each page starts from its state.
+            GraphicsState state = g.Save();
             if (!document.PrintController.IsPreview)
             {
                 // Mono's printer graphics put text 100/72 too far out in display units. In points
@@ -281,6 +284,7 @@ namespace IxleTec
                     DrawText(g, textBox, origin);
                 }
             });
+            g.Restore(state);
 
             document.PageNumber++;
             e.HasMorePages = document.PageNumber < pageCount;

@@ -98,6 +98,12 @@ namespace IxleTec.Tests
             List<int> pageOrder = printed.Select(p => p.Key).ToList();
             Assert.Equal(pageOrder.OrderBy(p => p), pageOrder);
             Assert.Contains(printed, p => p.Value == "Opening 14" && p.Key == pages.Count - 1);
+            // Every page's footer ("PO 10198    Page n of m") stands just below the bottom margin.
+            Assert.All(pages, page =>
+            {
+                Assert.True(HasInk(page, new Rectangle(50, 1060, 300, 16)));
+                Assert.False(HasInk(page, new Rectangle(0, 1076, 850, 24)));
+            });
         }
 
         [Fact]
@@ -144,8 +150,8 @@ namespace IxleTec.Tests
 
         /// <summary>
         /// Prints the document page by page through its PrintPage handler onto letter-size
-        /// bitmaps (100 dpi, half-inch margins), as a print preview does, without needing a
-        /// printer.
+        /// bitmaps (100 dpi, half-inch margins), without needing a printer. Every page is drawn
+        /// with the same Graphics, as Mono's printer does, and copied out.
         /// </summary>
         static List<Bitmap> RenderPages(PrintDocument document)
         {
@@ -154,18 +160,18 @@ namespace IxleTec.Tests
             typeof(PrintDocument).GetMethod("OnBeginPrint", flags).Invoke(document, new object[] { new PrintEventArgs() });
             List<Bitmap> pages = new List<Bitmap>();
             PrintPageEventArgs args;
-            do
+            using (Bitmap sheet = new Bitmap(850, 1100))
+            using (Graphics g = Graphics.FromImage(sheet))
             {
-                Bitmap page = new Bitmap(850, 1100);
-                using (Graphics g = Graphics.FromImage(page))
+                do
                 {
                     g.Clear(Color.White);
                     args = new PrintPageEventArgs(g, new Rectangle(50, 50, 750, 1000), new Rectangle(0, 0, 850, 1100), null);
                     typeof(PrintDocument).GetMethod("OnPrintPage", flags).Invoke(document, new object[] { args });
+                    pages.Add(new Bitmap(sheet));
                 }
-                pages.Add(page);
+                while (args.HasMorePages && pages.Count < 50);
             }
-            while (args.HasMorePages && pages.Count < 50);
             return pages;
         }
 
