@@ -62,6 +62,10 @@ namespace IxleTec
             CurrentPoints().Add(new MeasurePoint(device.X, device.Y, device.Z));
             if (template.HighlightNextMeasureLocation())
             {
+                // The last point is in: the buttons no longer change the measure while the
+                // outline or the validation's messages show.
+                MainPage.GetInstance().YellowButtonClicked -= HandleYellowButtonClickedEvent;
+                MainPage.GetInstance().RedButtonClicked -= HandleRedButtonClickedEvent;
                 // A new measure is valid until the validation finds otherwise.
                 door.IsMeasureValid = true;
                 door.Measurements.CorrectMeasurePoints(device.SerialNumber);

@@ -125,7 +125,16 @@ namespace IxleTec.Tests
                 Assert.Equal(2, door.Measurements.DoorPointCount);
                 Measure(page, points, 2, 8);
                 Assert.Equal("Hinge point 2 of 6", PointLabel(page));
-                Measure(page, points, 8, points.GetLength(0));
+                Measure(page, points, 8, points.GetLength(0) - 1);
+                // At the last point yellow is pressed twice, then red while the outline shows,
+                // each byte handed on as the button port's reader does.
+                MoveArmTo(points[13, 0], points[13, 1]);
+                Arm.WaitUntilRead(page);
+                foreach (char button in "YYR")
+                {
+                    MainPage.GetInstance().BeginInvoke((MethodInvoker)delegate { MainPage.GetInstance().OnButtonByte((byte)button); });
+                }
+                Arm.Pump(300);
                 }
                 finally
                 {
@@ -146,6 +155,7 @@ namespace IxleTec.Tests
                 Assert.Equal(expected[i, 0], measured.GetDoorPoint(i).X, 0.02);
                 Assert.Equal(expected[i, 1], measured.GetDoorPoint(i).Y, 0.02);
             }
+            Assert.Equal(7, measured.DoorPointCount);
             Assert.Equal(6, measured.HingePointCount);
             Assert.Equal(1, measured.StrikePointCount);
         }
