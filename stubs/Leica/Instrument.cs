@@ -5,8 +5,9 @@
 //     decimals). Hz and V are radians (V from the zenith); Dist is in the unit the program works
 //     in, as the Disto delivers it (no conversion is made). Blank lines and lines starting with #
 //     are skipped.
-//   - Each call to GetNextMeasurement reads the file again and hands over the first reading not
-//     yet handed over, so a run can append lines while the program waits (the measure button).
+//   - Each call to GetNextMeasurement, on any Instrument, reads the file again and hands over the
+//     first reading of that file not yet handed over in the program's run, so a run can append
+//     lines while the program waits (the measure button) or measures a door again.
 //     It returns null when the file holds no further reading, or when the variable is unset or
 //     the file does not exist.
 //   Example:
@@ -30,7 +31,10 @@ namespace Leica.Disto.Api
         /// </summary>
         public const string ReadingsFileVariable = "LEICA_DISTO_READINGS";
 
-        private int m_readingsTaken = 0;
+        /// <summary>
+        /// The number of readings taken from each file in the program's run, by path.
+        /// </summary>
+        private static readonly Dictionary<string, int> s_readingsTaken = new Dictionary<string, int>();
 
         /// <summary>
         /// The next reading in the file, or null when there is none (yet). A line that is not
@@ -44,12 +48,14 @@ namespace Leica.Disto.Api
                 return null;
             }
             List<ReadingsFile> readings = ReadingsFile.Read(path);
-            if (m_readingsTaken >= readings.Count)
+            int taken;
+            s_readingsTaken.TryGetValue(path, out taken);
+            if (taken >= readings.Count)
             {
                 return null;
             }
-            SensorPoint point = ParseReading(readings[m_readingsTaken]);
-            m_readingsTaken++;
+            SensorPoint point = ParseReading(readings[taken]);
+            s_readingsTaken[path] = taken + 1;
             return point;
         }
 

@@ -110,7 +110,10 @@ namespace IxleTec.Tests
         public void ARightSwingSingleDoorGetsSevenPointsFromNineReadingsAndHingesFromTheTypedOffsets()
         {
             Door door = NewDoor("Single Swing", "Right");
-            LaserMeasureSingle page = OpenPage<LaserMeasureSingle>(door, "right-single-2-hinges.txt");
+            // A copy, so that the readings of the remeasure can be appended to it.
+            string readings = Path.GetTempFileName();
+            File.Copy(Path.Combine(LeicaFolder, "right-single-2-hinges.txt"), readings, true);
+            LaserMeasureSingle page = OpenPage<LaserMeasureSingle>(door, readings);
 
             TypeOffsetsAndMeasure(page, "7", "62");
 
@@ -122,8 +125,19 @@ namespace IxleTec.Tests
             // 80.1" high less the 5/8" undercut is shorter than the style's 80" door less its
             // tolerance: the validation says so, and the laser page opens again to remeasure.
             Assert.Contains(dialogs.Seen, s => s.StartsWith("Measurement Issues: The longest available door"));
-            Assert.NotSame(page, StartTests.Descendants(MainPage.GetInstance()).OfType<LaserMeasureSingle>().Single());
+            LaserMeasureSingle again = StartTests.Descendants(MainPage.GetInstance()).OfType<LaserMeasureSingle>().Single();
+            Assert.NotSame(page, again);
             Assert.False(SpecifyHelpers.ReadBack(job, 0).IsMeasureValid);
+
+            // The new page takes the readings appended to the file, not its first ones again.
+            File.AppendAllText(readings, File.ReadAllText(Path.Combine(LeicaFolder, "right-single-remeasure.txt")));
+            TypeOffsetsAndMeasure(again, "7", "62");
+            Assert.Contains(dialogs.Seen, s => s.StartsWith("Preview"));
+            Assert.Single(StartTests.Descendants(MainPage.GetInstance()).OfType<IxleTec.UserControls.OrderLineItemContainer>());
+            Door saved = SpecifyHelpers.ReadBack(job, 0);
+            Assert.True(saved.IsMeasureValid);
+            Assert.Equal(80.75, saved.Measurements.GetDoorPoint(2).Y, 3);
+            File.Delete(readings);
         }
 
         [Fact]
