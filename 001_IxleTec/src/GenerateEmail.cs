@@ -17,7 +17,7 @@ namespace IxleTec
     {
         /// <summary>
         /// Sends the estimate of the job as the central database now holds it: each opening with
-        /// its door and hardware prices, then the totals.
+        /// its door, hardware and installation prices, then the totals as the job page adds them.
         /// </summary>
         public void GenerateQuoteEmail(int jobId)
         {
@@ -35,18 +35,21 @@ namespace IxleTec
 
             decimal doorTotal = 0;
             decimal hardwareTotal = 0;
+            decimal installTotal = 0;
             foreach (Door door in job.Doors)
             {
                 body.AppendLine("Opening " + door.OpeningNumber + ", " + door.RoomLocation + ": " + door.Family + " " + door.Style + ", " + door.System);
-                body.AppendLine("    Door " + Money(door.DoorPrice) + ", hardware " + Money(door.HardwarePrice));
+                body.AppendLine("    Door " + Money(door.DoorPrice) + ", hardware " + Money(door.HardwarePrice) + ", installation " + Money(door.LaborPrice));
                 doorTotal += door.DoorPrice;
                 hardwareTotal += door.HardwarePrice;
+                installTotal += door.LaborPrice;
             }
 
-            decimal total = doorTotal + hardwareTotal + job.AdditionalItemsTotal - job.DiscountAmount;
+            decimal total = doorTotal + hardwareTotal + installTotal + job.AdditionalItemsTotal - job.DiscountAmount;
             body.AppendLine();
             body.AppendLine("Doors: " + Money(doorTotal));
             body.AppendLine("Hardware: " + Money(hardwareTotal));
+            body.AppendLine("Installation: " + Money(installTotal));
             if (job.AdditionalItemsTotal != 0)
             {
                 body.AppendLine("Additional items (" + job.AdditionalItems + "): " + Money(job.AdditionalItemsTotal));

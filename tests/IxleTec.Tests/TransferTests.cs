@@ -206,6 +206,8 @@ namespace IxleTec.Tests
             Job job = SeedJobs.Download("10231");
             job.Notes = "Gate code 5522";
             ((Door)job.Doors[1]).RoomLocation = "Hall Bath";
+            // The job page prices the doors' hardware and totals the job, as the measurer sees it.
+            new OrderLineItemContainer(job).Dispose();
             MainPage.SaveJob(job);
             string[] oldMail = Directory.GetFiles(MailFolder);
 
@@ -257,6 +259,9 @@ namespace IxleTec.Tests
             Assert.Contains("Opening 2, Hall Bath: Interior Molded 2 Panel Square, Single Swing", mail);
             Assert.Contains("Door $119.00, hardware " + ((Door)job.Doors[1]).HardwarePrice.ToString("$0.00"), mail);
             Assert.Contains("Doors: $423.00", mail);
+            Assert.Contains("Installation: $255.00", mail);
+            // The total that the job page showed for the job.
+            Assert.Contains("Estimate total: " + job.JobTotal.ToString("$#,##0.00", System.Globalization.CultureInfo.InvariantCulture), mail);
         }
 
         [Fact]
