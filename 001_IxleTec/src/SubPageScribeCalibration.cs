@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -1054,8 +1055,35 @@ namespace IxleTec
             UpdateButtonLabels();
         }
 
+        /// <summary>
+        /// Writes full.csv, the whole set of points: the rows of each walk's file that exists, in
+        /// the order of the walk buttons, under one header.
+        /// </summary>
         private void ConsolidateButton_Click(object sender, EventArgs e)
         {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Fensaren Digital\\HomePad\\";
+            string[] walkFiles = { "leftside.csv", "top.csv", "rightside.csv", "bottomleftside.csv", "bottomrightside.csv", "top90.csv", "points.csv" };
+            List<string> rows = new List<string>();
+            foreach (string walkFile in walkFiles)
+            {
+                if (System.IO.File.Exists(folder + walkFile))
+                {
+                    string[] lines = System.IO.File.ReadAllLines(folder + walkFile);
+                    for (int i = 1; i < lines.Length; i++)
+                    {
+                        rows.Add(lines[i] + "\r\n");
+                    }
+                }
+            }
+
+            // A walk under way keeps its own points and type.
+            string[] walkData = calibrationData;
+            string walkType = measureType;
+            calibrationData = rows.ToArray();
+            measureType = "All";
+            WriteDataToFile();
+            calibrationData = walkData;
+            measureType = walkType;
         }
 
         protected override void Dispose(bool disposing)

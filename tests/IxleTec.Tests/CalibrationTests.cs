@@ -110,6 +110,14 @@ namespace IxleTec.Tests
                     Assert.Equal(corner ? (n == 1 ? -12.925 : 12.925) : n - 14, Number(top[n - 1][3]));
                     Assert.Equal(corner ? 77.9 : 77.912, Number(top[n - 1][4]));
                 }
+
+                // With no other walk's file, the whole set is the left side's rows, then the top's.
+                foreach (string other in new[] { "rightside.csv", "bottomleftside.csv", "bottomrightside.csv", "top90.csv", "points.csv" })
+                {
+                    File.Delete(Path.Combine(Arm.HomePadFolder, other));
+                }
+                Reach.Click(page, "ConsolidateButton");
+                Assert.Equal(left.Concat(top).Select(row => string.Join(",", row)), ReadRows("full.csv").Select(row => string.Join(",", row)));
             }
             finally
             {
