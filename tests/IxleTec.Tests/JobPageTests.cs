@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Xunit;
 
 using IxleTec.Models;
+using IxleTec.Persistence;
 using IxleTec.UserControls;
 using IxleTec.XmlSerialization;
 
@@ -72,6 +73,26 @@ namespace IxleTec.Tests
             Assert.True(lines[1].Door.DoorPriceOverride);
             Assert.Equal(Color.Blue, Reach.Field<TextBox>(lines[1], "PriceTextBox").ForeColor);
             Assert.Equal(lines.Sum(l => l.Door.DoorPrice), job.DoorTotal);
+        }
+
+        /// <summary>
+        /// PO 10198's bypass door has its Round Pull in Satin Nickel: its line is complete, so its
+        /// measure light opens the bypass specification page, Measure there the measure page, and
+        /// the job is offered for upload.
+        /// </summary>
+        [Fact]
+        public void TheBypassLineIsCompleteAndItsLightLeadsToTheMeasurePage()
+        {
+            Job job = SeedJobs.Download("10198");
+            OrderLineItem bypass = Lines(OpenJobPage(job))[1];
+            Assert.Equal("Round Pull", Reach.Field<ComboBox>(bypass, "HardwareComboBox").Text);
+            Assert.Equal("Satin Nickel", Reach.Field<ComboBox>(bypass, "HardwareFinishComboBox").Text);
+            Assert.Contains(FileSystem.GetFinishedJobFilesFromJambscan().Cast<Job>(), finished => finished.PoNumber == "10198");
+
+            Assert.Null(SpecifyHelpers.CloseMessageBox(() => SpecifyHelpers.Click(bypass, "InlineMeasureButton")));
+            Assert.True(Reach.Field<Panel>(SpecifyHelpers.Page(), "BypassOptionsPanel").Visible);
+            Assert.Null(SpecifyHelpers.CloseMessageBox(() => SpecifyHelpers.Click(SpecifyHelpers.Page(), "FinishedButton")));
+            Assert.IsType<SubPageMeasureDoor>(SpecifyHelpers.Page());
         }
 
         [Fact]

@@ -15,9 +15,9 @@ namespace IxleTec.Tests
     /// <summary>
     /// The quote of the seed job PO 10198 (Margaret Olsen, Davis 95616): Double Doors, Shaker 1
     /// Panel on Double Swing at 660 with hardware 44.50 (a Tubular Lever and a standard hinge)
-    /// and installation 170, and Master Closet, 2 Panel Square at 313 with installation 85. The
-    /// signed-in start copied the store's tax rules: doors and hardware taxed, installation not,
-    /// 8.25% in 95616.
+    /// and installation 170, and Master Closet, 2 Panel Square at 313 with a Round Pull at 8 and
+    /// installation 85. The signed-in start copied the store's tax rules: doors and hardware
+    /// taxed, installation not, 8.25% in 95616.
     /// </summary>
     [Collection("Signed-in start")]
     public class PrintTests
@@ -44,11 +44,11 @@ namespace IxleTec.Tests
             {
                 Assert.Contains(expected, text);
             }
-            // (Doors 973 + hardware 44.50) x 8.25%; installation 255 is not taxed.
-            Assert.Equal(83.94m, job.TaxTotal);
-            Assert.Equal(973m + 44.50m + 255m + 83.94m, job.JobTotal);
+            // (Doors 973 + hardware 52.50) x 8.25%; installation 255 is not taxed.
+            Assert.Equal(84.60m, job.TaxTotal);
+            Assert.Equal(973m + 52.50m + 255m + 84.60m, job.JobTotal);
             Assert.Contains("Tax (8.25%)", text);
-            Assert.Contains("$83.94\n$1,356.44", text);
+            Assert.Contains("$84.60\n$1,365.10", text);
             Assert.False(job.JobSigned);
         }
 
@@ -61,7 +61,7 @@ namespace IxleTec.Tests
             new PrintJobDialog(job).CreateDocument();
 
             Assert.Equal(0m, job.TaxTotal);
-            Assert.Equal(973m + 44.50m + 255m, job.JobTotal);
+            Assert.Equal(973m + 52.50m + 255m, job.JobTotal);
         }
 
         [Fact]
@@ -75,7 +75,7 @@ namespace IxleTec.Tests
 
             Assert.DoesNotContain("$660.00", text);
             Assert.DoesNotContain("$4.50", text);
-            Assert.Contains("$1,356.44", text);
+            Assert.Contains("$1,365.10", text);
         }
 
         [Fact]
