@@ -16,7 +16,8 @@ set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 ftp_root=$(cd "$here/../ftp" && pwd)
 driver_name="MySQL ODBC 5.1 Driver"
-driver_lib=/usr/lib/x86_64-linux-gnu/odbc/libmaodbc.so
+# Debian's driver library, in the folder of the machine's own architecture.
+driver_lib=$(dpkg -L odbc-mariadb 2>/dev/null | grep '/libmaodbc\.so$' | head -n 1 || true)
 # The program's listing query groups by job_id alone, which ONLY_FULL_GROUP_BY refuses; the
 # old MySQL server ran without strict modes too.
 sql_mode=NO_ENGINE_SUBSTITUTION
@@ -28,7 +29,7 @@ for tool in mysqld_safe mariadb mariadb-admin odbcinst; do
     fi
 done
 if [ ! -f "$driver_lib" ]; then
-    echo "start.sh: $driver_lib is missing; install odbc-mariadb" >&2
+    echo "start.sh: libmaodbc.so is missing; install odbc-mariadb" >&2
     exit 1
 fi
 
