@@ -1061,7 +1061,7 @@ namespace IxleTec
         /// </summary>
         private void ConsolidateButton_Click(object sender, EventArgs e)
         {
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Fensaren Digital\\HomePad\\";
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + IxleTec.Models.ConfigSettings.APPDATA_DIR + "\\";
             string[] walkFiles = { "leftside.csv", "top.csv", "rightside.csv", "bottomleftside.csv", "bottomrightside.csv", "top90.csv", "points.csv" };
             List<string> rows = new List<string>();
             foreach (string walkFile in walkFiles)
