@@ -79,7 +79,7 @@ namespace IxleTec
                 DefaultHingeRadiusComboBox.SelectedItem = defaults.HingeRadius;
             }
 
-            if (defaults.HingeSize > 0.0)
+            if (defaults.HingeQuantity > 0)
             {
                 DefaultHingeQuantityComboBox.SelectedItem = defaults.HingeQuantity.ToString();
             }
