@@ -45,7 +45,7 @@ namespace IxleTec
             DrawDoor(gfx, p);
 
             p.Dispose();
-            gfx.Dispose();
+            base.OnPaint(paintEvnt);
         }
 
         private void DrawDoor(Graphics gfx, Pen pen)
@@ -55,7 +55,7 @@ namespace IxleTec
             double yOffset = 80;
 
             int x1 = GRAPHICS_X_OFFSET,
-                y1 = Convert.ToInt32(Math.Abs(GRAPHICS_Y_OFFSET - yOffset));
+                y1 = GRAPHICS_Y_OFFSET + Convert.ToInt32(Math.Abs(0 - yOffset) * SIZE_MULTIPLIER);
 
             // Each point is joined to the one before it, in index order.
             for (int i = 0; i < measurePoints.DoorPointCount; i++)
