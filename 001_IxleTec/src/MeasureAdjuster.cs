@@ -23,6 +23,7 @@ namespace IxleTec
         /// </summary>
         private bool shouldGrow = false;
         private bool shouldShrink = false;
+        private bool isGrown = false;
 
         public MeasureAdjuster()
         {
@@ -66,11 +67,13 @@ namespace IxleTec
                 // first is at y=0 with height 17, so the second goes to y=17.
                 LocationLabel2.Location = new Point(LocationLabel.Location.X, LocationLabel.Location.Y + LocationLabel.Height); 
                 shouldGrow = false;
+                isGrown = true;
             }
             else if (shouldShrink)
             {
                 ShrinkAdjuster(LocationLabel.Height);
                 shouldShrink = false;
+                isGrown = false;
             }
             
             ValueLabel.Text = currentValue.ToString();
@@ -129,7 +132,13 @@ namespace IxleTec
                 locationValue2 = value;
                 if (locationValue2 != null && locationValue2.Length > 0)
                 {
-                    shouldGrow = true;
+                    shouldGrow = !isGrown;
+                    shouldShrink = false;
+                }
+                else
+                {
+                    shouldShrink = isGrown;
+                    shouldGrow = false;
                 }
             }
             get
