@@ -35,12 +35,12 @@ namespace IxleTec
 
         /// <summary>
         /// Parses the pasted XML into the dom field. If Item/DoorX1 is absent, the measurements
-        /// field is returned as it was: null before the first load that finds it, otherwise the
-        /// previous result. Malformed XML throws from LoadXml.
+        /// field is cleared and null is returned. Malformed XML throws from LoadXml.
         /// </summary>
         private DoorMeasurements LoadMeasurements(string text)
         {
             dom = new XmlDocument();
+            measurements = null;
             // With no resolver, DTDs or entities referenced by the pasted text are not fetched.
             dom.XmlResolver = null;
             dom.LoadXml(text);
@@ -227,7 +227,19 @@ namespace IxleTec
         private void DoItButton_Click(object sender, EventArgs e)
         {
 			// load encoded text
-            measurements = LoadMeasurements(EncodedTextBox.Text);
+            try
+            {
+                measurements = LoadMeasurements(EncodedTextBox.Text);
+            }
+            catch (XmlException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            if (measurements == null)
+            {
+                return;
+            }
 
             // adjust measurements
             measurements = PerformAdjustments(measurements);
