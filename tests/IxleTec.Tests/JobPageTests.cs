@@ -73,6 +73,11 @@ namespace IxleTec.Tests
             Assert.True(lines[1].Door.DoorPriceOverride);
             Assert.Equal(Color.Blue, Reach.Field<TextBox>(lines[1], "PriceTextBox").ForeColor);
             Assert.Equal(lines.Sum(l => l.Door.DoorPrice), job.DoorTotal);
+
+            // Hardware that comes in no functions leaves the line complete without one.
+            lines[0].Door.HardwareHasFunction = false;
+            lines[0].Door.HardwareFunctionID = 0;
+            Assert.True(lines[0].Door.CheckIfDoorSpecified());
         }
 
         /// <summary>
@@ -111,13 +116,15 @@ namespace IxleTec.Tests
             Assert.False(Reach.Field<PictureBox>(lines[0], "MoveUpPictureBox").Visible);
             Assert.True(Reach.Field<PictureBox>(lines[1], "MoveUpPictureBox").Visible);
 
-            // The copy of Linen is door 4, priced as Linen: 105 + 40 + 0 + 40.
+            // The copy of Linen is door 4, priced as Linen: 105 + 40 + 0 + 40, with its hinges' own finish.
+            lines[2].Door.HardwareHingeFinish = "Satin Nickel";
             lines[2].OnCopyLineValues(EventArgs.Empty);
             lines = Lines(page);
             Assert.Equal(4, job.Doors.Count);
             Assert.Equal("4", lines[3].Door.OpeningNumber);
             Assert.Equal("6 Panel Colonist", lines[3].Door.Style);
             Assert.Equal(185m, lines[3].Door.DoorPrice);
+            Assert.Equal(new[] { "Polished Brass", "Satin Nickel" }, new[] { lines[3].Door.HardwareFinish, lines[3].Door.HardwareHingeFinish });
 
             page.RemoveLineItem(lines[1]);
             Assert.Equal(new[] { "Bath 2", "Linen", "" }, Lines(page).Select(l => l.Door.RoomLocation ?? ""));

@@ -1748,7 +1748,7 @@ namespace IxleTec.Models
                     isSpecified = false;
                 }
 
-                if (this.hardwareId <= 0 || this.hardwareFinishId <= 0 || this.hardwareFunctionId <= 0)
+                if (this.hardwareId <= 0 || this.hardwareFinishId <= 0)
                 {
                     isSpecified = false;
                 }
@@ -2038,7 +2038,7 @@ namespace IxleTec.Models
             d.HardwareHandle = this.HardwareHandle;
             d.HardwareFinish = this.hardwareHandleFinish;
             d.HardwareHinge = this.HardwareHinge;
-            d.HardwareHingeFinish = this.HardwareFinish;
+            d.HardwareHingeFinish = this.HardwareHingeFinish;
             d.HardwareHandleFunction = this.HardwareHandleFunction;
             d.HardwareHandleRosette = this.HardwareHandleRosette;
             d.HardwarePrice = this.HardwarePrice;
