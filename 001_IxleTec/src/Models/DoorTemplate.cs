@@ -331,7 +331,7 @@ namespace IxleTec.Models
                     _hingeBitmaps[index].RotateFlip(RotateFlipType.Rotate180FlipNone);
                 }
 
-				gfx.DrawImage( _hingeBitmaps[index], xOffset + pos.X + hingeOffsetX, pos.Y - (_hingeBitmaps[index].Height / 2) );
+				gfx.DrawImage( _hingeBitmaps[index], xOffset + pos.X + hingeOffsetX, yOffset + pos.Y - (_hingeBitmaps[index].Height / 2) );
 				index++;
 			}
 
@@ -351,6 +351,7 @@ namespace IxleTec.Models
 				//
 				if( latchMeasurePositions.Count > 1 && index == 0 )
 				{
+					_latchBitmaps[index2].Dispose();
 					_latchBitmaps[index2] = Properties.Resources.deadbolt;
 				}
 
@@ -372,9 +373,10 @@ namespace IxleTec.Models
 					_latchBitmaps[index2].RotateFlip(RotateFlipType.Rotate180FlipNone);
 				}
 
-				gfx.DrawImage( _latchBitmaps[index2], xOffset + pos.X + latchOffsetX, pos.Y - (_latchBitmaps[index2].Height / 2) );
+				gfx.DrawImage( _latchBitmaps[index2], xOffset + pos.X + latchOffsetX, yOffset + pos.Y - (_latchBitmaps[index2].Height / 2) );
 
 				index++;
+				index2++;
 			}
 
 			// The indicator is drawn after the door, hinges and latches so it lies on top. It
@@ -603,14 +605,14 @@ namespace IxleTec.Models
 
 			//	Draw the first left dimension.
 			//
-			gfx.DrawLine( pen, xOffset + yOffSet2, yOffset + xOffSet2, xOffset + yOffSet2, (height / 2.0f) - xOffSet2);
-			gfx.DrawLine( pen, xOffset + yOffSet2, (height / 2.0f) + xOffSet2, xOffset + yOffSet2, height - xOffSet2);
+			gfx.DrawLine( pen, xOffset + yOffSet2, yOffset + xOffSet2, xOffset + yOffSet2, yOffset + (height / 2.0f) - xOffSet2);
+			gfx.DrawLine( pen, xOffset + yOffSet2, yOffset + (height / 2.0f) + xOffSet2, xOffset + yOffSet2, yOffset + height - xOffSet2);
 			gfx.DrawString( "80", font, brush, xOffset + yOffSet2/2, height/2 + yOffset - xOffSet2);
 
 			//	Draw the first right dimension.
 			//
-			gfx.DrawLine( pen, xOffset + width - yOffSet2, yOffset + xOffSet2, xOffset + width - yOffSet2, (height / 2.0f) - xOffSet2);
-			gfx.DrawLine( pen, xOffset + width - yOffSet2, (height / 2.0f) + xOffSet2, xOffset + width - yOffSet2, height - xOffSet2);
+			gfx.DrawLine( pen, xOffset + width - yOffSet2, yOffset + xOffSet2, xOffset + width - yOffSet2, yOffset + (height / 2.0f) - xOffSet2);
+			gfx.DrawLine( pen, xOffset + width - yOffSet2, yOffset + (height / 2.0f) + xOffSet2, xOffset + width - yOffSet2, yOffset + height - xOffSet2);
 			gfx.DrawString( "80", font, brush, xOffset + width - (yOffSet2*2), height/2 + yOffset - xOffSet2);
 
 			//	Draw the first top dimension
@@ -624,6 +626,9 @@ namespace IxleTec.Models
 			gfx.DrawLine( pen, xOffset + xOffSet, yOffset + height - yOffSet, xOffset + (width / 2.0f) - xOffSet, yOffset + height - yOffSet);
 			gfx.DrawLine( pen, xOffset + (width / 2.0f) + xOffSet, yOffset + height - yOffSet, xOffset + width - xOffSet, yOffset + height - yOffSet);
 			gfx.DrawString( "30", font, brush, xOffset + width/2, yOffset + height - yOffSet);
+
+			font.Dispose();
+			brush.Dispose();
 		}
 
 		/// <summary>
@@ -731,15 +736,20 @@ namespace IxleTec.Models
 			{
 				if( internalBitmap != null )
 				{
-					gfx.DrawImage( internalBitmap, startX + offsetX, startY + offsetY, 52f, 39f );
+					gfx.DrawImage( internalBitmap, xOffset + startX + offsetX, yOffset + startY + offsetY, 52f, 39f );
 				}
 			}
 			else
 			{
 				if( internalBitmap != null )
 				{
-					gfx.DrawImage( internalBitmap, startX + offsetX, startY + offsetY );
+					gfx.DrawImage( internalBitmap, xOffset + startX + offsetX, yOffset + startY + offsetY );
 				}
+			}
+
+			if( internalBitmap != null )
+			{
+				internalBitmap.Dispose();
 			}
 		}
 	}
