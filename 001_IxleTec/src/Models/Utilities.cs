@@ -36,6 +36,10 @@ namespace IxleTec.Models
                     if (ping.Send(hosts[i], 10).Status != IPStatus.Success)
                     {
                         count++;
+                        if (count < hosts.Length)
+                        {
+                            continue;
+                        }
                     }
 
                     if (count == hosts.Length)
@@ -55,6 +59,10 @@ namespace IxleTec.Models
                 isConnection = false;
                 string exMessage = ex.Message;
                 isConnection = false;
+            }
+            finally
+            {
+                ping.Dispose();
             }
 
             return isConnection;
