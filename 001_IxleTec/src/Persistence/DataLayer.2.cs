@@ -880,6 +880,7 @@ namespace IxleTec.Persistence
                                         job_customer_city=?, 
                                         job_customer_state=?, 
                                         job_customer_zip=?, 
+                                        job_customer_phone=?, 
                                         job_customer_email=?, 
                                         job_customer_notes=?, 
                                         job_install_notes=?, 
@@ -912,6 +913,7 @@ namespace IxleTec.Persistence
                                                           job.CustomerCity,
                                                           job.CustomerState,
                                                           job.CustomerZip,
+                                                          job.CustomerPhone,
                                                           job.CustomerEmail,
                                                           job.Notes,
                                                           job.InstallNotes,
@@ -968,6 +970,7 @@ namespace IxleTec.Persistence
 							// The id found here is what GetUpdateDoorCommand uses in its WHERE and
 							// what the hardware rows below are keyed to.
 							door.Id = doorId;
+							reader.Close();
 
 							comm = this.GetUpdateDoorCommand(job, door, connection);
 							comm.ExecuteNonQuery();
@@ -990,6 +993,7 @@ namespace IxleTec.Persistence
 						else
 						{
 							//not found, insert
+							reader.Close();
 
 							//save door
 							comm = GetInsertDoorCommand(job, door, connection);
