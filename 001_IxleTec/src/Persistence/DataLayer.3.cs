@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -335,7 +336,7 @@ namespace IxleTec.Persistence
 
                     // The key holds coreID and the raw heightThicknessID, which are the inputs to
                     // the conversion, not the converted ID.
-                    string key = query + styleID + coreID + heightThicknessID;
+                    string key = query + "|" + styleID + "|" + coreID + "|" + heightThicknessID;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
@@ -406,7 +407,7 @@ namespace IxleTec.Persistence
 
                     // The thickness goes into the key as its default double text, for example
                     // 1.375 becomes "1.375".
-                    string key = query + coreID + styleID + thickness;
+                    string key = query + "|" + coreID + "|" + styleID + "|" + thickness;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
@@ -460,7 +461,7 @@ namespace IxleTec.Persistence
                         "INNER JOIN Size ON CoreSizeAssoc.ID = Size.CoreHeightThicknessID " +
                         "WHERE CoreSizeAssoc.CoreID =? AND HeightThickness.Height=? AND Size.StyleID=? GROUP BY Thickness";
 
-                    string key = query + coreID + styleID + height;
+                    string key = query + "|" + coreID + "|" + styleID + "|" + height;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
@@ -562,6 +563,16 @@ namespace IxleTec.Persistence
         }
 
         /// <summary>
+        /// Tells whether the rounded width appears as a whole number in the given width list.
+        /// </summary>
+        private static bool ListHasWidth(string widthList, double width)
+        {
+            string target = width.ToString("###");
+            return target.Length > 0 &&
+                Regex.IsMatch(widthList, "(?<![0-9])" + Regex.Escape(target) + "(?![0-9])");
+        }
+
+        /// <summary>
         /// Determines if the given width for the given style is a danger width
         /// </summary>
         /// <param name="styleID">The style to check</param>
@@ -578,7 +589,7 @@ namespace IxleTec.Persistence
 
                     // The key holds the exact width, so 29.6 and 30.0 get separate entries even
                     // though both test "30".
-                    string key = query + styleID + width;
+                    string key = query + "|" + styleID + "|" + width;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
@@ -595,7 +606,7 @@ namespace IxleTec.Persistence
                         query, queryParams).ExecuteReader();
 
                     if (reader.Read() && !reader.IsDBNull(0))
-                        if (reader.GetString(0).Contains(width.ToString("###")))
+                        if (ListHasWidth(reader.GetString(0), width))
                             danger = true;
 
                     m_tableCache.Add(key, danger);
@@ -697,7 +708,7 @@ namespace IxleTec.Persistence
                 {
                     string query = "SELECT WarningWidths FROM Style WHERE Style.ID=?";
 
-                    string key = query + styleID + width;
+                    string key = query + "|" + styleID + "|" + width;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
@@ -714,7 +725,7 @@ namespace IxleTec.Persistence
                         query, queryParams).ExecuteReader();
 
                     if (reader.Read() && !reader.IsDBNull(0))
-                        if (reader.GetString(0).Contains(width.ToString("###")))
+                        if (ListHasWidth(reader.GetString(0), width))
                             warn = true;
 
                     m_tableCache.Add(key, warn);
@@ -940,7 +951,7 @@ namespace IxleTec.Persistence
                     // JOINs act as inner joins. Cores without a matching size or family link are
                     // left out.
                     query += "WHERE Family.ID=? AND Size.StyleID=? AND HeightThickness.Height >= 0 AND HeightThickness.Thickness >=0 ORDER BY Core.Sort";
-                    string key = query + familyId + styleId;
+                    string key = query + "|" + familyId + "|" + styleId;
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
