@@ -28,6 +28,7 @@ namespace IxleTec.Persistence
 			lock (m_localLockObject)
 			{
 				const int type = 5;  //THIS HAS TO BE HARDCODED TO 5 FOR "HINGES"
+				SqlCeDataReader reader = null;
 
 				try
 				{
@@ -48,7 +49,7 @@ namespace IxleTec.Persistence
 
 					object[] args = { finishID };
 					SqlCeParameter[] param = CreateSqlCeParameterArray(args);
-					SqlCeDataReader reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
+					reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
 					// If the finish row is missing, finish stays null and finishPrice stays 0. A
 					// hinge found below is still returned with those values.
 					if (reader.Read())
@@ -87,6 +88,7 @@ namespace IxleTec.Persistence
 					args[1] = sizeString;
 					args[2] = size;
 					param = CreateSqlCeParameterArray(args);
+					reader.Dispose();
 					reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
 					// If no hinge of this name, type and size exists, the method returns null.
 					if (reader.Read())
@@ -118,6 +120,8 @@ namespace IxleTec.Persistence
 				finally
 				{
 					// Runs on every path, including a null result and a rethrown exception.
+					if (reader != null)
+						reader.Dispose();
 					CloseLocalConnection();
 				}
 			}   //lock
@@ -740,7 +744,7 @@ namespace IxleTec.Persistence
 											 "Size.StyleID=? AND CoreSizeAssoc.CoreID=?";
 					// The family is part of the key though not of the query, because it changes
 					// which rows survive the filter below. Each family gets its own cached list.
-					string key = (tableName + styleID + coreID + family).GetHashCode().ToString();
+					string key = (tableName + "|" + styleID + "|" + coreID + "|" + family).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -804,7 +808,7 @@ namespace IxleTec.Persistence
 				try
 				{
 					string tableName = "SELECT ID FROM CoreSizeAssoc WHERE CoreID=? AND HeightThicknessID=?";
-					string key = (tableName + coreId + heightThicknessId).GetHashCode().ToString();
+					string key = (tableName + "|" + coreId + "|" + heightThicknessId).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
