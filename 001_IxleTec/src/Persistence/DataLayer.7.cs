@@ -14,8 +14,8 @@ namespace IxleTec.Persistence
         /// <summary>
         /// Replaces the local Core table with the non-deleted cores from the central database, then
         /// sets each core's PriceOverride from the current store's override row where one exists.
-        /// Unlike the other copy methods, it does not hold both locks for the whole copy: the
-        /// remote lock covers the read loop and the local lock covers only each local write.
+        /// Both locks are held for the read loop, local first and then remote, as in the other
+        /// copy methods.
         /// </summary>
         public void CopyCoreData()
         {
@@ -53,6 +53,7 @@ namespace IxleTec.Persistence
                                 WHERE 
                                     odc_deleted = 0";
 
+                lock (m_localLockObject)
                 lock (m_remoteLockObject)
                 {
                     OdbcCommand rCmd = new OdbcCommand(core, rConnection);
@@ -110,7 +111,7 @@ namespace IxleTec.Persistence
 
                         // This lock re-enters the monitor that this thread already holds from the
                         // enclosing lock on m_remoteLockObject, so it never waits. In this method
-                        // locks are taken remote first, then local.
+                        // locks are taken local first, then remote.
                         lock (m_remoteLockObject)
                         {
                             OdbcParameter[] paraArray = CreateOdbcParameterArray(paraNames);
@@ -141,6 +142,7 @@ namespace IxleTec.Persistence
                                     lCmd2.ExecuteNonQuery();
                                 }
                             }
+                            reader2.Close();
                         }
                     }
                 }
@@ -770,6 +772,7 @@ namespace IxleTec.Persistence
                                 // updates.
                                 lCmd2.ExecuteNonQuery();
                             }
+                            reader2.Close();
                         }
                     }
                     catch (Exception ex)
@@ -975,6 +978,7 @@ namespace IxleTec.Persistence
 
                                 lCmd2.ExecuteNonQuery();
                             }
+                            reader2.Close();
                         }
                     }
                     catch (Exception ex)
