@@ -363,6 +363,7 @@ namespace IxleTec.Persistence
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
                                 CreateSqlCeCommand(scConnection, updateSCCmdString, scUpdateParams).ExecuteNonQuery();
                             }
+                            overrideReader.Close();
                         }
                     }
                     catch (Exception e)
@@ -422,6 +423,10 @@ namespace IxleTec.Persistence
                                                 VALUES 
                                                     (?,?)";
                             int styleID = reader.GetInt32(0);
+                            if (reader.IsDBNull(1))
+                            {
+                                continue;
+                            }
                             int familyID = reader.GetInt32(1);
 
                             object[] argArray = { styleID, familyID };
@@ -784,6 +789,7 @@ namespace IxleTec.Persistence
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
                                 CreateSqlCeCommand(sceConnection, updateSCCmdString, scUpdateParams).ExecuteNonQuery();
                             }
+                            overrideReader.Close();
                         }
                     }
                     catch (Exception e)
