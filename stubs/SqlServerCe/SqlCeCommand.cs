@@ -12,7 +12,7 @@ namespace System.Data.SqlServerCe
     /// <summary>
     /// One SQL statement on a SqlCeConnection, with its parameters.
     /// </summary>
-    public sealed class SqlCeCommand
+    public sealed class SqlCeCommand : IDisposable
     {
         /// <summary>
         /// Prefix of the names that "?" markers get when they are handed on to SQLite.
@@ -39,6 +39,13 @@ namespace System.Data.SqlServerCe
         public SqlCeParameterCollection Parameters
         {
             get { return m_parameters; }
+        }
+
+        /// <summary>
+        /// Holds nothing to free: each run makes and frees its own SQLite command.
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>

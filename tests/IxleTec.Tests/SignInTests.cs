@@ -115,6 +115,21 @@ namespace IxleTec.Tests
                 object[] pushed = (object[])Assert.Single(rows);
                 Assert.Equal(new object[] { 1, 1, 1, DateTime.Parse(item.TimeStamp), "Pat Reyes", ConfigSettings.CurrentVersion, "", "10231", "2", "<Item />", "127.0.0.1", "-121.49", "38.58" }, pushed);
             }
+
+            // A tablet database without the log table fails the save once, with its reason.
+            string database = Path.Combine(start.Home.HomePad, "JambScanData.sdf");
+            File.Move(database, database + ".away");
+            File.WriteAllText(database, "");
+            try
+            {
+                Exception failure = Assert.Throws<Exception>(() => DataLayer.GetInstance().SaveLogItem(item));
+                Assert.StartsWith("Error storing data", failure.Message);
+            }
+            finally
+            {
+                File.Delete(database);
+                File.Move(database + ".away", database);
+            }
         }
     }
 

@@ -50,6 +50,12 @@ namespace IxleTec.Persistence
         private CacheStore m_tableCache = null;
 
         /// <summary>
+        /// set while SaveLogItem records its own failure on this thread
+        /// </summary>
+        [ThreadStatic]
+        private static bool m_loggingSaveFailure;
+
+        /// <summary>
         /// app data path
         /// </summary>
         private string AppDataPath
@@ -639,13 +645,16 @@ namespace IxleTec.Persistence
                         else
                         {
                             OpenLocalConnection();
-                            SqlCeCommand cmd = new SqlCeCommand(query, m_localConnection);
-                            cmd.Parameters.Add(new SqlCeParameter("ID", id));
-                            SqlCeDataReader reader = cmd.ExecuteReader();
-
-                            if (reader.Read())
+                            using (SqlCeCommand cmd = new SqlCeCommand(query, m_localConnection))
                             {
-                                retVal = reader.GetString(0);
+                                cmd.Parameters.Add(new SqlCeParameter("ID", id));
+                                using (SqlCeDataReader reader = cmd.ExecuteReader())
+                                {
+                                    if (reader.Read())
+                                    {
+                                        retVal = reader.GetString(0);
+                                    }
+                                }
                             }
                             // A missing row is cached as "", so later lookups for the same id
                             // return "" without querying again.
@@ -742,7 +751,20 @@ namespace IxleTec.Persistence
                 LogItem logitem = new LogItem(errMessage);
                 // The failure is logged through this same method before the wrapped exception is
                 // rethrown.
-                DataLayer.GetInstance().SaveLogItem(logitem);
+                if (!m_loggingSaveFailure)
+                {
+                    m_loggingSaveFailure = true;
+                    try
+                    {
+                        DataLayer.GetInstance().SaveLogItem(logitem);
+                    }
+                    catch (Exception)
+                    { }
+                    finally
+                    {
+                        m_loggingSaveFailure = false;
+                    }
+                }
                 throw new System.Exception(errMessage, e);
             }
             finally
@@ -891,8 +913,7 @@ namespace IxleTec.Persistence
                         OdbcParameter[] paramArray = CreateOdbcParameterArray(new object[] { name });
                         OdbcCommand cmd = CreateOdbcCommand(connection, selectString, paramArray);
 
-                        OdbcDataReader reader = cmd.ExecuteReader();
-
+                        using (OdbcDataReader reader = cmd.ExecuteReader())
                         if (reader.Read())
                         {
 
@@ -1109,11 +1130,10 @@ namespace IxleTec.Persistence
 
                                 user = new User();
                                 user.ID = reader.GetInt64(0);
-                                user.StoreID = reader.GetInt64(1);
-                                // GetInt64 throws on NULL. Because of the LEFT JOINs, every
-                                // matching user must resolve to a store and a dealership,
-                                // otherwise the lookup fails.
-                                user.DealerID = reader.GetInt64(2);
+                                user.StoreID = reader.IsDBNull(1) ? 0 : Convert.ToInt64(reader.GetValue(1));
+                                // Because of the LEFT JOINs, a user without a store or a
+                                // dealership gets 0 for the missing id.
+                                user.DealerID = reader.IsDBNull(2) ? 0 : Convert.ToInt64(reader.GetValue(2));
 
                                 ConfigSettings.UserID = user.ID;
                                 ConfigSettings.StoreID = user.StoreID;
