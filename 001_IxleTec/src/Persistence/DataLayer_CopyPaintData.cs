@@ -116,6 +116,7 @@ namespace IxleTec.Persistence
                                 SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection2, sqlText2, localParms2);
                                 insCommand2.ExecuteNonQuery();
                             }
+                            remoteReader.Close();
                         }
                     }
                     catch (System.Exception ex)
