@@ -25,29 +25,30 @@ namespace IxleTec.Persistence {
 				ftpWebRequest.UsePassive = true;
 				ftpWebRequest.UseBinary = true;
 
-				System.Net.FtpWebResponse ftpWebResponse = ftpWebRequest.GetResponse() as System.Net.FtpWebResponse;
+				using (System.Net.FtpWebResponse ftpWebResponse = ftpWebRequest.GetResponse() as System.Net.FtpWebResponse)
+				using (System.IO.Stream responseStream = ftpWebResponse.GetResponseStream()) {
 
-				System.IO.Stream responseStream = ftpWebResponse.GetResponseStream();
+					// The whole file is buffered in memory first, so the target is only created or
+					// overwritten after the download finishes.
+					MemoryStream memoryStream = new System.IO.MemoryStream();
+					byte[] buffer = new byte[1024];
+					while (true) {
+						int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+						if (bytesRead == 0)
+							break;
+						else
+							memoryStream.Write(buffer, 0, bytesRead);
+					}
 
-				// The whole file is buffered in memory first, so the target is only created or
-				// overwritten after the download finishes.
-				MemoryStream memoryStream = new System.IO.MemoryStream();
-				byte[] buffer = new byte[1024];
-				while (true) {
-					int bytesRead = responseStream.Read(buffer, 0, buffer.Length);
-					if (bytesRead == 0)
-						break;
-					else
-						memoryStream.Write(buffer, 0, bytesRead);
+					resultBytes = memoryStream.ToArray();
+					responseStream.Close();
+					memoryStream.Close();
+					ftpWebResponse.Close();
 				}
-
-				resultBytes = memoryStream.ToArray();
-				responseStream.Close();
-				memoryStream.Close();
-				ftpWebResponse.Close();
-				BinaryWriter bw = new BinaryWriter(new FileStream(targetFileName, FileMode.Create, FileAccess.ReadWrite));
-				bw.Write(resultBytes);
-				bw.Close();
+				using (BinaryWriter bw = new BinaryWriter(new FileStream(targetFileName, FileMode.Create, FileAccess.ReadWrite))) {
+					bw.Write(resultBytes);
+					bw.Close();
+				}
 				result = new FileInfo(targetFileName);
 
 			}
