@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using IxleTec.Models;
@@ -111,6 +112,7 @@ namespace IxleTec
         private Double initialLength = 0;
         public bool indexInvalid = false;
         private int calculateValuesFromFormulaCount = 0;
+        private bool pitchCountsCorrected = false;
         #region PROPERTIES
 
         // Calculated coords
@@ -236,8 +238,8 @@ namespace IxleTec
                 String[] coefficientLines = ReadCoefficientsFromFile();
                 if(coefficientLines.Length == 1)
                 {   
-                    // double.Parse follows the current culture. A culture that uses a comma as the
-                    // decimal mark clashes with this comma split.
+                    // The values are parsed with the invariant culture, so they use a dot as the
+                    // decimal mark and do not clash with this comma split.
                     String[] lineParts = coefficientLines[0].Split(new char[] { ',' });
                     double[] yawCoefficients = ParseYawCoefficientsFromFullLine(lineParts);
                     double[] pitchCoefficients = ParsePitchCoefficientsFromFullLine(lineParts);
@@ -283,29 +285,29 @@ namespace IxleTec
 
         private static double[] ParseRangeCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0]), double.Parse(fields[1]), double.Parse(fields[2]) };
+            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture) };
         }
         private static double[] ParsePitchCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0]), double.Parse(fields[1]), double.Parse(fields[2]), double.Parse(fields[3]) };
+            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
         }
         private static double[] ParseYawCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0]), double.Parse(fields[1]), double.Parse(fields[2]), double.Parse(fields[3]) };
+            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
         }
 
         private static double[] ParseRangeCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[8]), double.Parse(fields[9]), double.Parse(fields[10]) };
+            return new double[] { double.Parse(fields[8], CultureInfo.InvariantCulture), double.Parse(fields[9], CultureInfo.InvariantCulture), double.Parse(fields[10], CultureInfo.InvariantCulture) };
         }
 
         private static double[] ParsePitchCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[4]), double.Parse(fields[5]), double.Parse(fields[6]), double.Parse(fields[7]) };
+            return new double[] { double.Parse(fields[4], CultureInfo.InvariantCulture), double.Parse(fields[5], CultureInfo.InvariantCulture), double.Parse(fields[6], CultureInfo.InvariantCulture), double.Parse(fields[7], CultureInfo.InvariantCulture) };
         }
         private static double[] ParseYawCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0]), double.Parse(fields[1]), double.Parse(fields[2]), double.Parse(fields[3]) };
+            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
         }
 
         private static String[] ReadCoefficientsFromFile()
@@ -373,6 +375,7 @@ namespace IxleTec
                         int encoderPitchCounts = GetEncoderPitchPositionCounts();
                         int encoderPitchIndexCounts = GetEncoderPitchIndexPositionCounts();
                         PitchCounts = encoderPitchCounts - encoderPitchIndexCounts;
+                        pitchCountsCorrected = false;
                    }
                     catch 
                     { }
@@ -787,9 +790,13 @@ namespace IxleTec
             {
                 // Subtracts coefficient × Yaw² counts. For example, a coefficient of 0.5 with Yaw
                 // 10 turns 8000 counts into 8000 − 50 = 7950.
-                correctedPitchCounts = (long)Math.Round((double)(PitchCounts - PitchCorrectionCoefficient * (Yaw * Yaw)));
-                OriginalPitchCounts = PitchCounts;
+                if (!pitchCountsCorrected)
+                {
+                    OriginalPitchCounts = PitchCounts;
+                }
+                correctedPitchCounts = (long)Math.Round((double)(OriginalPitchCounts - PitchCorrectionCoefficient * (Yaw * Yaw)));
                 PitchCounts = correctedPitchCounts;
+                pitchCountsCorrected = true;
             }
             else
             {
@@ -1219,18 +1226,18 @@ namespace IxleTec
                                      long[] theRangeOffsets) 
         {
             // Position is a 24-bit counter (MAX_COUNTS = 2²⁴ − 1). Counts above 16,000,000 are
-            // taken as a small negative position that wrapped, so 16777000 becomes −215.
+            // taken as a small negative position that wrapped, so 16777000 becomes −216.
             if (LengthCounts > 16000000)
             {
-                LengthCounts = LengthCounts - MAX_COUNTS;
+                LengthCounts = LengthCounts - (MAX_COUNTS + 1);
             }
             if (PitchCounts > 16000000)
             {
-                PitchCounts = PitchCounts - MAX_COUNTS;
+                PitchCounts = PitchCounts - (MAX_COUNTS + 1);
             }
             if (YawCounts > 16000000)
             {
-                YawCounts = YawCounts - MAX_COUNTS;
+                YawCounts = YawCounts - (MAX_COUNTS + 1);
             }
             
            
@@ -1321,7 +1328,7 @@ namespace IxleTec
                 else if (Yaw > theYawIntervals[theYawIntervals.Length - 1])
                 {
                     logItem = "5";
-                    pitchOffset1 = thePitchOffsets[theRangeOffsets.Length - 1];
+                    pitchOffset1 = thePitchOffsets[thePitchOffsets.Length - 1];
                 }
                 else
                 {

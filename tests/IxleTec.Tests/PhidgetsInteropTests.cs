@@ -62,6 +62,15 @@ namespace IxleTec.Tests
                 Assert.Equal(11.0, device.Yaw);
                 Assert.Equal(8132, device.PitchCounts);
                 Assert.Equal(89.341, device.Pitch);
+
+                // Counts frozen by a lost index are corrected once, not again at every update.
+                for (int i = 0; i < 7; i++)
+                {
+                    Arm.Write(8192, 1000, i < 3 ? 0 : -200);
+                    device.UpdateLocation();
+                }
+                Assert.True(device.indexInvalid);
+                Assert.Equal(8132, device.PitchCounts);
             }
             finally
             {
