@@ -99,7 +99,7 @@ namespace IxleTec
 
             header = new SourceGrid.Cells.ColumnHeader("Type");
             header.View = viewCol;
-            OnecutUploadGrid[0, 3] = header;
+            UploadGrid[0, 3] = header;
 
             UploadGrid.Columns[0].MinimalWidth = 111;
             UploadGrid.Columns[1].MinimalWidth = 111;
@@ -292,7 +292,7 @@ namespace IxleTec
                         {
                             UploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell("Measured", typeof(String));
                         }
-                        if (currentJob.IsQuoted)
+                        else if (currentJob.IsQuoted)
                         {
                             UploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell("Quoted", typeof(String));
                         }
