@@ -233,10 +233,10 @@ namespace IxleTec.UserControls
             }
 
             // Shorten of -1 or below means no floor reveal was chosen. 0 is a real value and is
-            // selected.
+            // selected; a door that asks for the minimum shows "Minimum Possible".
             if (door.Shorten > -1)
             {
-                PocketFloorRevealComboBox.SelectedItem = door.Shorten.ToString(".###");
+                PocketFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten == 0 ? "0" : door.Shorten.ToString(".###");
             }
 
             if (door.MirrorSide != null && door.MirrorSide != "None")
@@ -303,7 +303,7 @@ namespace IxleTec.UserControls
 
             if (door.Shorten > -1)
             {
-                PocketFloorRevealComboBox.SelectedItem = door.Shorten.ToString(".###");
+                PocketFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten == 0 ? "0" : door.Shorten.ToString(".###");
             }
 
             if (door.MirrorSide != null && door.MirrorSide != "None")
@@ -399,7 +399,7 @@ namespace IxleTec.UserControls
 
             if (door.Shorten > -1)
             {
-                DoubleDoorsFloorRevealComboBox.SelectedItem = door.Shorten.ToString(".###");
+                DoubleDoorsFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten.ToString(".###");
                 // If the formatted floor reveal matches no list entry, nothing is selected, so the
                 // "0" entry is picked instead.
                 if (DoubleDoorsFloorRevealComboBox.SelectedItem == null)
@@ -805,10 +805,16 @@ namespace IxleTec.UserControls
             // to run first whenever the width switches between 160 and 306, and SelectDoorTemplate
             // before that so the right template is drawn. The change handlers keep this order.
             var area = new Bitmap(DoorPreviewPictureBox.Width, DoorPreviewPictureBox.Height);
-            var canvas = Graphics.FromImage(area);
-
-            template.DrawDoorTemplate(canvas, false);
+            using (var canvas = Graphics.FromImage(area))
+            {
+                template.DrawDoorTemplate(canvas, false);
+            }
+            var oldImage = DoorPreviewPictureBox.Image;
             DoorPreviewPictureBox.Image = area;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
          # region Single Swing OnValueChange Functions 
@@ -972,6 +978,12 @@ namespace IxleTec.UserControls
                     door.Measurements = new DoorMeasurements();
                     door.IsMeasured = false;
                 }
+                else
+                {
+                    isLoading = true;
+                    DoubleDoorsHingeQuantityComboBox.SelectedItem = door.HingesPerDoor.ToString();
+                    isLoading = false;
+                }
             }
             else
             {
@@ -1089,6 +1101,7 @@ namespace IxleTec.UserControls
             }
             else
             {
+                door.UseMinShorten = false;
                 door.Shorten = Convert.ToDouble(DoubleDoorsFloorRevealComboBox.Text);
             }
         }
