@@ -137,6 +137,7 @@ namespace IxleTec.UserControls
             }
             else
             {
+                door.UseMinShorten = false;
                 door.Shorten = Convert.ToDouble(PocketFloorRevealComboBox.Text);
             }
         }
@@ -337,14 +338,16 @@ namespace IxleTec.UserControls
         /// </summary>
         private void NotesButton_Click(object sender, EventArgs e)
         {
-            NotesDialog d = new NotesDialog(door);
-            if ( d.ShowDialog() == DialogResult.OK)
+            using (NotesDialog d = new NotesDialog(door))
             {
-                door.Notes = d.NotesTextBox.Text;
-                door.ProductionNotes = d.ProductionNotesTextBox.Text;
-                door.InstallNotes = d.InstallNotesTextBox.Text;
-                door.HardwareNotes = d.HardwareNotesTextBox.Text;
-                Persistence.FileSystem.SaveJobToJambscan(door.ParentJob, false);
+                if ( d.ShowDialog() == DialogResult.OK)
+                {
+                    door.Notes = d.NotesTextBox.Text;
+                    door.ProductionNotes = d.ProductionNotesTextBox.Text;
+                    door.InstallNotes = d.InstallNotesTextBox.Text;
+                    door.HardwareNotes = d.HardwareNotesTextBox.Text;
+                    Persistence.FileSystem.SaveJobToJambscan(door.ParentJob, false);
+                }
             }
         }
         #endregion
