@@ -313,7 +313,6 @@ namespace IxleTec.UserControls
             // before that.
             if (this.template != null)
                 template.DrawDoorTemplate(gr, true);
-            gr.Dispose();
         }
 
         /// <summary>
