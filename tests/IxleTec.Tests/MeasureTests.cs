@@ -223,5 +223,23 @@ namespace IxleTec.Tests
                 MainPage.OpenMenuPage();
             }
         }
+
+        /// <summary>
+        /// An exterior prehung's height rule is read off its slab: 79 inches passes, 80 does not.
+        /// </summary>
+        [Fact]
+        public void AnExteriorPrehungIsHeldToA79InchSlab()
+        {
+            Door door = new Door(new Job());
+            door.System = "Single Ext. Prehung";
+            door.SlabWidth = 32;
+            door.SlabLength = 79;
+            door.LocksetBoring = "None";
+            var validator = new IxleTec.Validation.SingleExteriorPrehungMeasureValidator();
+            Assert.Equal(IxleTec.Validation.ValidationResultType.Success, validator.Validate(door).Type);
+
+            door.SlabLength = 80;
+            Assert.Equal("Exterior prehungs must be 79\" tall.\n\n", validator.Validate(door).ErrorMessage);
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace IxleTec.Validation
         {
             var result = new ValidationResult();
             // Exact equality on doubles, so a height of 78.99 fails this rule.
-            if (door.ClosetDoorHeight != 79.0)
+            if (door.SlabLength != 79.0)
             {
                 result.ErrorMessage += "Exterior prehungs must be 79\" tall.\n\n";
                 result.Type = ValidationResultType.Error;
