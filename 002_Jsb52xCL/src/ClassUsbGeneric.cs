@@ -239,7 +239,7 @@ using System.Security.Permissions;
         /// </summary>
         private unsafe short OpenModuleFromString()
         {
-            int i;
+            int i, count;
             string strModule = null;
 
             if (m_nCurrentModuleOpen > 0 && m_strCurrentModuleOpen == m_strNewModule)
@@ -263,6 +263,7 @@ using System.Security.Permissions;
             m_nCurrentModuleOpen = 0;           // 何もOpenしていない状態ににする
             m_strCurrentModuleOpen = "";
 
+            count = 0;
             for (i = 0; i < 127; i++)
             {
                 sbyte* pLPCTSTR;
@@ -278,7 +279,8 @@ using System.Security.Permissions;
                 Marshal.FreeHGlobal(pstrFileName);
                 if (m_hUsb.IsInvalid == false)
                 {
-                    m_nCurrentModuleOpen = i;
+                    count++;
+                    m_nCurrentModuleOpen = count;
 
                     // シリアル番号読む
                     ReadSerialNumber();
@@ -290,6 +292,8 @@ using System.Security.Permissions;
 
                     // モジュールクローズ
                     m_hUsb.Close();
+                    m_nCurrentModuleOpen = 0;
+                    m_strCurrentModuleOpen = "";
 
                 }
                 else
