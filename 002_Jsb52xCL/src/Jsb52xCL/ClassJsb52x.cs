@@ -321,7 +321,7 @@ namespace Jsb52xCL
             {
                 return;
             }
-            if (ucChannelNumber > 7)
+            if (ucChannelNumber > MAX_CHANNELS)
             {
                 return;
             }
