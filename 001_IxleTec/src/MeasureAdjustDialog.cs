@@ -146,6 +146,7 @@ namespace IxleTec
         {
 			//read the DOM
 			this.dom = new XmlDocument();
+			this.measurements = null;
 			// With no resolver, external DTDs and entities in the pasted text are not fetched.
 			this.dom.XmlResolver = null;
 
@@ -176,8 +177,7 @@ namespace IxleTec
             this.hingesPerDoor = intValue;
 
 			value = GetValueFromDom(this.dom, "Item/DoorX1/@Value");
-			// Points are read only when DoorX1 exists. Otherwise measurements keeps its previous
-			// value, which is null before the first load.
+			// Points are read only when DoorX1 exists. Otherwise measurements stays null.
 			if (value != null)
 			{
                 this.measurements = new DoorMeasurements();
@@ -462,7 +462,19 @@ namespace IxleTec
 
         private void LoadButton_Click(object sender, System.EventArgs e)
         {
-            LoadMeasurements(this.EncodedTextBox.Text);
+            try
+            {
+                LoadMeasurements(this.EncodedTextBox.Text);
+            }
+            catch (XmlException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            if (this.measurements == null)
+            {
+                return;
+            }
 			SetUpAdjusters();
             DisplayAdjusters();
         }

@@ -31,6 +31,9 @@ namespace IxleTec.Tests
             using (MeasureAdjustDialog dialog = new MeasureAdjustDialog())
             {
                 dialog.Show();
+                // An empty box is answered with the parser's message, and no adjusters appear.
+                Assert.NotNull(SpecifyHelpers.CloseMessageBox(() => Reach.Click(dialog, "LoadButton")));
+                Assert.Null(Reach.Field<MeasureAdjuster>(dialog, "TopWidthAdjuster"));
                 Reach.Field<TextBox>(dialog, "EncodedTextBox").Text = HttpUtility.UrlEncode(DoorXml);
                 Reach.Click(dialog, "LoadButton");
 
@@ -61,6 +64,12 @@ namespace IxleTec.Tests
             using (MeasureFlipDialog dialog = new MeasureFlipDialog())
             {
                 dialog.Show();
+                // Pasted XML without door points is left alone; an empty box gets the parser's message.
+                Reach.Field<TextBox>(dialog, "EncodedTextBox").Text = "<Item />";
+                Reach.Click(dialog, "DoItButton");
+                Assert.Equal("", Reach.Field<TextBox>(dialog, "ReEncodedTextBox").Text);
+                Reach.Field<TextBox>(dialog, "EncodedTextBox").Text = "";
+                Assert.NotNull(SpecifyHelpers.CloseMessageBox(() => Reach.Click(dialog, "DoItButton")));
                 Reach.Field<TextBox>(dialog, "EncodedTextBox").Text = DoorXml;
                 Reach.Click(dialog, "DoItButton");
 
