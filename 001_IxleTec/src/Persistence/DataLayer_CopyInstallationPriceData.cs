@@ -57,9 +57,10 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { id, price };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                         }
                     }
                     catch (System.Exception ex)

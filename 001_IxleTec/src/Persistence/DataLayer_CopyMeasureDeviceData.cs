@@ -79,9 +79,10 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { serialNumber, topAdj, middleAdj, bottomAdj, leftAdj, middleHeightAdj, rightAdj };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                         }
                     }
                     catch (System.Exception ex)

@@ -66,9 +66,10 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { id, styleId, coreId, height, width, heightOversize, widthOversize };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                         }
                     }
                     catch (System.Exception ex)

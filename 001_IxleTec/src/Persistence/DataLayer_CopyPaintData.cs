@@ -77,8 +77,10 @@ namespace IxleTec.Persistence
 
                             object[] parmValues = new object[] { id, painterId, name, description, code, image, price, priceOverride, isEntry, secondPaintUpcharge };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                             //Get Store Override
                             string sqlText1 =
                                     @"SELECT 
@@ -113,8 +115,10 @@ namespace IxleTec.Persistence
                                 var painterId2 = dataReader.GetInt32(0);
                                 object[] parms2 = new object[] { price2, painterId2 };
                                 SqlCeParameter[] localParms2 = CreateSqlCeParameterArray(parms2);
-                                SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection2, sqlText2, localParms2);
-                                insCommand2.ExecuteNonQuery();
+                                using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection2, sqlText2, localParms2))
+                                {
+                                    insCommand2.ExecuteNonQuery();
+                                }
                             }
                             remoteReader.Close();
                         }

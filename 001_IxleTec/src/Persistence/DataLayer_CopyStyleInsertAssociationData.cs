@@ -61,8 +61,10 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { styleId, insertId };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                         }
                     }
                     catch (System.Exception ex)

@@ -60,8 +60,10 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { id, name };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms);
-                            insCommand.ExecuteNonQuery();
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            {
+                                insCommand.ExecuteNonQuery();
+                            }
                         }
                     }
                     catch (System.Exception ex)
