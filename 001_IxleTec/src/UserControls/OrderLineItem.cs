@@ -613,6 +613,7 @@ namespace IxleTec.UserControls
             {
                 DoorPreviewDialog doorPreviewDialog = new DoorPreviewDialog(door.Measurements);
                 doorPreviewDialog.ShowDialog(MainPage.GetInstance());
+                doorPreviewDialog.Dispose();
             }
         }
 
@@ -1593,7 +1594,7 @@ namespace IxleTec.UserControls
                 string installNotes = dialog.InstallNotesTextBox.Text;
                 UpdateDoorNotes(doorNotes, productionNotes, installNotes);
             }
-            dialog = null;
+            dialog.Dispose();
         }
 
         public void UpdateDoorNotes(string doorNotes, string productionNotes, string installNotes)

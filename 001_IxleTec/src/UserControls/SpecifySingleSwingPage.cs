@@ -229,6 +229,7 @@ namespace IxleTec.UserControls
                 NotesTextBox.Text = door.InstallNotes;
                 controller.SaveJob();
             }
+            d.Dispose();
         }
 
         /// <summary>
