@@ -5,7 +5,7 @@
  *
  * One module, \\.\JsbCtlDevice0, serial JSB52X-000012345: six 24-bit counters with min/max presets
  * and configuration bits (0-1 count mode, 2 clear on index, 3 index polarity), and 8 digital I/O pins.
- * It answers the commands ClassJsb52x sends, in the request layout of ClassUsbGeneric.2.cs.
+ * It answers the commands ClassJsb52x sends, in the request layout of ClassUsbGeneric.Requests.cs.
  *
  * The counts come from the file named by JSB52X_COUNTS: six whole numbers (the pulses each channel
  * has seen) and an optional seventh (the levels on the input pins), separated by spaces, commas or

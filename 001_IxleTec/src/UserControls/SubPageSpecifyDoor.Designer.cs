@@ -4,7 +4,7 @@ namespace IxleTec.UserControls
     {
         /// <summary>
         /// The page's controls; the fields, components and Dispose are in SubPageSpecifyDoor.cs
-        /// and SubPageSpecifyDoor.3.cs. Each option panel is placed at (325, 170) by the code
+        /// and SubPageSpecifyDoor.OptionEvents.cs. Each option panel is placed at (325, 170) by the code
         /// that shows it.
         /// </summary>
         private void InitializeComponent()
