@@ -1,5 +1,5 @@
 // Stand-in for the event types of the Phidget21 .NET library (Phidget21.NET.dll, namespace
-// Phidgets.Events). Only the types that 001_IxleTec/src/PhidgetsInterop.cs names are here.
+// Phidgets.Events). Only the types that IxleTec/src/PhidgetsInterop.cs names are here.
 using System;
 
 namespace Phidgets.Events

@@ -1,6 +1,6 @@
 // Stands in for SQL Server Compact (System.Data.SqlServerCe, SqlCeConnection), which has no package
 // for Linux. The local catalogue file JambScanData.sdf is a SQLite database here, and this class hands
-// on to Mono.Data.Sqlite. The file is made by the build from 001_IxleTec/Data/JambScanData.sql.
+// on to Mono.Data.Sqlite. The file is made by the build from IxleTec/Data/JambScanData.sql.
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,6 +1,6 @@
 /*
  * Stands in for the JSB52x USB counter module and its Windows driver (\\.\JsbCtlDevice<n>), which
- * 002_Jsb52xCL reaches through kernel32's CreateFile and DeviceIoControl (Module1). Mono maps
+ * Jsb52xCL reaches through kernel32's CreateFile and DeviceIoControl (Module1). Mono maps
  * "kernel32" to this library with the dllmap in Jsb52xCL.dll.config.
  *
  * One module, \\.\JsbCtlDevice0, serial JSB52X-000012345: six 24-bit counters with min/max presets

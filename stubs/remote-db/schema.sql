@@ -1,5 +1,5 @@
 -- Stands in for the central "HomeSource" MySQL database (vallatro_prod) that the program reaches
--- through ODBC in 001_IxleTec/src/Persistence. Loaded into a local MariaDB by start.sh.
+-- through ODBC in IxleTec/src/Persistence. Loaded into a local MariaDB by start.sh.
 --
 -- Every table and column that the ODBC SQL in Persistence/ and TableGateways/ reads or writes,
 -- with types that the reader getters there accept through MariaDB Connector/ODBC: INT for
