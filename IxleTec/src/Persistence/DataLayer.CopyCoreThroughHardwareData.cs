@@ -32,7 +32,7 @@ namespace IxleTec.Persistence
             try
             {
                 // Always 0 here; it is written into MillingCenterID for every core row.
-                Int32 storeID = 0;
+                Int32 millingCenterID = 0;
 
                 rConnection = OpenNonSharedRemoteConnection();
                 // The core reader on rConnection stays open for the whole loop, and a connection
@@ -83,12 +83,12 @@ namespace IxleTec.Persistence
 
                         // parameter order: ID, MillingCenterID, Name, Description, Code, 
                         // Price, PriceOverride, Sort
-                        object[] paraNames = { id, storeID, name, description, code, 
+                        object[] paraValues = { id, millingCenterID, name, description, code, 
                                                     price, priceOverride, sort };
 
                         lock (m_localLockObject)
                         {
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
                         }                                                                                                
@@ -101,9 +101,9 @@ namespace IxleTec.Persistence
                                                 dco_store_id = ? AND 
                                                 dco_core_id = ?";
 
-                        // The lookup is keyed on the configured user's store ID, not on storeID,
+                        // The lookup is keyed on the configured user's store ID, not on millingCenterID,
                         // which stays 0.
-                        paraNames = new object[]
+                        paraValues = new object[]
                         {
                             ConfigSettings.JambScanUser.StoreID,
                             reader.GetInt32(0)
@@ -114,7 +114,7 @@ namespace IxleTec.Persistence
                         // locks are taken local first, then remote.
                         lock (m_remoteLockObject)
                         {
-                            OdbcParameter[] paraArray = CreateOdbcParameterArray(paraNames);
+                            OdbcParameter[] paraArray = CreateOdbcParameterArray(paraValues);
                             OdbcCommand rCmd2 = CreateOdbcCommand(rConnection2, sql, paraArray);
                             OdbcDataReader reader2 = rCmd2.ExecuteReader();
 
@@ -209,9 +209,9 @@ namespace IxleTec.Persistence
                             int coreID = reader.GetInt32(1);
                             int htID = reader.GetInt32(2);
 
-                            object[] paraNames = { id, coreID, htID };
+                            object[] paraValues = { id, coreID, htID };
 
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
                         }
@@ -286,9 +286,9 @@ namespace IxleTec.Persistence
                                 string name = reader.GetString(2);
 
                                 // parameter order: ID, Terms, Name
-                                object[] paraNames = { id, terms, name };
+                                object[] paraValues = { id, terms, name };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }
@@ -304,9 +304,9 @@ namespace IxleTec.Persistence
                                 string name = reader.GetString(2);
 
                                 // parameter order: ID, Terms, Name
-                                object[] paraNames = { id, terms, name };
+                                object[] paraValues = { id, terms, name };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }
@@ -381,9 +381,9 @@ namespace IxleTec.Persistence
                                 int coreID = reader.GetInt32(1);
 
                                 // parameter order: FamilyID, CoreID, 
-                                object[] paraNames = { id, coreID };
+                                object[] paraValues = { id, coreID };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }
@@ -482,9 +482,9 @@ namespace IxleTec.Persistence
                             int sortOrder = reader.GetInt32(4);
 
                             // order of parameters: ID, Name, IsGlass, IsExterior, SortOrder
-                            object[] paraNames = { id, name, isGlass, isExterior, sortOrder };
+                            object[] paraValues = { id, name, isGlass, isExterior, sortOrder };
 
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
                         }
@@ -557,9 +557,9 @@ namespace IxleTec.Persistence
                                 int paintID = reader.GetInt32(1);
 
                                 // parameter order: FamilyID, PaintID, 
-                                object[] paraNames = { id, paintID };
+                                object[] paraValues = { id, paintID };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }
@@ -624,9 +624,9 @@ namespace IxleTec.Persistence
                             int hasSide = reader.GetInt16(3);
 
                             // order of parameters: ID, Name, price, HasSide
-                            object[] paraNames = { id, name, price, hasSide, };
+                            object[] paraValues = { id, name, price, hasSide, };
 
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
                         }
@@ -665,7 +665,7 @@ namespace IxleTec.Persistence
                     try
                     {
                         // Always 0; written into HardwareSupplierID for every hardware row.
-                        Int32 storeGroupID = 0;
+                        Int32 hardwareSupplierID = 0;
 
                         rConnection = OpenNonSharedRemoteConnection();
                         rConnection2 = OpenNonSharedRemoteConnection();
@@ -721,11 +721,11 @@ namespace IxleTec.Persistence
                             // Price, TypeID, Size, HardwareFunction, LargeImagePath, SmallImagePath, 
                             // PriceOverride, Sort, HasHanding
 
-                            object[] paraNames = { id, storeGroupID, name, description, 
+                            object[] paraValues = { id, hardwareSupplierID, name, description, 
                                                     code, price, typeID, size, fcn, 
                                                     lImg, sImg, priceOverride, sort, has_handing };
 
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
 
@@ -736,7 +736,7 @@ namespace IxleTec.Persistence
                                                     WHERE 
                                                         dho_store_id = ? AND dho_hardware_id = ?";
 
-                            paraNames = new object[]
+                            paraValues = new object[]
                             {
                                 ConfigSettings.JambScanUser.StoreID,
                                 reader.GetInt32(0)
@@ -744,7 +744,7 @@ namespace IxleTec.Persistence
 
                             // Runs on rConnection2 because reader is still open on rConnection for
                             // the remaining hardware rows.
-                            OdbcParameter[] paraArray2 = CreateOdbcParameterArray(paraNames);
+                            OdbcParameter[] paraArray2 = CreateOdbcParameterArray(paraValues);
                             OdbcCommand rCmd2 = CreateOdbcCommand(rConnection2, sql2, paraArray2);
                             OdbcDataReader reader2 = rCmd2.ExecuteReader();
 
@@ -847,9 +847,9 @@ namespace IxleTec.Persistence
                                 int finishID = reader.GetInt32(1);
 
                                 // parameter order: HardwareID, HardwareFinishID, 
-                                object[] paraNames = { id, finishID };
+                                object[] paraValues = { id, finishID };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }
@@ -933,11 +933,11 @@ namespace IxleTec.Persistence
 
                             // order of parameters: ID, MatchingID, AdditionalMatchingID,
                             // HardwareSupplierID, Name, Price, PriceOverride
-                            object[] paraNames = { id, matchingID, additionalMatchingFinishID, 
+                            object[] paraValues = { id, matchingID, additionalMatchingFinishID, 
                                                     hardwareSupplierID, name, price, 
                                                     priceOverride };
 
-                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                            SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                             lCmd.ExecuteNonQuery();
 
@@ -948,13 +948,13 @@ namespace IxleTec.Persistence
                                                 WHERE 
                                                     dfo_store_id = ? AND dfo_hardware_finish_id = ?";
 
-                            paraNames = new object[]
+                            paraValues = new object[]
                             {
                                 ConfigSettings.JambScanUser.StoreID,
                                 reader.GetInt32(0)
                             };
 
-                            OdbcParameter[] paraArray2 = CreateOdbcParameterArray(paraNames);
+                            OdbcParameter[] paraArray2 = CreateOdbcParameterArray(paraValues);
                             OdbcCommand rCmd2 = CreateOdbcCommand(rConnection2, sql2, paraArray2);
                             // Runs on rConnection2 because reader still holds rConnection open.
                             OdbcDataReader reader2 = rCmd2.ExecuteReader();
@@ -1057,9 +1057,9 @@ namespace IxleTec.Persistence
 
                                 // order of parameters: HardwareID, HardwareFunctionID,
                                 // Price, priceOverride
-                                object[] paraNames = { id, functionID, price, priceOverride };
+                                object[] paraValues = { id, functionID, price, priceOverride };
 
-                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraNames);
+                                SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
                                 lCmd.ExecuteNonQuery();
                             }

@@ -179,10 +179,10 @@ namespace IxleTec.Persistence
                             // The store's number (sto_number) is stored in the local Name column,
                             // and the dealership ID goes into DealershipID.
                             int id = reader.GetInt32(0);
-                            int divisionID = reader.GetInt32(1);
+                            int dealershipID = reader.GetInt32(1);
                             string name = reader.GetString(2);
 
-                            object[] argArray = { id, divisionID, name };
+                            object[] argArray = { id, dealershipID, name };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
                             CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
@@ -274,19 +274,19 @@ namespace IxleTec.Persistence
                         {
                             // The default is one space, not an empty string. Code that reads these
                             // columns gets " " for a style with no widths.
-                            string dangerString = " ";
-                            string warningString = " ";
+                            string warningWidths = " ";
+                            string dangerWidths = " ";
 
                             // A NULL width list is stored as a single space, never as NULL, so the
                             // local DangerWidths and WarningWidths columns always hold a string.
                             if (!reader.IsDBNull(10))
                             {
-                                warningString = reader.GetString(10);
+                                dangerWidths = reader.GetString(10);
                             }
 
                             if (!reader.IsDBNull(11))
                             {
-                                dangerString = reader.GetString(11);
+                                warningWidths = reader.GetString(11);
                             }
 
                             string insertSCCmdString = @"INSERT INTO Style 
@@ -316,14 +316,9 @@ namespace IxleTec.Persistence
                             decimal heightOverTolerance = reader.GetDecimal(13);
                             int millingCenterID = reader.GetInt32(14);
 
-                            // The reads above are crossed against their names: warningString holds
-                            // dos_danger_widths (column 10) and dangerString holds
-                            // dos_warning_widths (column 11). This array crosses them back, so
-                            // dos_danger_widths lands in DangerWidths. If either the reads or this
-                            // order is changed on its own, the two width lists swap.
                             object[] scArgArray = { ID, name, description, code, originalImagePath, 
                                                     originalBeautyImagePath, price, priceOverride, 
-                                                    underTolerance, overTolerance, sortOrder, warningString, dangerString,
+                                                    underTolerance, overTolerance, sortOrder, dangerWidths, warningWidths,
                                                     heightUnderTolerance, heightOverTolerance, millingCenterID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(scArgArray);

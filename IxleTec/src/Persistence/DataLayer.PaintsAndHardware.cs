@@ -780,12 +780,12 @@ namespace IxleTec.Persistence
 
 
                     //Get the Hardware from the database
-                    int typeId = 4;
+                    int functionId = 4;
 
                     // The WHERE on HardwareFunctionAssoc columns keeps only hardware that has an
                     // association row for this function.
                     sql = "SELECT Hardware.Name, Hardware.Price, Hardware.PriceOverride, HardwareFunctionAssoc.Price, HardwareFunctionAssoc.PriceOverride FROM Hardware LEFT JOIN HardwareFunctionAssoc ON Hardware.ID=HardwareFunctionAssoc.HardwareID WHERE HardwareFunctionAssoc.HardwareID=? AND HardwareFunctionAssoc.HardwareFunctionID=?";
-                    parameters = this.CreateSqlCeParameterArray(new object[] { hardwareID, typeId });
+                    parameters = this.CreateSqlCeParameterArray(new object[] { hardwareID, functionId });
                     reader = this.CreateSqlCeCommand(m_localConnection, sql, parameters).ExecuteReader();
                     if (reader.Read())
                     {

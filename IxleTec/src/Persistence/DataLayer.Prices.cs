@@ -165,8 +165,8 @@ namespace IxleTec.Persistence
                 try
                 {
 
-                    const string sqleString = "SELECT HasHanding FROM Hardware WHERE ID=?";
-                    var hashKey = (sqleString + hardwareID).GetHashCode().ToString();
+                    const string sqlString = "SELECT HasHanding FROM Hardware WHERE ID=?";
+                    var hashKey = (sqlString + hardwareID).GetHashCode().ToString();
 
                     if (m_tableCache.Exists(hashKey))
                     {
@@ -176,7 +176,7 @@ namespace IxleTec.Persistence
                     {
                         OpenLocalConnection();
                         var parameters = CreateSqlCeParameterArray(hardwareID);
-                        var command = CreateSqlCeCommand(m_localConnection, sqleString, parameters);
+                        var command = CreateSqlCeCommand(m_localConnection, sqlString, parameters);
                         var reader = command.ExecuteReader();
                         // Convert.ToBoolean accepts a bit or a numeric value. A NULL column or a
                         // missing row leaves false, and that false is cached too.

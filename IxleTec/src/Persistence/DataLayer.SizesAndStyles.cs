@@ -999,7 +999,7 @@ namespace IxleTec.Persistence
         /// </summary>
         public CampaignCategory GetCampaignCategoryByName(string name)
         {
-            CampaignCategory log = null;
+            CampaignCategory category = null;
             lock (m_localLockObject)
             {
                 try
@@ -1017,8 +1017,8 @@ namespace IxleTec.Persistence
                     key = key.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
-                        log = (CampaignCategory)m_tableCache.Retrieve(key);
-                        return log;
+                        category = (CampaignCategory)m_tableCache.Retrieve(key);
+                        return category;
                     }
                     this.OpenLocalConnection();
                     SqlCeParameter[] queryParams = this.CreateSqlCeParameterArray(new object[] { name });
@@ -1028,14 +1028,14 @@ namespace IxleTec.Persistence
 
                     while (reader.Read())
                     {
-                        log = new CampaignCategory();
-                        log.Id = reader.GetInt32(0);
+                        category = new CampaignCategory();
+                        category.Id = reader.GetInt32(0);
                         // Name is taken from the argument rather than from the column. The WHERE
                         // clause makes the two equal up to how the database compares text.
-                        log.Name = name;
-                        log.HasChildren = reader.GetBoolean(2);
+                        category.Name = name;
+                        category.HasChildren = reader.GetBoolean(2);
                     }
-                    m_tableCache.Add(key, log);
+                    m_tableCache.Add(key, category);
                 }
                 catch (Exception e)
                 {
@@ -1047,7 +1047,7 @@ namespace IxleTec.Persistence
                     this.CloseLocalConnection();
                 }
             }
-            return log;
+            return category;
         }
 
         #endregion

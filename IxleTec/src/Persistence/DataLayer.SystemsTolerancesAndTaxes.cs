@@ -546,7 +546,7 @@ namespace IxleTec.Persistence
 		/// <returns>Height tolerance.</returns>
 		public double GetUnderDoorTolerance(long styleID)
 		{
-			double retStr = 0.0;
+			double tolerance = 0.0;
 			lock (m_localLockObject)
 			{
 				try
@@ -559,8 +559,8 @@ namespace IxleTec.Persistence
 					{
 						// The cached value is a boxed double, so this unboxing cast matches only
 						// because both 0.0 and GetDouble store a double.
-						retStr = (double)m_tableCache.Retrieve(key);
-						return retStr;
+						tolerance = (double)m_tableCache.Retrieve(key);
+						return tolerance;
 					}
 
 					OpenLocalConnection();
@@ -570,9 +570,9 @@ namespace IxleTec.Persistence
 					// A style without a row yields 0.0, and that 0.0 is cached for the style. A
 					// null column makes GetDouble throw, and the catch below wraps that exception.
 					if (reader.Read())
-						retStr = reader.GetDouble(0);
+						tolerance = reader.GetDouble(0);
 
-					m_tableCache.Add(key, retStr);
+					m_tableCache.Add(key, tolerance);
 				}
 
 				catch (Exception e)
@@ -584,7 +584,7 @@ namespace IxleTec.Persistence
 
 			}//lock
 
-			return retStr;
+			return tolerance;
 		}
 
 		/// <summary>
@@ -594,7 +594,7 @@ namespace IxleTec.Persistence
 		/// <returns>Height tolerance.</returns>
 		public double GetOverDoorTolerance(long styleID)
 		{
-			double retStr = 0.0;
+			double tolerance = 0.0;
 			lock (m_localLockObject)
 			{
 				try
@@ -605,8 +605,8 @@ namespace IxleTec.Persistence
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
 					{
-						retStr = (double)m_tableCache.Retrieve(key);
-						return retStr;
+						tolerance = (double)m_tableCache.Retrieve(key);
+						return tolerance;
 					}
 
 					OpenLocalConnection();
@@ -615,9 +615,9 @@ namespace IxleTec.Persistence
 					SqlCeDataReader reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
 					// A style without a row yields 0.0, and that 0.0 is cached for the style.
 					if (reader.Read())
-						retStr = reader.GetDouble(0);
+						tolerance = reader.GetDouble(0);
 
-					m_tableCache.Add(key, retStr);
+					m_tableCache.Add(key, tolerance);
 				}
 
 				catch (Exception e)
@@ -629,7 +629,7 @@ namespace IxleTec.Persistence
 
 			}//lock
 
-			return retStr;
+			return tolerance;
 		}
 
 		/// <summary>
@@ -639,7 +639,7 @@ namespace IxleTec.Persistence
 		/// <returns>Height tolerance.</returns>
 		public double GetHeightUnderDoorTolerance(long styleID)
 		{
-			double retStr = 0.0;
+			double tolerance = 0.0;
 			lock (m_localLockObject)
 			{
 				try
@@ -650,8 +650,8 @@ namespace IxleTec.Persistence
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
 					{
-						retStr = (double)m_tableCache.Retrieve(key);
-						return retStr;
+						tolerance = (double)m_tableCache.Retrieve(key);
+						return tolerance;
 					}
 
 					OpenLocalConnection();
@@ -660,10 +660,10 @@ namespace IxleTec.Persistence
 					SqlCeDataReader reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
 					// A style without a row yields 0.0, and that 0.0 is cached for the style.
 					if (reader.Read())
-						retStr = reader.GetDouble(0);
+						tolerance = reader.GetDouble(0);
 
 
-					m_tableCache.Add(key, retStr);
+					m_tableCache.Add(key, tolerance);
 				}
 
 				catch (Exception e)
@@ -675,7 +675,7 @@ namespace IxleTec.Persistence
 
 			}//lock
 
-			return retStr;
+			return tolerance;
 		}
 
 		/// <summary>
@@ -685,7 +685,7 @@ namespace IxleTec.Persistence
 		/// <returns>Height tolerance.</returns>
 		public double GetHeightOverDoorTolerance(long styleID)
 		{
-			double retStr = 0.0;
+			double tolerance = 0.0;
 			lock (m_localLockObject)
 			{
 				try
@@ -696,8 +696,8 @@ namespace IxleTec.Persistence
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
 					{
-						retStr = (double)m_tableCache.Retrieve(key);
-						return retStr;
+						tolerance = (double)m_tableCache.Retrieve(key);
+						return tolerance;
 					}
 
 					OpenLocalConnection();
@@ -706,10 +706,10 @@ namespace IxleTec.Persistence
 					SqlCeDataReader reader = CreateSqlCeCommand(m_localConnection, query, param).ExecuteReader();
 					// A style without a row yields 0.0, and that 0.0 is cached for the style.
 					if (reader.Read())
-						retStr = reader.GetDouble(0);
+						tolerance = reader.GetDouble(0);
 
 
-					m_tableCache.Add(key, retStr);
+					m_tableCache.Add(key, tolerance);
 				}
 
 				catch (Exception e)
@@ -721,7 +721,7 @@ namespace IxleTec.Persistence
 
 			}//lock
 
-			return retStr;
+			return tolerance;
 		}
 
 		/// <summary>

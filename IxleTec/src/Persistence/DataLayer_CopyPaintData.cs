@@ -109,11 +109,10 @@ namespace IxleTec.Persistence
                                                         PriceOverride = ? 
                                                     WHERE 
                                                         ID = ?";
-                                var price2 = remoteReader.GetDouble(0);
-                                // This is the paint ID just inserted, so the update touches that
+                                var overridePrice = remoteReader.GetDouble(0);
+                                // paintId is the paint just inserted, so the update touches that
                                 // row only.
-                                var painterId2 = dataReader.GetInt32(0);
-                                object[] parms2 = new object[] { price2, painterId2 };
+                                object[] parms2 = new object[] { overridePrice, paintId };
                                 SqlCeParameter[] localParms2 = CreateSqlCeParameterArray(parms2);
                                 using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection2, sqlText2, localParms2))
                                 {
