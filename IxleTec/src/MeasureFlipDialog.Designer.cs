@@ -94,7 +94,7 @@ namespace IxleTec
             this.Controls.Add(this.CancelButton);
             this.Name = "MeasureAdjustDialog";
             this.Text = "MeasureAdjustDialog";
-            this.Load += new System.EventHandler(this.MeasureAdjustDialog_Load);
+            this.Load += new System.EventHandler(this.MeasureFlipDialog_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

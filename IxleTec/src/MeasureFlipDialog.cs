@@ -369,7 +369,7 @@ namespace IxleTec
         /// <summary>
         /// Focuses the input box so XML can be pasted straight away.
         /// </summary>
-        private void MeasureAdjustDialog_Load(object sender, EventArgs e)
+        private void MeasureFlipDialog_Load(object sender, EventArgs e)
         {
             EncodedTextBox.Select();
         }

@@ -363,8 +363,8 @@ namespace IxleTec
                 DialogResult quoteFormResult = ShowQuoteForm();
                 // UploadJob returns an empty string on success. Any other text is taken as the
                 // failure message and shown to the user as it is.
-                String homeSourceId = DataLayer.GetInstance().UploadJob(currentJob);
-                if (homeSourceId.Length == 0)
+                String uploadError = DataLayer.GetInstance().UploadJob(currentJob);
+                if (uploadError.Length == 0)
                 {
                     // The wait cursor is cleared here because the dialogs that follow wait on the
                     // user. UploadButton_Click clears it again after this returns.
@@ -379,7 +379,7 @@ namespace IxleTec
                 }
                 else
                 {
-                    MessageBox.Show(this, homeSourceId, "Failure");
+                    MessageBox.Show(this, uploadError, "Failure");
                 }
             }
         }
@@ -435,8 +435,7 @@ namespace IxleTec
             {
                 // The browser link is built from the job's own Id, not from UploadJob's return
                 // value, which is empty on this path.
-                string responseFromHomeSourceId = currentJob.Id.ToString();
-                Process.Start("https://jobs.example/job/edit/id/" + responseFromHomeSourceId);
+                Process.Start("https://jobs.example/job/edit/id/" + currentJob.Id);
             }
         }
 

@@ -626,11 +626,11 @@ namespace IxleTec.Models
             get
             {
                 System.Diagnostics.FileVersionInfo fvi = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
-                string version = fvi.ProductMajorPart.ToString();
-                string major = fvi.ProductMinorPart.ToString();
-                string minor = fvi.ProductBuildPart.ToString();
+                string major = fvi.ProductMajorPart.ToString();
+                string minor = fvi.ProductMinorPart.ToString();
+                string build = fvi.ProductBuildPart.ToString();
 
-                return version + "." + major + "." + minor;
+                return major + "." + minor + "." + build;
             }
         }
 

@@ -1804,7 +1804,7 @@ namespace IxleTec.UserControls
             this.Controls.Add(this.NextDoorButton);
             this.Controls.Add(this.FinishedButton);
             this.Controls.Add(this.DoorControlsPanel);
-            this.Load += new System.EventHandler(this.SubPageFinishDoor_Load);
+            this.Load += new System.EventHandler(this.SubPageSpecifyDoor_Load);
             this.DoubleSwingOptionsPanel.ResumeLayout(false);
             this.DoubleSwingOptionsPanel.PerformLayout();
             this.BypassOptionsPanel.ResumeLayout(false);

@@ -85,7 +85,7 @@ namespace IxleTec.UserControls
             }
 
             // Thickness
-            double thicknessCoiledValue = 80;
+            double heightBucket = 80;
 
             // Slab length picks the size bucket for the thickness lookup. Up to 80 stays 80, above
             // 80 and below 85 uses 84, and 85 and above uses 96. For example 80 gives 80, 82 gives
@@ -93,17 +93,17 @@ namespace IxleTec.UserControls
             // swing panels and has to stay in step with this one.
             if (door.SlabLength > 80 && door.SlabLength < 85)
             {
-                thicknessCoiledValue = 84;
+                heightBucket = 84;
             }
             else if (door.SlabLength >= 85)
             {
-                thicknessCoiledValue = 96;
+                heightBucket = 96;
             }
 
             // The offered thicknesses depend on core, style and the bucket. A stored thickness
             // that is not in the returned list will not be selected below.
             ArrayList thicknesses = DataLayer.GetInstance().GetDoorThicknesses(door.CoreID, door.StyleID,
-                thicknessCoiledValue);
+                heightBucket);
 
             PopulateComboBoxFromArrayList(SinglePrehungThicknessComboBox, thicknesses);
 
@@ -211,19 +211,19 @@ namespace IxleTec.UserControls
             PocketLatchComboBox.Hide();
             PocketLatchLabel.Hide();
 
-            double thicknessCoiledValue = 80;
+            double heightBucket = 80;
             if (door.SlabLength > 80 && door.SlabLength < 85)
             {
-                thicknessCoiledValue = 84;
+                heightBucket = 84;
             }
             else if (door.SlabLength >= 85)
             {
-                thicknessCoiledValue = 96;
+                heightBucket = 96;
             }
 
 
             ArrayList thicknesses = DataLayer.GetInstance().GetDoorThicknesses(door.CoreID, door.StyleID,
-                thicknessCoiledValue);
+                heightBucket);
 
             PopulateComboBoxFromArrayList(PocketThicknessComboBox, thicknesses);
 
@@ -280,19 +280,19 @@ namespace IxleTec.UserControls
             PocketLatchComboBox.Items.Add("Standard");
             PocketLatchComboBox.Items.Add("None");
 
-            double thicknessCoiledValue = 80;
+            double heightBucket = 80;
             if (door.SlabLength > 80 && door.SlabLength < 85)
             {
-                thicknessCoiledValue = 84;
+                heightBucket = 84;
             }
             else if (door.SlabLength >= 85)
             {
-                thicknessCoiledValue = 96;
+                heightBucket = 96;
             }
 
 
             ArrayList thicknesses = DataLayer.GetInstance().GetDoorThicknesses(door.CoreID, door.StyleID,
-                thicknessCoiledValue);
+                heightBucket);
 
             PopulateComboBoxFromArrayList(PocketThicknessComboBox, thicknesses);
 
@@ -349,20 +349,20 @@ namespace IxleTec.UserControls
             PopulateMirrorSideComboBox(DoubleDoorsMirrorSideComboBox, DoubleDoorsMirrorSideLabel);
 
             //UPDATES DOUBLE SWING DOOR THICKNESS COMBO BOX WITH CURRENT THICKNESS VALUES UTILIZING THE DOOR VALUES EXISTING IN THE DOOR MODEL
-            double doubleSwingThicknessCoiledValue = 80;
+            double heightBucket = 80;
 
             if (door.SlabLength > 80 && door.SlabLength < 85)
             {
-                doubleSwingThicknessCoiledValue = 84;
+                heightBucket = 84;
             }
             else if (door.SlabLength >= 85)
             {
-                doubleSwingThicknessCoiledValue = 96;
+                heightBucket = 96;
             }
 
 
             ArrayList thicknesses = DataLayer.GetInstance().GetDoorThicknesses(door.CoreID, door.StyleID,
-                doubleSwingThicknessCoiledValue);
+                heightBucket);
 
             PopulateComboBoxFromArrayList(DoubleDoorsThicknessComboBox, thicknesses);
 

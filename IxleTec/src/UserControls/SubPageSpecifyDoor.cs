@@ -338,10 +338,10 @@ namespace IxleTec.UserControls
         /// </summary>
         protected void FinishedButton_Click(object sender, EventArgs e)
         {
-            String isValid = ValidatePanelData();
-            if (!(isValid == null || isValid.Length == 0))
+            String validationMessage = ValidatePanelData();
+            if (!(validationMessage == null || validationMessage.Length == 0))
             {
-                MessageBox.Show(isValid);
+                MessageBox.Show(validationMessage);
                 return;
             }
             SaveJob();
@@ -385,7 +385,7 @@ namespace IxleTec.UserControls
         /// Suspends layout on the page and all six option panels while they are filled, and resumes
         /// the same seven at the end. isLoading stays true for the whole fill.
         /// </summary>
-        private void SubPageFinishDoor_Load(object sender, EventArgs e)
+        private void SubPageSpecifyDoor_Load(object sender, EventArgs e)
         {
             canPreview = false;
             SuspendLayout();

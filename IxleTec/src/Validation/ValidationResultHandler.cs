@@ -90,12 +90,12 @@ namespace IxleTec.Validation
                 return;
             }
 
-            string size = "PLEASE READ CAREFULLY \n\nThe door required for this opening is not a standard size door. To reduce the lead time and cost associated with this door, the door can be adjusted. ";
+            string message = "PLEASE READ CAREFULLY \n\nThe door required for this opening is not a standard size door. To reduce the lead time and cost associated with this door, the door can be adjusted. ";
             if (result.NominalSizeAdditionalBottomReveal > 0)
             {
                 string dimensionFormat = "F3";
                 string addedToBottom = result.NominalSizeAdditionalBottomReveal.ToString(dimensionFormat);
-                size += "The adjustment will result in an additional " + addedToBottom
+                message += "The adjustment will result in an additional " + addedToBottom
                     + " inches being added to the bottom reveal and you will be provided with the standard 80.0 inch long door. ";
             }
 
@@ -103,16 +103,16 @@ namespace IxleTec.Validation
             {
                 string dimensionFormat = "F3";
                 string addedToSides = result.NominalSizeAdditionalSideReveal.ToString(dimensionFormat);
-                size += "This will result in an additional " + addedToSides + " inches to the normal 3/16 inch total side reveals. ";
+                message += "This will result in an additional " + addedToSides + " inches to the normal 3/16 inch total side reveals. ";
 
             }
 
-            size += "Click YES to increase the bottom reveal. Click NO to keep your previously selected reveals and not make any adjustments. ";
+            message += "Click YES to increase the bottom reveal. Click NO to keep your previously selected reveals and not make any adjustments. ";
 
             var title = "Adjust Reveals for Nominal Size Slab?";
             var buttons = MessageBoxButtons.YesNo;
             var icon = MessageBoxIcon.Question;
-            DialogResult dialogResult = MessageBox.Show(m_parent, size, title, buttons, icon);
+            DialogResult dialogResult = MessageBox.Show(m_parent, message, title, buttons, icon);
 
             // Yes applies the nominal width and length and the extra bottom reveal. No keeps the
             // reveals and clears DoorPriceOverride.
