@@ -33,10 +33,10 @@ namespace IxleTec
         /// </summary>
         private void PopulateComboBoxes()
         {
-            ArrayList sizes = new ArrayList();
+            ArrayList backsets = new ArrayList();
             for (int i = 1; i <= 9; i++)
             {
-                sizes.Add(i.ToString());
+                backsets.Add(i.ToString());
             }
 
             ArrayList radii = new ArrayList();
@@ -44,15 +44,15 @@ namespace IxleTec
             radii.Add("1/4");
             radii.Add("Square");
 
-            ArrayList hqs = new ArrayList();
-            hqs.Add("2");
-            hqs.Add("3");
-            hqs.Add("4");
+            ArrayList hingeQuantities = new ArrayList();
+            hingeQuantities.Add("2");
+            hingeQuantities.Add("3");
+            hingeQuantities.Add("4");
 
-            PopulateComboBoxFromArrayList(DefaultHingeBacksetComboBox, sizes);
+            PopulateComboBoxFromArrayList(DefaultHingeBacksetComboBox, backsets);
             PopulateComboBox(DefaultHingeSizeComboBox, HINGE_SIZE_FILE);
             PopulateComboBoxFromArrayList(DefaultHingeRadiusComboBox, radii);
-            PopulateComboBoxFromArrayList(DefaultHingeQuantityComboBox, hqs);
+            PopulateComboBoxFromArrayList(DefaultHingeQuantityComboBox, hingeQuantities);
             PopulateComboBox(DefaultFloorRevealComboBox, SHORTEN_FILE);
         }
 
@@ -64,7 +64,7 @@ namespace IxleTec
         {
             if (defaults.HingeBackset != null && defaults.HingeBackset.Length > 0)
             {
-                DefaultHingeBacksetComboBox.SelectedItem = defaults.HingeBackset.ToString();
+                DefaultHingeBacksetComboBox.SelectedItem = defaults.HingeBackset;
             }
 
             if (defaults.HingeSize > 0.0)
@@ -101,10 +101,10 @@ namespace IxleTec
         /// </summary>
         private void PopulateComboBox(ComboBox box, string fileName)
         {
-            ArrayList lens = Utilities.GetValuesFromTextFile(fileName);
-            if (lens != null)
+            ArrayList values = Utilities.GetValuesFromTextFile(fileName);
+            if (values != null)
             {
-                foreach (string item in lens)
+                foreach (string item in values)
                 {
                     box.Items.Add(item);
                 }

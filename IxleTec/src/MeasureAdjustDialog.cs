@@ -94,8 +94,8 @@ namespace IxleTec
 
 				// The top of the first hinge is the mean Y of hinge points 0 and 1 plus half the
 				// hinge size. Example: 70 and 74 with size 4 give 74.
-				double hingeMid = ((this.measurements.GetHingePoint(0).Y + this.measurements.GetHingePoint(1).Y) / 2) + hingeSize / 2;
-				this.TopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, topPointY - hingeMid, "Top to Top of", "First Hinge");
+				double hingeTopY = ((this.measurements.GetHingePoint(0).Y + this.measurements.GetHingePoint(1).Y) / 2) + hingeSize / 2;
+				this.TopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, topPointY - hingeTopY, "Top to Top of", "First Hinge");
 				this.Controls.Add(this.TopHingeDistanceAdjuster);
 
 				// This stays null when there is no lockset boring, and later code checks for null
@@ -126,16 +126,16 @@ namespace IxleTec
 			}
 			else if (this.system == "Double Swing")
 			{
-				double hingeMid = ((this.measurements.GetHingePoint(0).Y + this.measurements.GetHingePoint(1).Y) / 2) + hingeSize / 2;
-				this.LeftTopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, this.measurements.GetDoorPoint(2).Y - hingeMid, "Top to Top of", "Top Left Hinge");
+				double hingeTopY = ((this.measurements.GetHingePoint(0).Y + this.measurements.GetHingePoint(1).Y) / 2) + hingeSize / 2;
+				this.LeftTopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, this.measurements.GetDoorPoint(2).Y - hingeTopY, "Top to Top of", "Top Left Hinge");
 				this.Controls.Add(this.LeftTopHingeDistanceAdjuster);
 
 				int twiceHingesPerDoor = hingesPerDoor * 2;
 
 				// The right door's hinges start at index hingesPerDoor * 2. With 3 hinges per
 				// door, points 6 and 7 set the right door's top hinge.
-				hingeMid = ((this.measurements.GetHingePoint(twiceHingesPerDoor).Y + this.measurements.GetHingePoint(twiceHingesPerDoor + 1).Y) / 2) + hingeSize / 2;
-				this.RightTopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, this.measurements.GetDoorPoint(4).Y - hingeMid, "Top to Top of", "Top Right Hinge");
+				hingeTopY = ((this.measurements.GetHingePoint(twiceHingesPerDoor).Y + this.measurements.GetHingePoint(twiceHingesPerDoor + 1).Y) / 2) + hingeSize / 2;
+				this.RightTopHingeDistanceAdjuster = new MeasureAdjuster(1, 20, this.measurements.GetDoorPoint(4).Y - hingeTopY, "Top to Top of", "Top Right Hinge");
 				this.Controls.Add(this.RightTopHingeDistanceAdjuster);
 
 			}

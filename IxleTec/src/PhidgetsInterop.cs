@@ -739,11 +739,11 @@ namespace IxleTec
         private void CorrectTheRangeUsingCoefficients()
         {
             int i = 0;
-            double[] second_coeffs = (double[])this.RangeCoefficients[i];
+            double[] rangeCoeffs = (double[])this.RangeCoefficients[i];
             double x0 = LengthCounts - KValue;
-            Length = second_coeffs[0] * Math.Pow(x0, 2)
-                   + second_coeffs[1] * (x0)
-                   + second_coeffs[2];
+            Length = rangeCoeffs[0] * Math.Pow(x0, 2)
+                   + rangeCoeffs[1] * (x0)
+                   + rangeCoeffs[2];
             Length = Math.Round(Length, 4);
         }
 
@@ -754,12 +754,12 @@ namespace IxleTec
         private void CorrectTheYawUsingCoefficients()
         {
             int i = 0;
-            double[] first_coeffs = (double[])this.YawCoefficients[i];
-            this.CurrentFirstYawCoeff = first_coeffs[0].ToString();
-            Yaw = first_coeffs[0] * Math.Pow((double)YawCounts, 3)
-                + first_coeffs[1] * Math.Pow((double)YawCounts, 2)
-                + first_coeffs[2] * (double)YawCounts
-                + first_coeffs[3];
+            double[] yawCoeffs = (double[])this.YawCoefficients[i];
+            this.CurrentFirstYawCoeff = yawCoeffs[0].ToString();
+            Yaw = yawCoeffs[0] * Math.Pow((double)YawCounts, 3)
+                + yawCoeffs[1] * Math.Pow((double)YawCounts, 2)
+                + yawCoeffs[2] * (double)YawCounts
+                + yawCoeffs[3];
             Yaw = Math.Round(Yaw, 4);
         }
 
@@ -769,12 +769,12 @@ namespace IxleTec
         private void CorrectThePitchUsingCoefficients()
         {
             int i = 0;
-            double[] third_coeffs = (double[])this.PitchCoefficients[i];
+            double[] pitchCoeffs = (double[])this.PitchCoefficients[i];
             long correctedPitchCounts = CorrectPitchCounts();
-            Pitch = third_coeffs[0] * Math.Pow((double)correctedPitchCounts, 3)
-                   + third_coeffs[1] * Math.Pow((double)correctedPitchCounts, 2)
-                   + third_coeffs[2] * (double)correctedPitchCounts
-                   + third_coeffs[3];
+            Pitch = pitchCoeffs[0] * Math.Pow((double)correctedPitchCounts, 3)
+                   + pitchCoeffs[1] * Math.Pow((double)correctedPitchCounts, 2)
+                   + pitchCoeffs[2] * (double)correctedPitchCounts
+                   + pitchCoeffs[3];
             Pitch = Math.Round(Pitch, 4);
         }
 

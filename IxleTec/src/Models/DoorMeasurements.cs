@@ -1205,10 +1205,9 @@ namespace IxleTec.Models
         internal ClosestSlabLengthData GetClosestSlabLength(double jambLength, Door door)
         {
             double closestMatch = 0;
-            double thicknessValue = System.Convert.ToDouble(door.Thickness);
-            double shorten = System.Convert.ToDouble(door.Shorten);
-            double isSlabSmaller = 0;
-            double ValueifSmaller = 200;
+            double thicknessValue = door.Thickness;
+            double smallerLength = 0;
+            double largerLength = 200;
             double actualSmallestReal = 0;
             DataLayer dataLayer = DataLayer.GetInstance();
             ArrayList doorLengths = dataLayer.GetDoorLengths(door.CoreID, door.StyleID, thicknessValue);
@@ -1224,55 +1223,55 @@ namespace IxleTec.Models
 
             if (jambLength < actualSmallestReal - hghtUndTol)
             {
-                isSlabSmaller = 0;
-                ValueifSmaller = actualSmallestReal;
+                smallerLength = 0;
+                largerLength = actualSmallestReal;
             }
             else if (jambLength > actualLargestReal + hghtOvrTol)
             {
-                isSlabSmaller = actualLargestReal;
-                ValueifSmaller = 200;
+                smallerLength = actualLargestReal;
+                largerLength = 200;
             }
             else
             {
                 int tmpIndex = 1;
                 double prevSize = 0;
 
-                foreach (double lengthWidth in doorLengths)
+                foreach (double slabLength in doorLengths)
                 {
-                    double actual = lengthWidth - hghtUndTol;
+                    double actual = slabLength - hghtUndTol;
                     // While the jamb is above the previous catalogue length, the lower bound is
                     // never reported below that length. With lengths 80 and 82, under 2.5, over
                     // 0.5 and a jamb of 81, 80 fails because its band tops out at 80.5. The band
                     // for 82 becomes 80 to 82.5 and matches, giving 82 with bounds 80 and 82.5.
                     if (actual< prevSize && prevSize< jambLength)
                         actual = prevSize;
-                    double actualSizeWithODT = lengthWidth + hghtOvrTol;
+                    double actualSizeWithODT = slabLength + hghtOvrTol;
 
-                    if (actual <= (double)jambLength &&
-                        actualSizeWithODT >= (double)jambLength)
+                    if (actual <= jambLength &&
+                        actualSizeWithODT >= jambLength)
                     {
-                        isSlabSmaller = actual;
-                        ValueifSmaller = actualSizeWithODT;
-                        closestMatch = lengthWidth;
+                        smallerLength = actual;
+                        largerLength = actualSizeWithODT;
+                        closestMatch = slabLength;
                         break;
                     }
-                    else if (jambLength >  lengthWidth)
+                    else if (jambLength >  slabLength)
                     {
-                        isSlabSmaller = lengthWidth;
+                        smallerLength = slabLength;
 
                         if (tmpIndex < doorLengths.Count)
                         {
-                            ValueifSmaller = (double)doorLengths[tmpIndex];
+                            largerLength = (double)doorLengths[tmpIndex];
                         }
                     }
 
                     tmpIndex++;
-                    prevSize = lengthWidth;
+                    prevSize = slabLength;
                 }
             }
 
 
-            return new ClosestSlabLengthData(closestMatch, isSlabSmaller, ValueifSmaller)
+            return new ClosestSlabLengthData(closestMatch, smallerLength, largerLength)
             {
                 OverTolerance = hghtOvrTol,
                 UnderTolerance = hghtUndTol

@@ -80,7 +80,6 @@ namespace IxleTec.Validation
         /// </summary>
         private double GetNominalLength()
         {
-            double finishedLength = m_door.SlabLength;
             double rectLength = m_door.RectangularLength;
             double nomLength = 0;
             foreach (double nomHeight in m_nominalHeights)
@@ -93,17 +92,16 @@ namespace IxleTec.Validation
 
         private double GetNominalWidth()
         {
-            double finishedLength = m_door.SlabWidth;
-            double rectLength = m_door.RectangularWidth;
-            double nomLength = 0;
-            double prevLength = 0;
-            foreach (double nomHeight in m_nominalWidths)
+            double rectWidth = m_door.RectangularWidth;
+            double nomWidth = 0;
+            double prevWidth = 0;
+            foreach (double nominalWidth in m_nominalWidths)
             {
-                if (nomLength == 0 && nomHeight > rectLength)
-                    nomLength = prevLength;
-                prevLength = nomHeight;
+                if (nomWidth == 0 && nominalWidth > rectWidth)
+                    nomWidth = prevWidth;
+                prevWidth = nominalWidth;
             }
-            return nomLength;
+            return nomWidth;
         }
 
         /// <summary>
@@ -112,7 +110,6 @@ namespace IxleTec.Validation
         /// </summary>
         private double GetAdditionalBottomReveal()
         {
-            double finishedLength = m_door.SlabLength;
             double rectLength = m_door.RectangularLength;
 
             double nomLength = 0;
@@ -126,28 +123,27 @@ namespace IxleTec.Validation
 
         private double GetAdditionalSideReveal()
         {
-            double finishedLength = m_door.SlabWidth;
-            double rectLength = m_door.RectangularWidth;
-            double nomLength = 0;
-            double prevLength = 0;
-            foreach (double nomHeight in m_nominalWidths)
+            double rectWidth = m_door.RectangularWidth;
+            double nomWidth = 0;
+            double prevWidth = 0;
+            foreach (double nominalWidth in m_nominalWidths)
             {
-                if (nomLength == 0 && nomHeight > rectLength)
-                    nomLength = prevLength;
-                prevLength = nomHeight;
+                if (nomWidth == 0 && nominalWidth > rectWidth)
+                    nomWidth = prevWidth;
+                prevWidth = nominalWidth;
             }
-            return rectLength - nomLength;
+            return rectWidth - nomWidth;
         }
 
         private bool IsWidthNominal()
         {
             bool isNominal = false;
-            double rectLength = m_door.RectangularWidth;
+            double rectWidth = m_door.RectangularWidth;
             foreach (double nomWidth in m_nominalWidths)
             {
-                double minHeight = nomWidth - MAX_WIDTH_TRIM;
-                double maxHeight = nomWidth;
-                if (rectLength <= maxHeight && rectLength >= minHeight)
+                double minWidth = nomWidth - MAX_WIDTH_TRIM;
+                double maxWidth = nomWidth;
+                if (rectWidth <= maxWidth && rectWidth >= minWidth)
                     isNominal = true;
             }
             return isNominal;

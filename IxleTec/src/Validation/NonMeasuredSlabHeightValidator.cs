@@ -15,7 +15,6 @@ namespace IxleTec.Validation
 
             door.ClosestSlabLength = lengthData.Length;
             double smallerLength = lengthData.SmallerLength;
-            double largerLength = lengthData.LargerLength;
 
             //If no acceptable height can be found, throw error
             if (door.ClosestSlabLength == 0 && result.Type != ValidationResultType.Error && heightToTest > smallerLength && smallerLength == 0)

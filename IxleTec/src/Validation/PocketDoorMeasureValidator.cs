@@ -24,8 +24,6 @@ namespace IxleTec.Validation
             double startingLength = door.SlabLength;
             ClosestSlabLengthData lengthData = GetClosestSlabLength(door, heightToTest);
             door.SlabLength = lengthData.Length;
-            double smallerLength = lengthData.SmallerLength;
-            double largerLength = lengthData.LargerLength;
 
             //-------------------------------------------------------->>
             //Validate whether door can be made precisely to the measured opening height

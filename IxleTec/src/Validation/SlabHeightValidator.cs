@@ -57,7 +57,7 @@ namespace IxleTec.Validation
 
             if (IsUnavailableSlabHeight(heightToTest))
             {
-                SetUnavilableSlabHeightResult(result, heightToTest);
+                SetUnavailableSlabHeightResult(result, heightToTest);
                 return result;
             }
 
@@ -116,7 +116,7 @@ namespace IxleTec.Validation
         /// Same override figures as a band change, plus a message naming the longest length and the
         /// reason the measure is invalid.
         /// </summary>
-        private void SetUnavilableSlabHeightResult(ValidationResult result, double heightToTest)
+        private void SetUnavailableSlabHeightResult(ValidationResult result, double heightToTest)
         {
             ClosestSlabLengthData lengthData = GetClosestSlabLengthData(heightToTest);
 
@@ -124,7 +124,7 @@ namespace IxleTec.Validation
 
             var diff = Math.Round(heightToTest + m_door.Shorten - smallerLength, 4);
 
-            result.OverrideMessage += SetUnavailableSlabHeightMessage(smallerLength, diff);
+            result.OverrideMessage += BuildUnavailableSlabHeightMessage(smallerLength, diff);
 
             result.Type = ValidationResultType.Override;
             result.OverriddenLength = smallerLength;
@@ -138,7 +138,7 @@ namespace IxleTec.Validation
 
         }
 
-        private static string SetUnavailableSlabHeightMessage(double smallerLength, double diff)
+        private static string BuildUnavailableSlabHeightMessage(double smallerLength, double diff)
         {
             return "The longest available door in this style is "
                 + smallerLength.ToString("F2") + " inches. ";
@@ -189,19 +189,19 @@ namespace IxleTec.Validation
 
         private bool IsSlabLengthChangeFromMidToTall()
         {
-            var maxMidHeight = MAX_SMALL_DOOR_HEIGHT;
+            var maxSmallHeight = MAX_SMALL_DOOR_HEIGHT;
 
-            return m_door.OriginalLength > maxMidHeight
+            return m_door.OriginalLength > maxSmallHeight
                 && m_door.OriginalLength < MAX_MID_DOOR_HEIGHT
                 && m_door.SlabLength > MAX_MID_DOOR_HEIGHT;
         }
 
         private bool IsSlabLengthChangeFromSmallToMid()
         {
-            var maxMidHeight = MAX_SMALL_DOOR_HEIGHT;
+            var maxSmallHeight = MAX_SMALL_DOOR_HEIGHT;
 
-            return m_door.SlabLength > maxMidHeight
-                && m_door.OriginalLength <= maxMidHeight;
+            return m_door.SlabLength > maxSmallHeight
+                && m_door.OriginalLength <= maxSmallHeight;
         }
 
         private bool IsPossibleHeaterDoor(double heightToTest)

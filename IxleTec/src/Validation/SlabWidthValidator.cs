@@ -146,7 +146,7 @@ namespace IxleTec.Validation
             double tolerance = 0.1875;
             double diff = Math.Round(widthToTest - smallerWidth + tolerance, 4);
 
-            result.OverrideMessage += SetUnavailableSlabWidthMessage(smallerWidth, diff);
+            result.OverrideMessage += BuildUnavailableSlabWidthMessage(smallerWidth, diff);
 
             // The type is Error even though the override fields are filled. The handler then shows
             // OverrideMessage as the reason.
@@ -156,7 +156,7 @@ namespace IxleTec.Validation
             result.IsUnavailableDoorDueToWidth = true;
         }
 
-        private string SetUnavailableSlabWidthMessage(double smallerWidth, double diff)
+        private string BuildUnavailableSlabWidthMessage(double smallerWidth, double diff)
         {
             return "The widest available door in this style is "
                 + smallerWidth.ToString("F2") + " inches.";
