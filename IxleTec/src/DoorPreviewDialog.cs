@@ -27,7 +27,7 @@ namespace IxleTec
             // width is 80*5+200=600, a 100px margin on each side of the 100px offset.
             this.Width = Convert.ToInt32(measurements.GetDoorPoint(6).X * SIZE_MULTIPLIER) + 200;//max width of the polygon
             // Point 3 is taken as the tallest; the extra 90 makes room for the button.
-            this.Height = Convert.ToInt32(measurements.GetDoorPoint(3).Y * SIZE_MULTIPLIER) + (2 * 20) + 90;//max height of the polygon
+            this.Height = Convert.ToInt32(measurements.GetDoorPoint(3).Y * SIZE_MULTIPLIER) + (2 * GRAPHICS_Y_OFFSET) + 90;//max height of the polygon
             
             // Depends on the size set above: centred, 80px up from the bottom edge.
             DoneButton.Location = new Point(this.Width/2 - DoneButton.Width /2, this.Height -80);

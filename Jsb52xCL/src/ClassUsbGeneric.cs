@@ -126,19 +126,18 @@ using System.Security.Permissions;
         /// <summary>
         /// 選択したモジュールのシリアルナンバーを返す
         /// </summary>
-        /// <param name="nInt">デバイス番号1-127</param>
+        /// <param name="nModule">デバイス番号1-127</param>
         /// <returns>16文字の文字列</returns>
-        public string GetSerialNumberOfModule(int nInt)
+        public string GetSerialNumberOfModule(int nModule)
         {
-            string String = null;
-            String = "";
+            string strSerialNumber = "";
 
-            if (OpenModule(nInt) != 0)
+            if (OpenModule(nModule) != 0)
             {
-                String = m_strCurrentModuleOpen;
+                strSerialNumber = m_strCurrentModuleOpen;
             }
 
-            return String;
+            return strSerialNumber;
 
         }
 
@@ -147,15 +146,11 @@ using System.Security.Permissions;
         /// </summary>
         public string GetClassLibraryVersion()
         {
-            string String = null;
-            String = m_strVersion;
-            return String;
+            return m_strVersion;
         }
         public byte GetReturnData(short sIndex)
         {
-            byte outByte;
-            outByte = m_ucReturnData[sIndex];
-            return outByte;
+            return m_ucReturnData[sIndex];
         }
         #endregion
 

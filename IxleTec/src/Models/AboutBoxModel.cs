@@ -26,17 +26,13 @@ namespace IxleTec.Models
 					AssemblyTitleAttribute title = (AssemblyTitleAttribute)attributes[0];
 					if (title.Title !=  "")
 					{
-						string wTitle = title.Title;
-						wTitle = String.Format("About {0}",wTitle);
-						return wTitle;
+						return String.Format("About {0}", title.Title);
 					}
 				} //end if body
 					
 				// CodeBase is a file URI rather than a plain path; GetFileNameWithoutExtension
 				// still returns its last segment without the extension.
-				string assemblyName = Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase);
-				assemblyName = String.Format("About {0}",assemblyName);
-				return assemblyName;
+				return String.Format("About {0}", Path.GetFileNameWithoutExtension(Assembly.GetExecutingAssembly().CodeBase));
 			} //end property
 		} //end member function
 
@@ -63,9 +59,7 @@ namespace IxleTec.Models
 		{
 			get
 			{	
-				string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-				version = String.Format("Version {0}",version);
-				return version;
+				return String.Format("Version {0}", Assembly.GetExecutingAssembly().GetName().Version);
 			} //end property
 		}//end member function
 

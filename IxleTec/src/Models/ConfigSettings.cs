@@ -160,7 +160,6 @@ namespace IxleTec.Models
             // Throws if the file is not well-formed XML. The lookups below are absolute paths, so
             // the root element must be named settings.
             configDom.Load(appDataPath + APPDATA_DIR + "\\settings.xml");
-            XmlNode root = configDom.FirstChild;
 
             // Only the folders under images are created below; the token, data, backup, drafts and
             // signatures paths are just strings here.

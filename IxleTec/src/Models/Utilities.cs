@@ -54,10 +54,8 @@ namespace IxleTec.Models
 
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                isConnection = false;
-                string exMessage = ex.Message;
                 isConnection = false;
             }
             finally

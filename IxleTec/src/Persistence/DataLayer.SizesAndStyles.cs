@@ -895,8 +895,7 @@ namespace IxleTec.Persistence
                 try
                 {
                     string query = "SELECT Family.ID, Family.Name FROM Family ORDER BY Family.SortOrder";
-                    string key = query;
-                    key=key.GetHashCode().ToString();
+                    string key = query.GetHashCode().ToString();
                     if (m_tableCache.Exists(key))
                     {
                         families = (ArrayList)m_tableCache.Retrieve(key);

@@ -209,7 +209,6 @@ namespace IxleTec.Persistence
                     string errMessage = "Error in NumberOfUploadJobsToSync: " + GetFormattedExceptionInfo(ex);
                     errMessage += "\n\n" + selectPartCompleteSyncString + "\n\n" + selectCompleteSyncString;
                     LogItem logitem = new LogItem(errMessage);
-                    XmlSerialization.DoorXmlSerializer Serializer = new XmlSerialization.DoorXmlSerializer();
                     GetInstance().SaveLogItem(logitem);
                 }
                 finally
@@ -629,11 +628,10 @@ namespace IxleTec.Persistence
 
                     string query = "SELECT Name FROM " + tablename + " WHERE ID= @ID";
 
-                    string checkKey = "";
                     // The key combines query, table and id, so each table/id pair gets its own
                     // cache entry.
                     string key = query + tablename + id.ToString();
-                    checkKey = key.GetHashCode().ToString();
+                    string checkKey = key.GetHashCode().ToString();
 
                     lock (m_localLockObject)
                     {
@@ -894,9 +892,8 @@ namespace IxleTec.Persistence
             {
                 string selectString = "SELECT usr_id,usr_store_id FROM user WHERE usr_user_name= ?";
 
-                string checkKey = "";
                 string key = selectString + name;
-                checkKey = key.GetHashCode().ToString();
+                string checkKey = key.GetHashCode().ToString();
 
 
                 // The cache is checked before the null test. A cache hit returns the stored user

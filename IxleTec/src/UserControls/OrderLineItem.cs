@@ -2126,8 +2126,7 @@ namespace IxleTec.UserControls
                 long functionID = door.HardwareFunctionID;
                 decimal mainHardwarePrice = dataLayer.GetHardwarePrice(hardwareID);
                 decimal mainHardwareFinishPrice = dataLayer.GetHardwareFinishPrice(finishID);
-                decimal mainHardwareFunctionPrice = 0;
-                mainHardwareFunctionPrice = dataLayer.GetHardwareFunctionPrice(hardwareID, functionID);
+                decimal mainHardwareFunctionPrice = dataLayer.GetHardwareFunctionPrice(hardwareID, functionID);
                 decimal extraHardwarePrice = 0;
                 foreach (ExtraHardware item in door.ExtraHardware)
                 {
@@ -2958,7 +2957,7 @@ namespace IxleTec.UserControls
         {
             fieldTimeCounter = 0;
             FieldTimeoutTimer.Enabled = true;
-            currentField = (Control)LaborPriceTextBox;
+            currentField = LaborPriceTextBox;
         }
 
         private void FieldTimeoutTimer_Tick(object sender, EventArgs e)
@@ -3088,7 +3087,7 @@ namespace IxleTec.UserControls
         {
             fieldTimeCounter = 0;
             FieldTimeoutTimer.Enabled = true;
-            currentField = (Control)HardwarePriceTextBox;
+            currentField = HardwarePriceTextBox;
         }
 
         private void PriceTextBox_KeyPress(object sender, KeyPressEventArgs e)
@@ -3105,7 +3104,7 @@ namespace IxleTec.UserControls
         {
             fieldTimeCounter = 0;
             FieldTimeoutTimer.Enabled = true;
-            currentField = (Control)PriceTextBox;
+            currentField = PriceTextBox;
         }
 
         private void StickingComboBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -11,8 +11,7 @@ namespace IxleTec.Validation
     {
         internal ValidationResult Validate(Door door, ValidationResult result)
         {
-            ClosestBypassSlabWidthData widthData = new ClosestBypassSlabWidthData();
-            widthData = door.Measurements.GetClosestBypassSlabWidth(door.SlabWidth, door);
+            ClosestBypassSlabWidthData widthData = door.Measurements.GetClosestBypassSlabWidth(door.SlabWidth, door);
             bool warning = widthData.IsWarning;
             double overlap = widthData.Overlap;
             double doorWidth = widthData.DoorWidth;

@@ -530,8 +530,7 @@ namespace IxleTec.XmlSerialization
 		{
 			// Output order is job fields, then defaults (when present), then doors, then the
 			// closing tag. No XML declaration is written.
-			string xml = "";
-			xml = JobToXml(xml, job);
+			string xml = JobToXml("", job);
 			if (job.Defaults != null)
 			{
 				DoorDefaultsXmlSerializer defSerializer = new DoorDefaultsXmlSerializer();
@@ -559,8 +558,7 @@ namespace IxleTec.XmlSerialization
 			// boxed entries must have the same type as OpeningNumber; for example, a long 3 does
 			// not match an int 3. Defaults are not written by this overload, and doors keep their
 			// order from job.Doors.
-			string xml = "";
-			xml = JobToXml(xml, job);
+			string xml = JobToXml("", job);
 			foreach (Door door in job.Doors)
 			{
 				if (doorsToWrite.Contains(door.OpeningNumber))

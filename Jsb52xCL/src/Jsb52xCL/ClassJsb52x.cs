@@ -33,8 +33,7 @@ namespace Jsb52xCL
 
         public static short NumberOfModules()
         {
-            var iRetVal = m_cUsb.GetNumberOfModules();
-            return iRetVal;
+            return m_cUsb.GetNumberOfModules();
         }
 
         /// <summary>
@@ -45,8 +44,7 @@ namespace Jsb52xCL
 
         public static string ClassLibraryVersion()
         {
-            string sRetVal = m_cUsb.GetClassLibraryVersion();
-            return sRetVal;
+            return m_cUsb.GetClassLibraryVersion();
         }
 
         /// <summary>
@@ -57,8 +55,7 @@ namespace Jsb52xCL
 
         public static string DriverVersion(string strSerialNumber)
         {
-            string sRetVal = m_cUsb.GetDriverVersion(strSerialNumber);
-            return sRetVal;
+            return m_cUsb.GetDriverVersion(strSerialNumber);
         }
 
         /// <summary>
@@ -69,8 +66,7 @@ namespace Jsb52xCL
 
         public static string FirmwareVersion(string strSerialNum)
         {
-            string sRetVal = m_cUsb.GetFirmwareVersion(strSerialNum);
-            return sRetVal;
+            return m_cUsb.GetFirmwareVersion(strSerialNum);
         }
 
         /// <summary>
@@ -81,8 +77,7 @@ namespace Jsb52xCL
 
         public static string SerialNumber(int nModuleNumber)
         {
-            string sRetVal = m_cUsb.GetSerialNumberOfModule(nModuleNumber);
-            return sRetVal;
+            return m_cUsb.GetSerialNumberOfModule(nModuleNumber);
         }
 
         public static void ReadAllCounters(string strSerialNumber, uint[] uiCountData)
@@ -161,8 +156,7 @@ namespace Jsb52xCL
                 0,
                 0);
 
-            byte ucRetVal = m_cUsb.GetReturnData(0);
-            return ucRetVal;
+            return m_cUsb.GetReturnData(0);
         }
 
         //
@@ -201,8 +195,7 @@ namespace Jsb52xCL
         public static byte Inputs(string strSerialNumber)
         {
             m_cUsb.SendControlPipe(strSerialNumber, CMD_READ_INPUTS, 0, 0);
-            byte ucRetVal = m_cUsb.GetReturnData(0);
-            return ucRetVal;
+            return m_cUsb.GetReturnData(0);
         }
 
         //
@@ -245,8 +238,7 @@ namespace Jsb52xCL
             {
                 return 0; // channel out of range
             }
-            byte nRetVal = (byte)(m_cUsb.GetReturnData((short)((ucChannelNumber - 1) * 4 + 3)) & 3);
-            return nRetVal;
+            return (byte)(m_cUsb.GetReturnData((short)((ucChannelNumber - 1) * 4 + 3)) & 3);
         }
 
         public static bool ClrOnIndex(string strSerialNumber, byte ucChannelNumber)
