@@ -115,15 +115,15 @@ namespace IxleTec
             OnecutUploadGrid.SelectionMode = GridSelectionMode.Row;
             OnecutUploadGrid.Selection.EnableMultiSelection = false;
 
-            SourceGrid.Cells.Views.ColumnHeader viewCol_3 = new SourceGrid.Cells.Views.ColumnHeader();
+            SourceGrid.Cells.Views.ColumnHeader viewCol = new SourceGrid.Cells.Views.ColumnHeader();
             //set header column colors and text
-            DevAge.Drawing.VisualElements.ColumnHeader backCol_3 = new DevAge.Drawing.VisualElements.ColumnHeader();
-            backCol_3.BackColor = System.Drawing.Color.SteelBlue;
-            backCol_3.Border = DevAge.Drawing.RectangleBorder.NoBorder;
+            DevAge.Drawing.VisualElements.ColumnHeader backCol = new DevAge.Drawing.VisualElements.ColumnHeader();
+            backCol.BackColor = System.Drawing.Color.SteelBlue;
+            backCol.Border = DevAge.Drawing.RectangleBorder.NoBorder;
 
-            viewCol_3.Background = backCol_3;
-            viewCol_3.ForeColor = System.Drawing.Color.White;
-            viewCol_3.Font = new System.Drawing.Font("Nina", 12, System.Drawing.FontStyle.Bold);
+            viewCol.Background = backCol;
+            viewCol.ForeColor = System.Drawing.Color.White;
+            viewCol.Font = new System.Drawing.Font("Nina", 12, System.Drawing.FontStyle.Bold);
 
             // The column count must be set before headers are placed in row 0.
             OnecutUploadGrid.ColumnsCount = 5;
@@ -132,26 +132,26 @@ namespace IxleTec
             // LoadUploadOnecutJobs.
             OnecutUploadGrid.Rows.Insert(0);
 
-            SourceGrid.Cells.ColumnHeader header_3;
-            header_3 = new SourceGrid.Cells.ColumnHeader("PO Number");
-            header_3.View = viewCol_3;
-            OnecutUploadGrid[0, 0] = header_3;
+            SourceGrid.Cells.ColumnHeader header;
+            header = new SourceGrid.Cells.ColumnHeader("PO Number");
+            header.View = viewCol;
+            OnecutUploadGrid[0, 0] = header;
 
-            header_3 = new SourceGrid.Cells.ColumnHeader("Customer");
-            header_3.View = viewCol_3;
-            OnecutUploadGrid[0, 1] = header_3;
+            header = new SourceGrid.Cells.ColumnHeader("Customer");
+            header.View = viewCol;
+            OnecutUploadGrid[0, 1] = header;
 
-            header_3 = new SourceGrid.Cells.ColumnHeader("Uploaded");
-            header_3.View = viewCol_3;
-            OnecutUploadGrid[0, 2] = header_3;
+            header = new SourceGrid.Cells.ColumnHeader("Uploaded");
+            header.View = viewCol;
+            OnecutUploadGrid[0, 2] = header;
 
-            header_3 = new SourceGrid.Cells.ColumnHeader("# Doors");
-            header_3.View = viewCol_3;
-            OnecutUploadGrid[0, 3] = header_3;
+            header = new SourceGrid.Cells.ColumnHeader("# Doors");
+            header.View = viewCol;
+            OnecutUploadGrid[0, 3] = header;
 
-            header_3 = new SourceGrid.Cells.ColumnHeader("Type");
-            header_3.View = viewCol_3;
-            OnecutUploadGrid[0, 4] = header_3;
+            header = new SourceGrid.Cells.ColumnHeader("Type");
+            header.View = viewCol;
+            OnecutUploadGrid[0, 4] = header;
 
             // The widths are minimums; the grid may widen columns but never narrows them below
             // these.
@@ -208,15 +208,15 @@ namespace IxleTec
             OnecutDoorGrid.SelectionMode = GridSelectionMode.Row;
             OnecutDoorGrid.Selection.EnableMultiSelection = false;
 
-            SourceGrid.Cells.Views.ColumnHeader viewCol_2 = new SourceGrid.Cells.Views.ColumnHeader();
+            SourceGrid.Cells.Views.ColumnHeader viewCol = new SourceGrid.Cells.Views.ColumnHeader();
             //set header column colors and text
-            DevAge.Drawing.VisualElements.ColumnHeader backCol_2 = new DevAge.Drawing.VisualElements.ColumnHeader();
-            backCol_2.BackColor = System.Drawing.Color.SteelBlue;
-            backCol_2.Border = DevAge.Drawing.RectangleBorder.NoBorder;
+            DevAge.Drawing.VisualElements.ColumnHeader backCol = new DevAge.Drawing.VisualElements.ColumnHeader();
+            backCol.BackColor = System.Drawing.Color.SteelBlue;
+            backCol.Border = DevAge.Drawing.RectangleBorder.NoBorder;
 
-            viewCol_2.Background = backCol_2;
-            viewCol_2.ForeColor = System.Drawing.Color.White;
-            viewCol_2.Font = new System.Drawing.Font("Nina", 12, System.Drawing.FontStyle.Bold);
+            viewCol.Background = backCol;
+            viewCol.ForeColor = System.Drawing.Color.White;
+            viewCol.Font = new System.Drawing.Font("Nina", 12, System.Drawing.FontStyle.Bold);
 
             // The opening grid has three columns: customer, opening number and room. Its rows are
             // filled by OneCutUploadGrid_SelectionChanged.
@@ -224,18 +224,18 @@ namespace IxleTec
             OnecutDoorGrid.FixedRows = 1;
             OnecutDoorGrid.Rows.Insert(0);
 
-            SourceGrid.Cells.ColumnHeader header_2;
-            header_2 = new SourceGrid.Cells.ColumnHeader("Customer");
-            header_2.View = viewCol_2;
-            OnecutDoorGrid[0, 0] = header_2;
+            SourceGrid.Cells.ColumnHeader header;
+            header = new SourceGrid.Cells.ColumnHeader("Customer");
+            header.View = viewCol;
+            OnecutDoorGrid[0, 0] = header;
 
-            header_2 = new SourceGrid.Cells.ColumnHeader("Opening #");
-            header_2.View = viewCol_2;
-            OnecutDoorGrid[0, 1] = header_2;
+            header = new SourceGrid.Cells.ColumnHeader("Opening #");
+            header.View = viewCol;
+            OnecutDoorGrid[0, 1] = header;
 
-            header_2 = new SourceGrid.Cells.ColumnHeader("Room");
-            header_2.View = viewCol_2;
-            OnecutDoorGrid[0, 2] = header_2;
+            header = new SourceGrid.Cells.ColumnHeader("Room");
+            header.View = viewCol;
+            OnecutDoorGrid[0, 2] = header;
 
             OnecutDoorGrid.Columns[0].MinimalWidth = 125;
             OnecutDoorGrid.Columns[1].MinimalWidth = 125;
@@ -254,24 +254,24 @@ namespace IxleTec
             // rowCount is raised before each insert, so job rows start at 1, just under header row
             // 0. Jobs that are null or have no PO number get no row and leave no gap.
             int rowCount = 0;
-            foreach (Job currentJob in finishedJobs)
+            foreach (Job job in finishedJobs)
             {
-                if (currentJob != null && currentJob.PoNumber != null)
+                if (job != null && job.PoNumber != null)
                 {
                     rowCount++;
-                    string jobName = currentJob.PoNumber;
-                    if (currentJob.CustomerLastName != null && currentJob.CustomerLastName.Length > 0)
+                    string jobName = job.PoNumber;
+                    if (job.CustomerLastName != null && job.CustomerLastName.Length > 0)
                     {
-                        jobName = jobName + ", " + currentJob.CustomerLastName;
+                        jobName = jobName + ", " + job.CustomerLastName;
                     }
-                    if (currentJob.Doors.Count > 0)
+                    if (job.Doors.Count > 0)
                     {
-                        jobName = jobName + " (" + currentJob.Doors.Count.ToString() + " doors)";
+                        jobName = jobName + " (" + job.Doors.Count.ToString() + " doors)";
                     }
 
                     // The upload time is read for each job, so the Uploaded column reflects what
                     // WriteUploadDateTime last stored for it.
-                    DateTime uploadTime = FileSystem.GetUploadDateTime(currentJob);
+                    DateTime uploadTime = FileSystem.GetUploadDateTime(job);
                     string uploadDate = "";
                     // A time with zero ticks means no upload was recorded, and the Uploaded column
                     // is left blank. A job never uploaded shows "" there.
@@ -285,14 +285,14 @@ namespace IxleTec
                     if (UploadGrid.ColumnsCount > 0)
                     {
                         UploadGrid.Rows.Insert(rowCount);
-                        UploadGrid[rowCount, 0] = new SourceGrid.Cells.Cell(currentJob.PoNumber, typeof(String));
-                        UploadGrid[rowCount, 1] = new SourceGrid.Cells.Cell(currentJob.CustomerLastName, typeof(String));
-                        UploadGrid[rowCount, 2] = new SourceGrid.Cells.Cell(currentJob.Doors.Count.ToString(), typeof(String));
-                        if (currentJob.IsComplete)
+                        UploadGrid[rowCount, 0] = new SourceGrid.Cells.Cell(job.PoNumber, typeof(String));
+                        UploadGrid[rowCount, 1] = new SourceGrid.Cells.Cell(job.CustomerLastName, typeof(String));
+                        UploadGrid[rowCount, 2] = new SourceGrid.Cells.Cell(job.Doors.Count.ToString(), typeof(String));
+                        if (job.IsComplete)
                         {
                             UploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell("Measured", typeof(String));
                         }
-                        else if (currentJob.IsQuoted)
+                        else if (job.IsQuoted)
                         {
                             UploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell("Quoted", typeof(String));
                         }
@@ -304,18 +304,18 @@ namespace IxleTec
                     if (OnecutUploadGrid.ColumnsCount > 0)
                     {
                         OnecutUploadGrid.Rows.Insert(rowCount);
-                        OnecutUploadGrid[rowCount, 0] = new SourceGrid.Cells.Cell(currentJob.PoNumber, typeof(String));
-                        uploadFileNames[OnecutUploadGrid[rowCount, 0]] = currentJob.FileName;
-                        OnecutUploadGrid[rowCount, 1] = new SourceGrid.Cells.Cell(currentJob.CustomerLastName, typeof(String));
+                        OnecutUploadGrid[rowCount, 0] = new SourceGrid.Cells.Cell(job.PoNumber, typeof(String));
+                        uploadFileNames[OnecutUploadGrid[rowCount, 0]] = job.FileName;
+                        OnecutUploadGrid[rowCount, 1] = new SourceGrid.Cells.Cell(job.CustomerLastName, typeof(String));
                         OnecutUploadGrid[rowCount, 2] = new SourceGrid.Cells.Cell(uploadDate, typeof(String));
-                        OnecutUploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell(currentJob.Doors.Count.ToString(), typeof(String));
+                        OnecutUploadGrid[rowCount, 3] = new SourceGrid.Cells.Cell(job.Doors.Count.ToString(), typeof(String));
                         // Measured wins over Quoted. A job that is neither gets an empty Type cell
                         // rather than no cell.
-                        if (currentJob.IsComplete)
+                        if (job.IsComplete)
                         {
                             OnecutUploadGrid[rowCount, 4] = new SourceGrid.Cells.Cell("Measured", typeof(String));
                         }
-                        else if (currentJob.IsQuoted)
+                        else if (job.IsQuoted)
                         {
                             OnecutUploadGrid[rowCount, 4] = new SourceGrid.Cells.Cell("Quoted", typeof(String));
                         }
@@ -495,8 +495,8 @@ namespace IxleTec
             int rows = 0;
             if (jobName.Length > 0)
             {
-                Job currentJob = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobName + ".xml");
-                foreach (Door door in currentJob.Doors)
+                Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobName + ".xml");
+                foreach (Door door in job.Doors)
                 {
                     rows++;
                     DoorGrid.Rows.Insert(rows);
@@ -558,10 +558,10 @@ namespace IxleTec
             if (indexes.Length != 0)
             {
                 int index = indexes[0];
-                String jobName = (String)uploadFileNames[OnecutUploadGrid[index, 0]];
+                String jobFileName = (String)uploadFileNames[OnecutUploadGrid[index, 0]];
                 // Picking the row of the job already loaded does nothing. The door list is rebuilt
                 // and the file re-read only when the file changes.
-                if (jobName != currentJobName)
+                if (jobFileName != currentJobName)
                 {
                     //Remove all doors from OnecutDoorGrid
                     while (OnecutDoorGrid.RowsCount > 1)
@@ -569,8 +569,8 @@ namespace IxleTec
                         OnecutDoorGrid.Rows.Remove(1);
                     }
 
-                    currentJobName = jobName;
-                    Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobName);
+                    currentJobName = jobFileName;
+                    Job job = JobXmlSerializer.ReadJobFromFile(ConfigSettings.JobsPath + "\\" + jobFileName);
                     currentJob = job;
                     int rows = 0;
                     foreach (Door door in job.Doors)

@@ -335,11 +335,11 @@ namespace IxleTec.Persistence
 					{
 						// The WHERE on Style.ID drops systems without a StyleSystemAssoc row for
 						// this style, as an inner join would.
-						string tableName = "SELECT System.ID, System.Name, System.Price, System.PriceOverride FROM System LEFT JOIN StyleSystemAssoc ON System.ID = StyleSystemAssoc.SystemID LEFT JOIN Style ON Style.ID = StyleSystemAssoc" +
+						string cacheKeyQuery = "SELECT System.ID, System.Name, System.Price, System.PriceOverride FROM System LEFT JOIN StyleSystemAssoc ON System.ID = StyleSystemAssoc.SystemID LEFT JOIN Style ON Style.ID = StyleSystemAssoc" +
 									 ".StyleID WHERE Style.ID=? ORDER BY System.SortOrder";
 						// The key is the hash of the query text with the style ID appended. A hit
 						// returns the stored list without opening the database.
-						string key = (tableName + styleId).GetHashCode().ToString();
+						string key = (cacheKeyQuery + styleId).GetHashCode().ToString();
 
 						//METHOD CACHE
 						if (m_tableCache.Exists(key))
@@ -395,12 +395,12 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName =
+					string cacheKeyQuery =
 						"SELECT HardwareFinish.ID, HardwareFinish.Name, HardwareFinish.Price, HardwareFinish.PriceOverride FROM HardwareFinish LEFT JOIN HardwareFinishAssoc ON HardwareFinish.ID = HardwareFinishAssoc.HardwareFinishID LEFT JOIN Hardware ON Hardware.ID = HardwareFinishAssoc.HardwareID WHERE Hardware.ID=?" +
 						" ORDER BY HardwareFinish.Name";
 					// Same cache scheme as GetSystems, keyed on the query text plus the hardware
 					// ID. Finishes come back sorted by name.
-					string key = (tableName + hardwareId).GetHashCode().ToString();
+					string key = (cacheKeyQuery + hardwareId).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -451,10 +451,10 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName =
+					string cacheKeyQuery =
 						"SELECT HardwareFunction.ID, HardwareFunction.Name, HardwareFunctionAssoc.Price, HardwareFunctionAssoc.PriceOverride FROM HardwareFunction LEFT JOIN HardwareFunctionAssoc ON HardwareFunction.ID " +
 						"= HardwareFunctionAssoc.HardwareFunctionID WHERE HardwareFunctionAssoc.HardwareID=? ORDER BY HardwareFunction.ID";
-					string key = (tableName + hardwareId).GetHashCode().ToString();
+					string key = (cacheKeyQuery + hardwareId).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -504,8 +504,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT HardwareRosette.ID, HardwareRosette.Name FROM HardwareRosette LEFT JOIN HardwareRosetteAssoc ON HardwareRosette.ID = HardwareRosetteAssoc.RosetteID WHERE HardwareRosetteAssoc.HardwareID=? ORDER BY HardwareRosette.ID";
-					string key = (tableName + hardwareId).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT HardwareRosette.ID, HardwareRosette.Name FROM HardwareRosette LEFT JOIN HardwareRosetteAssoc ON HardwareRosette.ID = HardwareRosetteAssoc.RosetteID WHERE HardwareRosetteAssoc.HardwareID=? ORDER BY HardwareRosette.ID";
+					string key = (cacheKeyQuery + hardwareId).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -551,8 +551,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT UnderTolerance FROM Style WHERE ID=?";
-					string key = (tableName + styleID).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT UnderTolerance FROM Style WHERE ID=?";
+					string key = (cacheKeyQuery + styleID).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -599,8 +599,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT OverTolerance FROM Style WHERE ID=?";
-					string key = (tableName + styleID).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT OverTolerance FROM Style WHERE ID=?";
+					string key = (cacheKeyQuery + styleID).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -644,8 +644,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT HeightUnderTolerance FROM Style WHERE ID=?";
-					string key = (tableName + styleID).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT HeightUnderTolerance FROM Style WHERE ID=?";
+					string key = (cacheKeyQuery + styleID).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -690,8 +690,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT HeightOverTolerance FROM Style WHERE ID=?";
-					string key = (tableName + styleID).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT HeightOverTolerance FROM Style WHERE ID=?";
+					string key = (cacheKeyQuery + styleID).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -740,11 +740,11 @@ namespace IxleTec.Persistence
 				{
 					// The WHERE clause filters on columns of the LEFT JOINed tables. That drops
 					// heights without a Size row for this style and core, as inner joins would.
-					const string tableName = "SELECT DISTINCT HeightThickness.Height FROM HeightThickness LEFT JOIN CoreSizeAssoc ON HeightThickness.ID = CoreSizeAssoc.HeightThicknessID LEFT JOIN Size ON CoreSizeAssoc.ID = Size.CoreHeightThicknessID WHERE " +
+					const string cacheKeyQuery = "SELECT DISTINCT HeightThickness.Height FROM HeightThickness LEFT JOIN CoreSizeAssoc ON HeightThickness.ID = CoreSizeAssoc.HeightThicknessID LEFT JOIN Size ON CoreSizeAssoc.ID = Size.CoreHeightThicknessID WHERE " +
 											 "Size.StyleID=? AND CoreSizeAssoc.CoreID=?";
 					// The family is part of the key though not of the query, because it changes
 					// which rows survive the filter below. Each family gets its own cached list.
-					string key = (tableName + "|" + styleID + "|" + coreID + "|" + family).GetHashCode().ToString();
+					string key = (cacheKeyQuery + "|" + styleID + "|" + coreID + "|" + family).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -807,8 +807,8 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT ID FROM CoreSizeAssoc WHERE CoreID=? AND HeightThicknessID=?";
-					string key = (tableName + "|" + coreId + "|" + heightThicknessId).GetHashCode().ToString();
+					string cacheKeyQuery = "SELECT ID FROM CoreSizeAssoc WHERE CoreID=? AND HeightThicknessID=?";
+					string key = (cacheKeyQuery + "|" + coreId + "|" + heightThicknessId).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -854,11 +854,11 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT TaxDoor FROM TaxApplications WHERE StoreID=?";
+					string cacheKeyQuery = "SELECT TaxDoor FROM TaxApplications WHERE StoreID=?";
 					// The key holds only the query text, not the store ID. Every later call
 					// therefore gets the value read on the first call, whatever
 					// ConfigSettings.StoreID is by then.
-					string key = (tableName).GetHashCode().ToString();
+					string key = (cacheKeyQuery).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -901,10 +901,10 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT TaxHardware FROM TaxApplications WHERE StoreID=?";
+					string cacheKeyQuery = "SELECT TaxHardware FROM TaxApplications WHERE StoreID=?";
 					// Same scheme as CanTaxDoors: one cache entry per query text, independent of
 					// the store ID.
-					string key = (tableName).GetHashCode().ToString();
+					string key = (cacheKeyQuery).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -947,10 +947,10 @@ namespace IxleTec.Persistence
 			{
 				try
 				{
-					string tableName = "SELECT TaxInstall FROM TaxApplications WHERE StoreID=?";
+					string cacheKeyQuery = "SELECT TaxInstall FROM TaxApplications WHERE StoreID=?";
 					// Same scheme as CanTaxDoors: one cache entry per query text, independent of
 					// the store ID.
-					string key = (tableName).GetHashCode().ToString();
+					string key = (cacheKeyQuery).GetHashCode().ToString();
 
 					//METHOD CACHE
 					if (m_tableCache.Exists(key))
@@ -996,11 +996,11 @@ namespace IxleTec.Persistence
 				{
 					try
 					{
-						string tableName = "SELECT Rate FROM TaxRates WHERE ZipCode=?";
+						string cacheKeyQuery = "SELECT Rate FROM TaxRates WHERE ZipCode=?";
 						// The key is built from the zip code before it is trimmed or cut. So
 						// "12345-6789" and "12345" get separate cache entries, even though both
 						// query the row for "12345".
-						string key = (tableName + zipCode).GetHashCode().ToString();
+						string key = (cacheKeyQuery + zipCode).GetHashCode().ToString();
 
 						//METHOD CACHE
 						if (m_tableCache.Exists(key))

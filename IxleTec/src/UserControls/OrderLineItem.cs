@@ -727,7 +727,7 @@ namespace IxleTec.UserControls
             // Leaving the field stops the auto-advance timer so it cannot move focus again later.
             fieldTimeCounter = 0;
             FieldTimeoutTimer.Enabled = false;
-            decimal temp = door.DoorPrice;
+            decimal previousPrice = door.DoorPrice;
             TextBox textBox = (TextBox)sender;
             if (textBox.Text.Length == 0)
             {
@@ -747,7 +747,7 @@ namespace IxleTec.UserControls
             {
                 textBox.Text = door.DoorPrice.ToString("C");
             }
-            if (temp != door.DoorPrice)
+            if (previousPrice != door.DoorPrice)
             {
                 textBox.Text = door.DoorPrice.ToString("C");
                 textBox.ForeColor = Color.Blue;
@@ -763,7 +763,7 @@ namespace IxleTec.UserControls
         private void HardwarePriceTextBox_Leave(object sender, EventArgs e)
         {
             FieldTimeoutTimer.Enabled = false;
-            decimal temp = door.HardwarePrice;
+            decimal previousPrice = door.HardwarePrice;
             TextBox textBox = (TextBox)sender;
             if (textBox.Text.Length == 0)
             {
@@ -783,7 +783,7 @@ namespace IxleTec.UserControls
             {
                 textBox.Text = door.HardwarePrice.ToString("C");
             }
-            if (temp != door.HardwarePrice)
+            if (previousPrice != door.HardwarePrice)
             {
                 textBox.Text = door.HardwarePrice.ToString("C");
                 door.HardwarePriceOverride = true;
@@ -854,38 +854,38 @@ namespace IxleTec.UserControls
 
         /// <summary>
         /// The text built here must match PopulateHingeComboBox items exactly. For example,
-        /// numDoors 3 with matching true gives "3 Matching". For Swing or Prehung with 0 hinges the
+        /// hingesPerDoor 3 with matching true gives "3 Matching". For Swing or Prehung with 0 hinges the
         /// selection is left as is, and a null system changes nothing.
         /// </summary>
-        private void SetSelectedHinges(string system, int numDoors, bool hingesMatchLockset)
+        private void SetSelectedHinges(string system, int hingesPerDoor, bool hingesMatchLockset)
         {
             if (system != null)
             {
                 if (system.Contains("Swing") || system.Contains("Prehung"))
                 {
-                    if (numDoors > 0)
+                    if (hingesPerDoor > 0)
                     {
                         if (hingesMatchLockset)
                         {
-                            HingeComboBox.SelectedItem = numDoors + " Matching";
+                            HingeComboBox.SelectedItem = hingesPerDoor + " Matching";
                         }
                         else
                         {
-                            HingeComboBox.SelectedItem = numDoors + " Standard";
+                            HingeComboBox.SelectedItem = hingesPerDoor + " Standard";
                         }
                     }
                 }
                 else if (system == "Existing")
                 {
-                    if (numDoors > 0)
+                    if (hingesPerDoor > 0)
                     {
                         if (hingesMatchLockset)
                         {
-                            HingeComboBox.SelectedItem = numDoors + " Matching";
+                            HingeComboBox.SelectedItem = hingesPerDoor + " Matching";
                         }
                         else
                         {
-                            HingeComboBox.SelectedItem = numDoors + " Standard";
+                            HingeComboBox.SelectedItem = hingesPerDoor + " Standard";
                         }
                     }
                     else
@@ -1026,11 +1026,11 @@ namespace IxleTec.UserControls
             }
         }
 
-        private void PopulateHardwareComboBoxFromDatabase(long doorSystem)
+        private void PopulateHardwareComboBoxFromDatabase(long systemId)
         {
             HardwareComboBox.Items.Clear();
             bool showAll = false;
-            var arrList = DataLayer.GetInstance().GetMainHardware(doorSystem, showAll);
+            var arrList = DataLayer.GetInstance().GetMainHardware(systemId, showAll);
             foreach (KeyValuePriceData item in arrList)
             {
                 HardwareComboBox.Items.Add(item);
@@ -1041,12 +1041,12 @@ namespace IxleTec.UserControls
         /// Reselects the given hardware if the new list contains it. Otherwise nothing is selected
         /// and the door's id is left for InvalidateNonexistingIDs.
         /// </summary>
-        private void PopulateHardwareComboBoxFromDatabase(long doorSystem, long hwID)
+        private void PopulateHardwareComboBoxFromDatabase(long systemId, long hwID)
         {
             HardwareComboBox.Items.Clear();
             bool showAll = false;
             KeyValuePriceData selectedItem = null;
-            var arrList = DataLayer.GetInstance().GetMainHardware(doorSystem, showAll);
+            var arrList = DataLayer.GetInstance().GetMainHardware(systemId, showAll);
             foreach (KeyValuePriceData item in arrList)
             {
                 HardwareComboBox.Items.Add(item);
@@ -1472,7 +1472,7 @@ namespace IxleTec.UserControls
                     door.StyleID = priceData.ID;
                     // isLoading is raised so the system, core, glass and sticking lists rebuilt
                     // below do not run their own change handlers against the half-updated door.
-                    bool loading = isLoading;
+                    bool savedIsLoading = isLoading;
                     isLoading = true;
                     if (priceData.PriceOverride > 0)
                     {
@@ -1538,7 +1538,7 @@ namespace IxleTec.UserControls
                     }
                     // isLoading is restored before revalidation so that prompt and its effects run
                     // as a normal user change.
-                    isLoading = loading;
+                    isLoading = savedIsLoading;
                     PerformRevalidationIfNeeded();
                 }
                 // reprice is set back to true even when no style was selected, so the next change
@@ -2408,7 +2408,7 @@ namespace IxleTec.UserControls
         /// </summary>
         private void LaborPriceTextBox_Leave(object sender, EventArgs e)
         {
-            decimal temp = door.LaborPrice;
+            decimal previousPrice = door.LaborPrice;
             TextBox textBox = (TextBox)sender;
             try
             {
@@ -2419,7 +2419,7 @@ namespace IxleTec.UserControls
                 door.LaborPrice = 0;
             }
             FieldTimeoutTimer.Enabled = false;
-            if (temp != door.LaborPrice || textBox.Text.Length == 0)
+            if (previousPrice != door.LaborPrice || textBox.Text.Length == 0)
             {
                 textBox.Text = door.LaborPrice.ToString("C");
                 OnUpdatePrice(new EventArgs());
