@@ -18,8 +18,8 @@ namespace IxleTec.Persistence
 
 			if (System.IO.Directory.Exists(path)) {
 				System.IO.DirectoryInfo info = new System.IO.DirectoryInfo(path);
-				foreach (System.IO.FileInfo xfile in info.GetFiles()) {
-					xfile.Delete();
+				foreach (System.IO.FileInfo file in info.GetFiles()) {
+					file.Delete();
 				}
 			}
 		}
@@ -80,9 +80,9 @@ namespace IxleTec.Persistence
 		public static ArrayList GetFinishedJobFilesFromJambscan() {
 			ArrayList jobArray = GetJobsFromDirectory(Models.ConfigSettings.JobsPath);
 			ArrayList returnArray = new ArrayList();
-			foreach (Models.Job xjob in jobArray) {
-				if (xjob.IsComplete || xjob.IsQuoted) {
-					returnArray.Add(xjob);
+			foreach (Models.Job job in jobArray) {
+				if (job.IsComplete || job.IsQuoted) {
+					returnArray.Add(job);
 				}
 			}
 			return returnArray;

@@ -339,13 +339,13 @@ namespace IxleTec.XmlSerialization
 
                 for (int strikeCounter = 1; strikeCounter <= numStrikeMeasurements; strikeCounter++)
                 {
-                    double tmpStrikeX = GetDoubleFromDom(doorRootNode, "StrikeX"
+                    double strikeX = GetDoubleFromDom(doorRootNode, "StrikeX"
                                                                  + strikeCounter
                                                                  + "/@Value");
-                    double tmpStrikeY = GetDoubleFromDom(doorRootNode, "StrikeY"
+                    double strikeY = GetDoubleFromDom(doorRootNode, "StrikeY"
                                                                  + strikeCounter
                                                                  + "/@Value");
-                    newDoor.Measurements.AddStrikePoint(new MeasurePoint(tmpStrikeX, tmpStrikeY, 0));
+                    newDoor.Measurements.AddStrikePoint(new MeasurePoint(strikeX, strikeY, 0));
                 }
 
                 #endregion
@@ -740,11 +740,9 @@ namespace IxleTec.XmlSerialization
 
                         AddNodeToDom(dom, rootNode, "NumDoors", door.NumDoors.ToString());
                         AddNodeToDom(dom, rootNode, "BypassOverlap", door.BypassOverlap.ToString());
-                        string bypassPerDoor = door.BypassPerDoorWidth.ToString();
-                        AddNodeToDom(dom, rootNode, "BypassPerDoorWidth", bypassPerDoor);
+                        AddNodeToDom(dom, rootNode, "BypassPerDoorWidth", door.BypassPerDoorWidth.ToString());
 
-                        string closetOpeningHieght = door.ClosetOpeningHeight.ToString();
-                        AddNodeToDom(dom, rootNode, "ClosetOpeningHeight", closetOpeningHieght);
+                        AddNodeToDom(dom, rootNode, "ClosetOpeningHeight", door.ClosetOpeningHeight.ToString());
 
                         AddNodeToDom(dom, rootNode, "ClosetDoorHeight", door.ClosetDoorHeight.ToString());
                         //end of bypass stuff
@@ -756,8 +754,7 @@ namespace IxleTec.XmlSerialization
             {
                 if (door.System.Contains("Prehung") == true)
                 {
-                    string closetOpeningHieght = door.ClosetOpeningHeight.ToString();
-                    AddNodeToDom(dom, rootNode, "ClosetOpeningHeight", closetOpeningHieght);
+                    AddNodeToDom(dom, rootNode, "ClosetOpeningHeight", door.ClosetOpeningHeight.ToString());
                     AddNodeToDom(dom, rootNode, "ClosetDoorHeight", door.ClosetDoorHeight.ToString());
                 }
             }
