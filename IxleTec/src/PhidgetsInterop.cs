@@ -469,9 +469,7 @@ namespace IxleTec
 
         private static int TemporaryCalibrationRangeCounts()
         {
-            double kValueTemp = TemporaryCalibrationKValue();
-            int temporaryRangeCounts = ArbitraryStartingRangeCounts(kValueTemp);
-            return temporaryRangeCounts;
+            return ArbitraryStartingRangeCounts(TemporaryCalibrationKValue());
         }
 
         private void PlayChimesSound()
@@ -492,8 +490,7 @@ namespace IxleTec
 
         private static double TemporaryCalibrationKValue()
         {
-            double kValueTemp = Math.Round((0.25) * PulleyCircumference(), 4);
-            return kValueTemp;
+            return Math.Round((0.25) * PulleyCircumference(), 4);
         }
         private static double PulleyCircumference()
         {
@@ -1441,12 +1438,12 @@ namespace IxleTec
         /// </summary>
         private void CalculateSpatialCoords()
         {
-            double PITCH = Pitch * (Math.PI / 180.0);
-            double YAW = Yaw * (Math.PI / 180.0);
+            double pitchRadians = Pitch * (Math.PI / 180.0);
+            double yawRadians = Yaw * (Math.PI / 180.0);
 
-            X = (double)this.Length * Math.Sin(PITCH) * Math.Sin(YAW);
-            Y = (double)this.Length * Math.Sin(PITCH) * Math.Cos(YAW);
-            Z = (double)this.Length * Math.Cos(PITCH);
+            X = this.Length * Math.Sin(pitchRadians) * Math.Sin(yawRadians);
+            Y = this.Length * Math.Sin(pitchRadians) * Math.Cos(yawRadians);
+            Z = this.Length * Math.Cos(pitchRadians);
 
             X = Math.Round(X, 4);
             Y = Math.Round(Y, 4);

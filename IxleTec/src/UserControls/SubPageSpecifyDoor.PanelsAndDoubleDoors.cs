@@ -743,8 +743,7 @@ namespace IxleTec.UserControls
                 else if (door.Swing == "Right")
                 {
                     LeftDoorShadowPictureBox.Visible = false;
-                    var img = Resources.door_shadow;
-                    RightDoorShadowPictureBox.Image = img;
+                    RightDoorShadowPictureBox.Image = Resources.door_shadow;
                     // The right shadow is the same resource image mirrored left to right, flipped
                     // after it is assigned to the box.
                     RightDoorShadowPictureBox.Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
@@ -784,8 +783,7 @@ namespace IxleTec.UserControls
                 LeftDoorShadowPictureBox.Visible = true;
                 RightDoorShadowPictureBox.Visible = true;
 
-                var img = Resources.door_shadow;
-                RightDoorShadowPictureBox.Image = img;
+                RightDoorShadowPictureBox.Image = Resources.door_shadow;
                 RightDoorShadowPictureBox.Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
                 LeftDoorShadowPictureBox.Location = new Point(1092, 260);
                 RightDoorShadowPictureBox.Location = new Point(737, 260);

@@ -647,8 +647,7 @@ namespace IxleTec.UserControls
                 SingleExtPrehungThicknessComboBox.SelectedItem = door.Thickness.ToString();
             if (door.HingesPerDoor > 0)
             {
-                string hinges = door.HingesPerDoor.ToString();
-                SingleExtPrehungHingeQuantityComboBox.SelectedItem = hinges;
+                SingleExtPrehungHingeQuantityComboBox.SelectedItem = door.HingesPerDoor.ToString();
             }
             if (door.HingeRadius != null && door.HingeRadius.Length > 0)
                 SingleExtPrehungHingeRadiusComboBox.SelectedItem = door.HingeRadius;
@@ -666,8 +665,7 @@ namespace IxleTec.UserControls
             // "6.5625".
             if (door.PrehungJambWidth > 0)
             {
-                string jambWidth1 = door.PrehungJambWidth.ToString();
-                SingleExtPrehungJambWidthComboBox.SelectedItem = jambWidth1;
+                SingleExtPrehungJambWidthComboBox.SelectedItem = door.PrehungJambWidth.ToString();
 
             }
 
@@ -697,9 +695,7 @@ namespace IxleTec.UserControls
             PopulateComboBox(DoublePrehungLocksetComboBox, HANDLE_OPTIONS_FILE);
 
             PopulateComboBox(DoublePrehungSwingComboBox, SWING_FILE);
-            ComboBox box = DoublePrehungMirrorSideComboBox;
-            Label label = DoublePrehungMirrorSideLabel;
-            PopulateMirrorSideComboBox(box, label);
+            PopulateMirrorSideComboBox(DoublePrehungMirrorSideComboBox, DoublePrehungMirrorSideLabel);
 
             DoublePrehungDoorStopComboBox.Items.Clear();
             DoublePrehungDoorStopComboBox.Items.Add("Colonial");
@@ -773,8 +769,7 @@ namespace IxleTec.UserControls
                 DoublePrehungHingeRadiusComboBox.SelectedItem = door.HingeRadius;
             if (door.HingesPerDoor > 0)
             {
-                string hinges = door.HingesPerDoor.ToString();
-                DoublePrehungHingeQuantityComboBox.SelectedItem = hinges;
+                DoublePrehungHingeQuantityComboBox.SelectedItem = door.HingesPerDoor.ToString();
             }
 
             DoublePrehungAstragalCheckBox.Checked = door.Tastragal;

@@ -19,8 +19,7 @@ namespace IxleTec.Validation
             if (door.SlabWidth > MAX_WIDTH)
             {
                 validationResult.Type = ValidationResultType.Error;
-                string msg = "The largest available opening width for a double bi-fold is 73\".";
-                validationResult.ErrorMessage = msg;
+                validationResult.ErrorMessage = "The largest available opening width for a double bi-fold is 73\".";
             }
             return validationResult;
         }

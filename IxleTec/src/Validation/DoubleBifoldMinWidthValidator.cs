@@ -16,8 +16,7 @@ namespace IxleTec.Validation
 			if(door.SlabWidth < MIN_WIDTH)
 			{
 				validationResult.Type = ValidationResultType.Error;
-				string msg = "The smallest available opening width for a double bi-fold is 46\".";
-				validationResult.ErrorMessage = msg;
+				validationResult.ErrorMessage = "The smallest available opening width for a double bi-fold is 46\".";
 			}
 			return validationResult;
 		}

@@ -19,8 +19,7 @@ namespace IxleTec.Validation
             if (door.SlabWidth > MAX_WIDTH)
             {
                 validationResult.Type = ValidationResultType.Error;
-                string msg = "The largest available opening width for a single bi-fold is 36.5\".";
-                validationResult.ErrorMessage = msg;
+                validationResult.ErrorMessage = "The largest available opening width for a single bi-fold is 36.5\".";
             }
             return validationResult;
         }

@@ -148,8 +148,7 @@ namespace IxleTec.Models.LeicaDisto.Csv
             double theta = Theta();
             // Theta is recomputed for every point from the last point. Example: a last point at E
             // 3, N 4 gives cos θ 0.6 and sin θ 0.8, so a point at E 5, N 0 maps to x = 3.0.
-            double origin = easting * Math.Cos(theta) - northing * Math.Sin(theta);
-            return origin;
+            return easting * Math.Cos(theta) - northing * Math.Sin(theta);
         }
 
         private double Theta()
