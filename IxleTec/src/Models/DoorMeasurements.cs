@@ -435,7 +435,7 @@ namespace IxleTec.Models
 			// other count uses point 1.
 			fromYaw = System.Math.Atan2(xOffset, yOffset) * 180.0 / Math.PI;
 
-			for (int i = 0; i < (int)doorPoints.Count; i++)
+			for (int i = 0; i < doorPoints.Count; i++)
 			{
 				MeasurePoint currentPoint = (MeasurePoint)doorPoints[i];
 
@@ -762,8 +762,6 @@ namespace IxleTec.Models
 
 			for( int i = 4; i < 7; i++ )
 			{
-				MeasurePoint tmpPoint = GetDoorPoint(i);
-
 				if( GetDoorPoint(i).X < smallest )
 				{
 					smallest = GetDoorPoint(i).X;
@@ -872,8 +870,8 @@ namespace IxleTec.Models
 					// widths is read as ascending. The first slab whose band from width - under to
 					// width + over holds the per-door width wins, and the per-door width itself
 					// becomes the actual width.
-					if( actualDoorWidthWithUDT <= (double)doorWidth &&
-						actualDoorWidthWithODT >= (double)doorWidth )
+					if( actualDoorWidthWithUDT <= doorWidth &&
+						actualDoorWidthWithODT >= doorWidth )
 					{
 						onCenterDoorWidth = width;
 						actualDoorWidth = doorWidth;
@@ -889,7 +887,7 @@ namespace IxleTec.Models
 					// get the next best size slab
 					double corrToleranceDoorWidth = 0;
 					double corrOnCenterDoorWidth = 0;
-					int tmpIndex = 0;
+					int widthIndex = 0;
 
 					// Below the smallest size only a larger slab is a candidate, and above the
 					// largest only a smaller one. With an empty list both candidates stay 0 and
@@ -906,20 +904,20 @@ namespace IxleTec.Models
 					}
 					else
 					{
-						tmpIndex = 0;
+						widthIndex = 0;
 
 						foreach( double width in widths )
 						{
 							if( width > doorWidth)
 							{
 								// The earlier branches guarantee widths[0] <= doorWidth here, so
-								// tmpIndex is at least 1 when the first larger width turns up.
-								corrToleranceDoorWidth = (double)widths[tmpIndex - 1];
-								corrOnCenterDoorWidth = (double)widths[tmpIndex];
+								// widthIndex is at least 1 when the first larger width turns up.
+								corrToleranceDoorWidth = (double)widths[widthIndex - 1];
+								corrOnCenterDoorWidth = (double)widths[widthIndex];
 								break;
 							}
 
-							tmpIndex++;
+							widthIndex++;
 						}
 					}
 
@@ -1184,7 +1182,7 @@ namespace IxleTec.Models
 		{
 			string result = "";
 
-			for( int i = 0; i < (int)doorPoints.Count; i++ )
+			for( int i = 0; i < doorPoints.Count; i++ )
 			{
 				MeasurePoint currentPoint = (MeasurePoint)doorPoints[i];
 				result += "[X" + (i+1) + ":" + currentPoint.X + ",";
@@ -1233,7 +1231,7 @@ namespace IxleTec.Models
             }
             else
             {
-                int tmpIndex = 1;
+                int nextIndex = 1;
                 double prevSize = 0;
 
                 foreach (double slabLength in doorLengths)
@@ -1259,13 +1257,13 @@ namespace IxleTec.Models
                     {
                         smallerLength = slabLength;
 
-                        if (tmpIndex < doorLengths.Count)
+                        if (nextIndex < doorLengths.Count)
                         {
-                            largerLength = (double)doorLengths[tmpIndex];
+                            largerLength = (double)doorLengths[nextIndex];
                         }
                     }
 
-                    tmpIndex++;
+                    nextIndex++;
                     prevSize = slabLength;
                 }
             }
@@ -1330,15 +1328,15 @@ namespace IxleTec.Models
             }
             else
             {
-                int tmpIndex = 1;
+                int nextIndex = 1;
 
                 foreach (double width in widths)
                 {
                     double actualSizeWithUDT = width - underTolerance;
                     double actualSizeWithODT = width + overTolerance;
 
-                    if (actualSizeWithUDT <= (double)widthToCheck &&
-                        actualSizeWithODT >= (double)widthToCheck)
+                    if (actualSizeWithUDT <= widthToCheck &&
+                        actualSizeWithODT >= widthToCheck)
                     {
                         smallerWidth = actualSizeWithUDT;
                         largerWidth = actualSizeWithODT;
@@ -1349,13 +1347,13 @@ namespace IxleTec.Models
                     {
                         smallerWidth = width;
 
-                        if (tmpIndex < widths.Count)
+                        if (nextIndex < widths.Count)
                         {
-                            largerWidth = (double)widths[tmpIndex];
+                            largerWidth = (double)widths[nextIndex];
                         }
                     }
 
-                    tmpIndex++;
+                    nextIndex++;
                 }
             }
 
