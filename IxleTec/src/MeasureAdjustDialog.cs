@@ -519,20 +519,20 @@ namespace IxleTec
 
         private XmlDocument UpdateDomMeasurements(XmlDocument dom, DoorMeasurements measurements)
         {
-			for(int inx1=0;inx1<measurements.DoorPointCount;inx1++)
+			for(int i=0;i<measurements.DoorPointCount;i++)
 			{
-				UpdateDoubleDomValue("Item/DoorX" + (inx1 + 1).ToString() + "/@Value", measurements.GetDoorPoint(inx1).X);
-				UpdateDoubleDomValue("Item/DoorY" + (inx1 + 1).ToString() + "/@Value", measurements.GetDoorPoint(inx1).Y);
+				UpdateDoubleDomValue("Item/DoorX" + (i + 1).ToString() + "/@Value", measurements.GetDoorPoint(i).X);
+				UpdateDoubleDomValue("Item/DoorY" + (i + 1).ToString() + "/@Value", measurements.GetDoorPoint(i).Y);
 			}
-			for(int inx1=0;inx1<measurements.HingePointCount;inx1++)
+			for(int i=0;i<measurements.HingePointCount;i++)
 			{
-				UpdateDoubleDomValue("Item/HingeX" + (inx1 + 1).ToString() + "/@Value", measurements.GetHingePoint(inx1).X);
-				UpdateDoubleDomValue("Item/HingeY" + (inx1 + 1).ToString() + "/@Value", measurements.GetHingePoint(inx1).Y);
+				UpdateDoubleDomValue("Item/HingeX" + (i + 1).ToString() + "/@Value", measurements.GetHingePoint(i).X);
+				UpdateDoubleDomValue("Item/HingeY" + (i + 1).ToString() + "/@Value", measurements.GetHingePoint(i).Y);
 			}
-			for(int inx1=0;inx1<measurements.StrikePointCount;inx1++)
+			for(int i=0;i<measurements.StrikePointCount;i++)
 			{
-				UpdateDoubleDomValue("Item/StrikeX" + (inx1 + 1).ToString() + "/@Value", measurements.GetStrikePoint(inx1).X);
-				UpdateDoubleDomValue("Item/StrikeY" + (inx1 + 1).ToString() + "/@Value", measurements.GetStrikePoint(inx1).Y);
+				UpdateDoubleDomValue("Item/StrikeX" + (i + 1).ToString() + "/@Value", measurements.GetStrikePoint(i).X);
+				UpdateDoubleDomValue("Item/StrikeY" + (i + 1).ToString() + "/@Value", measurements.GetStrikePoint(i).Y);
 			}
 
 			return dom;
