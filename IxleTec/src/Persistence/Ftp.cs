@@ -41,13 +41,10 @@ namespace IxleTec.Persistence {
 					}
 
 					resultBytes = memoryStream.ToArray();
-					responseStream.Close();
 					memoryStream.Close();
-					ftpWebResponse.Close();
 				}
 				using (BinaryWriter bw = new BinaryWriter(new FileStream(targetFileName, FileMode.Create, FileAccess.ReadWrite))) {
 					bw.Write(resultBytes);
-					bw.Close();
 				}
 				result = new FileInfo(targetFileName);
 
