@@ -283,31 +283,39 @@ namespace IxleTec
             }
         }
 
+        /// <summary>
+        /// Coefficient files are written with a dot as the decimal mark, whatever the culture.
+        /// </summary>
+        private static double ParseCoefficient(string field)
+        {
+            return double.Parse(field, CultureInfo.InvariantCulture);
+        }
+
         private static double[] ParseRangeCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[0]), ParseCoefficient(fields[1]), ParseCoefficient(fields[2]) };
         }
         private static double[] ParsePitchCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[0]), ParseCoefficient(fields[1]), ParseCoefficient(fields[2]), ParseCoefficient(fields[3]) };
         }
         private static double[] ParseYawCoefficientsFromLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[0]), ParseCoefficient(fields[1]), ParseCoefficient(fields[2]), ParseCoefficient(fields[3]) };
         }
 
         private static double[] ParseRangeCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[8], CultureInfo.InvariantCulture), double.Parse(fields[9], CultureInfo.InvariantCulture), double.Parse(fields[10], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[8]), ParseCoefficient(fields[9]), ParseCoefficient(fields[10]) };
         }
 
         private static double[] ParsePitchCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[4], CultureInfo.InvariantCulture), double.Parse(fields[5], CultureInfo.InvariantCulture), double.Parse(fields[6], CultureInfo.InvariantCulture), double.Parse(fields[7], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[4]), ParseCoefficient(fields[5]), ParseCoefficient(fields[6]), ParseCoefficient(fields[7]) };
         }
         private static double[] ParseYawCoefficientsFromFullLine(String[] fields)
         {
-            return new double[] { double.Parse(fields[0], CultureInfo.InvariantCulture), double.Parse(fields[1], CultureInfo.InvariantCulture), double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture) };
+            return new double[] { ParseCoefficient(fields[0]), ParseCoefficient(fields[1]), ParseCoefficient(fields[2]), ParseCoefficient(fields[3]) };
         }
 
         private static String[] ReadCoefficientsFromFile()
