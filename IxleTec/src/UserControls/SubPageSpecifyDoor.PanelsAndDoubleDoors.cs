@@ -236,7 +236,7 @@ namespace IxleTec.UserControls
             // selected; a door that asks for the minimum shows "Minimum Possible".
             if (door.Shorten > -1)
             {
-                PocketFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten == 0 ? "0" : door.Shorten.ToString(".###");
+                PocketFloorRevealComboBox.SelectedItem = FloorRevealEntry();
             }
 
             if (door.MirrorSide != null && door.MirrorSide != "None")
@@ -303,7 +303,7 @@ namespace IxleTec.UserControls
 
             if (door.Shorten > -1)
             {
-                PocketFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten == 0 ? "0" : door.Shorten.ToString(".###");
+                PocketFloorRevealComboBox.SelectedItem = FloorRevealEntry();
             }
 
             if (door.MirrorSide != null && door.MirrorSide != "None")
@@ -316,6 +316,19 @@ namespace IxleTec.UserControls
             {
                 PocketLatchComboBox.Text = door.LocksetBoring;
             }
+        }
+
+        /// <summary>
+        /// The floor reveal list entry for the door: "Minimum Possible" when it asks for the
+        /// minimum, otherwise its shorten as the list writes it, ".5" for 0.5 and "0" for none.
+        /// </summary>
+        private string FloorRevealEntry()
+        {
+            if (door.UseMinShorten)
+            {
+                return "Minimum Possible";
+            }
+            return door.Shorten == 0 ? "0" : door.Shorten.ToString(".###");
         }
 
         /* 
@@ -399,7 +412,7 @@ namespace IxleTec.UserControls
 
             if (door.Shorten > -1)
             {
-                DoubleDoorsFloorRevealComboBox.SelectedItem = door.UseMinShorten ? "Minimum Possible" : door.Shorten.ToString(".###");
+                DoubleDoorsFloorRevealComboBox.SelectedItem = FloorRevealEntry();
                 // If the formatted floor reveal matches no list entry, nothing is selected, so the
                 // "0" entry is picked instead.
                 if (DoubleDoorsFloorRevealComboBox.SelectedItem == null)
