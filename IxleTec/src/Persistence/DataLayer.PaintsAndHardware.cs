@@ -269,9 +269,10 @@ namespace IxleTec.Persistence
                             "ORDER BY Texture.Name";
 
 
-                    // The two IDs are appended in parameter order, styleId first, separated by a
-                    // comma. For example, styleId 4 and paintId 7 hash the SQL followed by "4,7".
-                    string cacheKey = (sql + styleId + "," + paintId);
+                    // The two IDs are appended in parameter order, styleId first, each after a "|"
+                    // as in the other cache keys. For example, styleId 4 and paintId 7 hash the SQL
+                    // followed by "|4|7".
+                    string cacheKey = (sql + "|" + styleId + "|" + paintId);
                     cacheKey = cacheKey.GetHashCode().ToString();
 
                     if (m_tableCache.Exists(cacheKey))
