@@ -241,5 +241,26 @@ namespace IxleTec.Tests
             door.SlabLength = 80;
             Assert.Equal("Exterior prehungs must be 79\" tall.\n\n", validator.Validate(door).ErrorMessage);
         }
+
+        /// <summary>
+        /// An opening whose right jamb stands 10 inches further out than its left is levelled:
+        /// every door point ends in one plane.
+        /// </summary>
+        [Fact]
+        public void ATiltedOpeningIsLevelledIntoOnePlane()
+        {
+            Catalogue.Load();
+            DoorMeasurements measurements = new DoorMeasurements();
+            double[,] points = { { 0, 0, 0 }, { 0, 40, 0 }, { 0, 80, 0 }, { 15, 80, 5 }, { 30, 80, 10 }, { 30, 40, 10 }, { 30, 0, 10 } };
+            for (int i = 0; i < 7; i++)
+            {
+                measurements.AddDoorPoint(new MeasurePoint(points[i, 0], points[i, 1], points[i, 2]));
+            }
+            measurements.CorrectMeasurePoints("80123");
+            for (int i = 0; i < 7; i++)
+            {
+                Assert.Equal(0, measurements.GetDoorPoint(i).Z, 2);
+            }
+        }
     }
 }

@@ -539,8 +539,9 @@ namespace IxleTec.Models
 
 			foreach( MeasurePoint currentPoint in doorPoints )
 			{
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
-				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( currentPoint.X * Math.Sin( angle * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
+				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( x * Math.Sin( angle * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Z = System.Math.Round( currentPoint.Z, 4 );
@@ -548,8 +549,9 @@ namespace IxleTec.Models
 
 			foreach( MeasurePoint currentPoint in hingePoints )
 			{
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
-				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( currentPoint.X * Math.Sin( angle * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
+				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( x * Math.Sin( angle * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Z = System.Math.Round( currentPoint.Z, 4 );
@@ -557,8 +559,9 @@ namespace IxleTec.Models
 
 			foreach( MeasurePoint currentPoint in strikePoints )
 			{
-				currentPoint.X = ( (currentPoint.X * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
-				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( currentPoint.X * Math.Sin( angle * Math.PI/180.0 ) ) );
+				double x = currentPoint.X;
+				currentPoint.X = ( (x * System.Math.Cos( angle * Math.PI/180.0 )) + ( currentPoint.Z * System.Math.Sin( angle * Math.PI/180.0 ) ) );
+				currentPoint.Z = ( (currentPoint.Z * System.Math.Cos( angle * Math.PI/180.0 )) - ( x * Math.Sin( angle * Math.PI/180.0 ) ) );
 
 				currentPoint.X = System.Math.Round( currentPoint.X, 4 );
 				currentPoint.Z = System.Math.Round( currentPoint.Z, 4 );
