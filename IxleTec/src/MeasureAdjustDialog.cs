@@ -67,6 +67,15 @@ namespace IxleTec
 
 		private void SetUpAdjusters()
 		{
+			// The adjusters of an earlier Load leave the form before this record's are added.
+			foreach (MeasureAdjuster oldAdjuster in new MeasureAdjuster[] { TopWidthAdjuster, MiddleWidthAdjuster, BottomWidthAdjuster, LeftHeightAdjuster, RightHeightAdjuster, TopHingeDistanceAdjuster, StrikeDistanceAdjuster, LeftTopHingeDistanceAdjuster, RightTopHingeDistanceAdjuster })
+			{
+				if (oldAdjuster != null)
+				{
+					this.Controls.Remove(oldAdjuster);
+					oldAdjuster.Dispose();
+				}
+			}
 
 			TopWidthAdjuster = new MeasureAdjuster(0, 100, this.measurements.GetDoorPoint(4).X - this.measurements.GetDoorPoint(2).X, "Top Width", "");
 			this.Controls.Add(TopWidthAdjuster);
@@ -552,6 +561,11 @@ namespace IxleTec
 
         private void DoItButton_Click(object sender, System.EventArgs e)
         {
+            // Nothing is applied until a record with door points is loaded.
+            if (this.measurements == null)
+            {
+                return;
+            }
 			// Adjustments must be applied to measurements before the DOM is updated from them.
 			CaptureAdjustments();
 			this.dom = UpdateDomMeasurements(this.dom, this.measurements);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using System.Xml;
 using System.Windows.Forms;
@@ -34,6 +35,9 @@ namespace IxleTec.Tests
                 // An empty box is answered with the parser's message, and no adjusters appear.
                 Assert.NotNull(SpecifyHelpers.CloseMessageBox(() => Reach.Click(dialog, "LoadButton")));
                 Assert.Null(Reach.Field<MeasureAdjuster>(dialog, "TopWidthAdjuster"));
+                // Apply before any record is loaded leaves the output empty.
+                Reach.Click(dialog, "DoItButton");
+                Assert.Equal("", Reach.Field<TextBox>(dialog, "ReEncodedTextBox").Text);
                 Reach.Field<TextBox>(dialog, "EncodedTextBox").Text = HttpUtility.UrlEncode(DoorXml);
                 Reach.Click(dialog, "LoadButton");
 
@@ -55,6 +59,10 @@ namespace IxleTec.Tests
                 Assert.Equal(36, Value(result, "StrikeY1"), 6);
                 Assert.Equal("Den", result.SelectSingleNode("Item/RoomLocation/@Value").Value);
                 Assert.Equal(30, Value(result, "DoorX7"), 6);
+
+                // Loading again replaces the seven adjusters rather than adding seven more.
+                Reach.Click(dialog, "LoadButton");
+                Assert.Equal(7, dialog.Controls.OfType<MeasureAdjuster>().Count());
             }
         }
 
