@@ -243,6 +243,26 @@ namespace IxleTec.Tests
         }
 
         /// <summary>
+        /// A bypass opening that needs the taller 84-inch slab gets the slab's warning and still
+        /// its per-door width.
+        /// </summary>
+        [Fact]
+        public void ABypassThatNeedsATallerSlabStillGetsItsPerDoorWidth()
+        {
+            Catalogue.Load();
+            Door door = CreateJob("90004", "2-Door Bypass").Doors[0] as Door;
+            door.SystemID = 4;
+            door.Measurements = new DoorMeasurements();
+            door.SlabLength = 80;
+            door.ClosetDoorHeight = 83.75;
+            door.SlabWidth = 58.5;
+            var result = new IxleTec.Validation.BypassDoorMeasureValidator(door).Validate();
+            Assert.Equal(IxleTec.Validation.ValidationResultType.Warning, result.Type);
+            Assert.Equal(84, door.SlabLength);
+            Assert.Equal(30, door.BypassPerDoorWidth);
+        }
+
+        /// <summary>
         /// An opening whose right jamb stands 10 inches further out than its left is levelled:
         /// every door point ends in one plane.
         /// </summary>

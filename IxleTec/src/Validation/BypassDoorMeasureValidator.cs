@@ -31,9 +31,9 @@ namespace IxleTec.Validation
             result = PerformSlabHeightValidation(result);
             SetDoorLength();
 
-            // The bypass width check runs only while the result is still Valid. Any warning,
-            // override or error skips it.
-            if (result.Type == ValidationResultType.Valid)
+            // The bypass width check runs unless an earlier check found an error; a warning or
+            // override still gets the per-door width and overlap set.
+            if (result.Type != ValidationResultType.Error)
                 result = PerformBypassWidthValidation(result);
             // Runs every time, even after an earlier error.
             result = PerformNonzeroWidthValidation(result);
