@@ -210,7 +210,7 @@ namespace IxleTec.Persistence
 
                     const string sqlString = "SELECT MinimumHeight FROM StyleSystemAssoc WHERE StyleID=? AND SystemID=?";
                     // The key includes both IDs, so each style and system pair gets its own entry.
-                    var hashKey = (sqlString + styleID + systemID).GetHashCode().ToString();
+                    var hashKey = (sqlString + "|" + styleID + "|" + systemID).GetHashCode().ToString();
 
                     if (m_tableCache.Exists(hashKey))
                     {
@@ -435,7 +435,7 @@ namespace IxleTec.Persistence
                             + " LEFT JOIN HeightThickness on HeightThickness.ID = CoreSizeAssoc.HeightThicknessID "
                             + " WHERE CoreSizeAssoc.CoreID=? AND HeightThickness.Height=?"
                             + " AND HeightThickness.Thickness=? AND Size.StyleID=?";
-                        var hashKey = (dsSQLString + coreID + thickness + height + styleID);
+                        var hashKey = (dsSQLString + "|" + coreID + "|" + thickness + "|" + height + "|" + styleID);
                         hashKey = hashKey.GetHashCode().ToString();
 
                         if (m_tableCache.Exists(hashKey))
@@ -842,7 +842,7 @@ namespace IxleTec.Persistence
                 try
                 {
                     const string stSQLString = "SELECT Price FROM HardwareFunctionAssoc WHERE HardwareID=? AND HardwareFunctionID=?";
-                    var hashKey = (stSQLString + hardwareId + hardwareFunctionId).GetHashCode().ToString();
+                    var hashKey = (stSQLString + "|" + hardwareId + "|" + hardwareFunctionId).GetHashCode().ToString();
 
                     if (m_tableCache.Exists(hashKey))
                     {
@@ -954,7 +954,7 @@ namespace IxleTec.Persistence
                 try
                 {
                     const string sql = "SELECT ID FROM HeightThickness WHERE Height=? AND Thickness=?";
-                    var hashKey = (sql + thickness + height).GetHashCode().ToString();
+                    var hashKey = (sql + "|" + thickness + "|" + height).GetHashCode().ToString();
 
                     if (m_tableCache.Exists(hashKey))
                     {
@@ -1192,8 +1192,9 @@ namespace IxleTec.Persistence
                                 ";
                 // The local CampaignCategory table is already cleared here. If the remote read or
                 // any insert fails, the table stays empty or partly filled and the wrapped
-                // exception reaches the caller. m_remoteLockObject is held for the whole copy, and
-                // m_localLockObject is taken for each insert inside it.
+                // exception reaches the caller. As in every other copy, m_localLockObject is taken
+                // before m_remoteLockObject, and both are held for the whole copy.
+                lock (m_localLockObject)
                 lock (m_remoteLockObject)
                 {
                     var cmCmd = new OdbcCommand(cmSql, homeAdminConn);
