@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Media;
@@ -448,6 +449,11 @@ namespace IxleTec
 		/// </summary>
 		public void HandleYellowButtonClickedEvent(object sender, SerialDataReceivedEventArgs e)
 		{
+			// Only a walk under way, running or paused, has a point to capture.
+			if (!measuring)
+			{
+				return;
+			}
             BeepSound();
             System.Threading.Thread.Sleep(300);
             CaptureData();
@@ -467,8 +473,9 @@ namespace IxleTec
         private void CaptureData()
         {
             // The row holds yaw, pitch and length counts, then expected X, Y, Z, ending in CRLF to
-            // follow the header in WriteDataToFile.
-            string capturedData = device.YawCounts + "," + device.PitchCounts + "," + device.LengthCounts + "," + currentX + "," + currentY + "," + currentZ + "\r\n"; // Includes yaw / pitch / length counts in the file.
+            // follow the header in WriteDataToFile. X, Y and Z are written with a decimal point
+            // whatever the culture, so a decimal comma never splits a column.
+            string capturedData = device.YawCounts + "," + device.PitchCounts + "," + device.LengthCounts + "," + currentX.ToString(CultureInfo.InvariantCulture) + "," + currentY.ToString(CultureInfo.InvariantCulture) + "," + currentZ.ToString(CultureInfo.InvariantCulture) + "\r\n"; // Includes yaw / pitch / length counts in the file.
 
             // currentPoint is 1-based, so point 1 goes to slot 0. Capturing again after backing up
             // replaces that slot's row.

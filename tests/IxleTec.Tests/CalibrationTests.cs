@@ -129,8 +129,9 @@ namespace IxleTec.Tests
         }
 
         /// <summary>
-        /// A walk stopped at its last point writes nothing; Back Up on a bottom walk steps X back;
-        /// after a Top 90 walk the others expect Z 0 again.
+        /// Yellow before any walk captures nothing; a walk stopped at its last point writes
+        /// nothing; Back Up on a bottom walk steps X back; after a Top 90 walk the others expect
+        /// Z 0 again; a decimal-comma culture still writes one column per value.
         /// </summary>
         [Fact]
         public void StopAndBackUpKeepTheBottomWalkRight()
@@ -142,12 +143,15 @@ namespace IxleTec.Tests
             mainPage.Show();
             MainPage.OpenCalibrationPage();
             SubPageScribeCalibration page = StartTests.Descendants(mainPage).OfType<SubPageScribeCalibration>().Single();
+            CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
                 Arm.UseCoefficients(page);
                 Arm.Pump(600);
                 Reach.Click(page, "IndexRangeButton");
                 Arm.WaitUntilRead(page);
+                Press('Y');
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 
                 Start(page, "CalibrateTop90Button");
                 Capture(page, 1, 1);
@@ -172,6 +176,7 @@ namespace IxleTec.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
                 MainPage.OpenMenuPage();
                 Arm.Rest();
             }
