@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using IxleTec.Models;
 using IxleTec.UserControls;
@@ -71,6 +72,23 @@ namespace IxleTec.Tests
             Assert.True(Reach.Field<Panel>(page, "PocketOptionsPanel").Visible);
             Assert.Equal("Standard", Reach.Field<ComboBox>(page, "PocketLatchComboBox").Text);
             Assert.Equal(".625", Reach.Field<ComboBox>(page, "PocketFloorRevealComboBox").Text);
+        }
+
+        /// <summary>
+        /// A new hinge count on a double prehung pair gives it that many hinges on each door.
+        /// </summary>
+        [Fact]
+        public void ADoublePrehungsHingeCountSetsItsHinges()
+        {
+            Job job = PocketJob();
+            Door door = (Door)job.Doors[0];
+            door.System = "Double Prehung";
+            door.HingesPerDoor = 3;
+            door.HingeSize = 3.5;
+            door.HingesMatchLockset = false;
+            Open(job, door);
+            Reach.Field<ComboBox>(Page(), "DoublePrehungHingeQuantityComboBox").SelectedItem = "2";
+            Assert.Equal(4, door.ExtraHardware.Cast<ExtraHardware>().Count(h => h.Name.Contains("Hinge")));
         }
 
         [Fact]

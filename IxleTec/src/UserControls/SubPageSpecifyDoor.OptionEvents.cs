@@ -227,6 +227,7 @@ namespace IxleTec.UserControls
         private void DoublePrehungHingeQuantityComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             door.HingesPerDoor = Convert.ToInt32(DoublePrehungHingeQuantityComboBox.Text);
+            door.UpdateHingeHardware();
             SelectDoorTemplate();
             UpdateImagePosition();
             DrawPreviewDoor();
