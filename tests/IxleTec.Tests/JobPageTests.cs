@@ -81,6 +81,20 @@ namespace IxleTec.Tests
         }
 
         /// <summary>
+        /// The only line of a job is repriced when its style changes: 6 Panel Colonist 105, Hollow
+        /// Core 0, Bright White 30 and size 80 x 1.375 0.
+        /// </summary>
+        [Fact]
+        public void ANewStyleRepricesTheOnlyLineOfAJob()
+        {
+            Job job = SeedJobs.Download("10231");
+            job.Doors.RemoveRange(1, 2);
+            OrderLineItem master = Lines(OpenJobPage(job)).Single();
+            Choose(master, "DoorStyleComboBox", "6 Panel Colonist");
+            Assert.Equal(105m + 30m, master.Door.DoorPrice);
+        }
+
+        /// <summary>
         /// PO 10198's bypass door has its Round Pull in Satin Nickel: its line is complete, so its
         /// measure light opens the bypass specification page, Measure there the measure page, and
         /// the job is offered for upload.

@@ -1437,10 +1437,11 @@ namespace IxleTec.UserControls
                 // Looks the combo up by its designer Name. Renaming the control makes Find return
                 // an empty array and the [0] index throws.
                 string currentRoomLocation = ((ComboBox) this.Controls.Find("RoomLocationComboBox", false)[0]).Text;
-                // The reprice question is asked only when the job has more than one line item.
-                // With a single line, or when the user answers No, reprice stays false for the
-                // rest of this handler. UpdateDoorPrice then returns early here, including the
-                // calls made through HandleStickingAndPanel and InvalidateNonexistingIDs.
+                // The reprice question is asked only when the job has more than one line item; a
+                // single line is repriced without asking. When the user answers No, reprice stays
+                // false for the rest of this handler. UpdateDoorPrice then returns early here,
+                // including the calls made through HandleStickingAndPanel and
+                // InvalidateNonexistingIDs.
                 if (parent.LineItems.Count > 1)
                 {
                     string message = @"Do you want to update the door price to the normal retail price";
@@ -1462,7 +1463,7 @@ namespace IxleTec.UserControls
                 }
                 else
                 {
-                    reprice = false;
+                    reprice = true;
                 }
                 Job job = door.ParentJob;
                 if (DoorStyleComboBox.SelectedItem != null)
