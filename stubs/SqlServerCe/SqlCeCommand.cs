@@ -42,6 +42,11 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
+        /// The transaction the command runs in, or null for none.
+        /// </summary>
+        public SqlCeTransaction Transaction { get; set; }
+
+        /// <summary>
         /// Holds nothing to free: each run makes and frees its own SQLite command.
         /// </summary>
         public void Dispose()
@@ -117,6 +122,10 @@ namespace System.Data.SqlServerCe
 
             SqliteCommand command = m_connection.OpenSqliteConnection.CreateCommand();
             command.CommandText = sql;
+            if (Transaction != null)
+            {
+                command.Transaction = Transaction.SqliteTransaction;
+            }
 
             HashSet<string> bound = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             int position = 0;

@@ -85,6 +85,14 @@ namespace System.Data.SqlServerCe
         }
 
         /// <summary>
+        /// Begins a transaction on the open connection.
+        /// </summary>
+        public SqlCeTransaction BeginTransaction()
+        {
+            return new SqlCeTransaction(OpenSqliteConnection.BeginTransaction());
+        }
+
+        /// <summary>
         /// The open SQLite connection that commands run on.
         /// </summary>
         internal SqliteConnection OpenSqliteConnection

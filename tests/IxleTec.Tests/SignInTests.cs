@@ -68,6 +68,28 @@ namespace IxleTec.Tests
             }
         }
 
+        /// <summary>
+        /// A catalogue copy whose central table can't be read fails and leaves the tablet's rows
+        /// as they were.
+        /// </summary>
+        [Fact]
+        public void ACopyThatFailsKeepsTheTabletsRows()
+        {
+            DataLayer dataLayer = DataLayer.GetInstance();
+            CentralJobRows.Execute("RENAME TABLE opt_door_hardware_function TO function_away, opt_door_hardware_rosette_assoc TO rosette_away");
+            try
+            {
+                Assert.Throws<Exception>(() => dataLayer.CopyHardwareFunctionData());
+                Assert.Throws<Exception>(() => dataLayer.CopyHardwareRosetteAssociationData());
+            }
+            finally
+            {
+                CentralJobRows.Execute("RENAME TABLE function_away TO opt_door_hardware_function, rosette_away TO opt_door_hardware_rosette_assoc");
+            }
+            Assert.Equal("Passage", dataLayer.GetNameFromId("HardwareFunction", 1));
+            Assert.NotEmpty(dataLayer.GetHardwareRosettes(1));
+        }
+
         [Fact]
         public void TheOnlineJobsNotOnTheTabletAreCounted()
         {

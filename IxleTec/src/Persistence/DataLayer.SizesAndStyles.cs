@@ -280,6 +280,23 @@ namespace IxleTec.Persistence
         }
 
         /// <summary>
+        /// Empties one local table on a copy's own connection, in a transaction that it begins
+        /// and returns. The copy inserts its rows in that transaction and commits it after the last
+        /// one; when the copy fails first, closing the connection rolls the delete back, so the
+        /// table keeps its old rows.
+        /// </summary>
+        private SqlCeTransaction ClearLocalTableInTransaction(string tableName, SqlCeConnection connection)
+        {
+            SqlCeTransaction transaction = connection.BeginTransaction();
+            using (SqlCeCommand command = new SqlCeCommand("DELETE FROM [" + tableName.Replace("]", "]]") + "]", connection))
+            {
+                command.Transaction = transaction;
+                command.ExecuteNonQuery();
+            }
+            return transaction;
+        }
+
+        /// <summary>
         /// Runs SqlCeEngine.Upgrade on the local file under the local lock, so no lookup has the
         /// file open meanwhile. Any failure is ignored, and the caller gets no signal either way.
         /// </summary>

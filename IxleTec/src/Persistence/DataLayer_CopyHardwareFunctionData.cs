@@ -31,9 +31,10 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The table is emptied before any remote row is read, and no transaction
-                        // is used. An error part way leaves only the rows inserted so far.
-                        ClearLocalTable("HardwareFunction");
+                        // The table is emptied before any remote row is read, in a transaction
+                        // that is committed after the last insert. An error part way leaves the
+                        // old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareFunction", localConnection);
 
                         OdbcCommand selCommand = new OdbcCommand
                         (
@@ -61,9 +62,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

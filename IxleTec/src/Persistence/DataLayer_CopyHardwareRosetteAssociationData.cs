@@ -30,9 +30,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // Rows are deleted before the remote read, so an error mid-loop leaves the
-                        // table partly filled.
-                        ClearLocalTable("HardwareRosetteAssoc");
+                        // Rows are deleted before the remote read, in a transaction that is
+                        // committed after the last insert, so an error mid-loop leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareRosetteAssoc", localConnection);
 
                         // Unlike the rosette copy, this query does not filter on is_deleted, so
                         // every association row is copied.
@@ -63,9 +63,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {
