@@ -22,7 +22,6 @@ namespace IxleTec.Persistence
             OdbcConnection rConnection = null;
             OdbcConnection rConnection2 = null;
             SqlCeConnection lConnection = null;
-            SqlCeConnection lConnection2 = null;
 
             // Of the copy methods in this file, only this one calls GetRemoteConnectionString
             // before opening connections.
@@ -40,12 +39,11 @@ namespace IxleTec.Persistence
                 // this second connection.
                 rConnection2 = OpenNonSharedRemoteConnection();
                 lConnection = OpenNonSharedLocalConnection();
-                lConnection2 = OpenNonSharedLocalConnection();
 
-                // The table is emptied before the remote read starts. If the read or an insert
-                // fails, Core keeps only the rows inserted up to that point and the error is
-                // rethrown.
-                ClearLocalTable("Core");
+                // The table is emptied before the remote read starts, in a transaction that is
+                // committed after the last row. If the read or an insert fails, Core keeps its old
+                // rows and the error is rethrown.
+                SqlCeTransaction transaction = ClearLocalTableInTransaction("Core", lConnection);
 
                 string core = @"SELECT 
                                     odc_id, odc_name, odc_description, odc_code, odc_price, 
@@ -90,6 +88,7 @@ namespace IxleTec.Persistence
                         {
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
                         }                                                                                                
 
@@ -137,8 +136,9 @@ namespace IxleTec.Persistence
                                 lock (m_localLockObject)
                                 {
                                     SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                    SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection2, query, queryParamArray);
+                                    SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
 
+                                    lCmd2.Transaction = transaction;
                                     lCmd2.ExecuteNonQuery();
                                 }
                             }
@@ -146,6 +146,7 @@ namespace IxleTec.Persistence
                         }
                     }
                 }
+                transaction.Commit();
             }
             catch (Exception ex)
             {
@@ -159,7 +160,6 @@ namespace IxleTec.Persistence
                 CloseRemoteConnection(rConnection);
                 CloseRemoteConnection(rConnection2);
                 CloseLocalConnection(lConnection);
-                CloseLocalConnection(lConnection2);
             }
         }
 
@@ -185,9 +185,9 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        // Cleared before the remote read, so a failure part way leaves only the
-                        // rows inserted so far.
-                        ClearLocalTable("CoreSizeAssoc");
+                        // Cleared before the remote read, in a transaction committed after the
+                        // last row, so a failure part way leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("CoreSizeAssoc", lConnection);
 
                         // No deleted filter is applied. The three columns are read without null
                         // checks, so a NULL in any of them throws and ends the copy.
@@ -213,8 +213,10 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -260,7 +262,7 @@ namespace IxleTec.Persistence
                             throw new Exception();
                         }
 
-                        ClearLocalTable("Dealer");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Dealer", lConnection);
 
                         OdbcCommand rCmd = new OdbcCommand(@"SELECT 
                                                 dlr_id, dlr_terms, dlr_name 
@@ -290,6 +292,7 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                             else
@@ -308,9 +311,11 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -345,7 +350,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("FamilyCoreAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("FamilyCoreAssoc", lConnection);
 
                         // The LEFT JOINs return each family once per core association. A family
                         // with no association still appears once, with a NULL core id. No deleted
@@ -385,9 +390,11 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -423,7 +430,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("Family");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Family", lConnection);
 
                         // The single placeholder in familyQuery binds to j4.sto_id.
                         object[] storeParam = { ConfigSettings.JambScanUser.StoreID };
@@ -486,8 +493,10 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -521,7 +530,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("FamilyPaintAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("FamilyPaintAssoc", lConnection);
 
                         // As with cores, each family appears once per paint association, or once
                         // with a NULL paint id if it has none. No deleted flag is checked.
@@ -561,9 +570,11 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -599,7 +610,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("GlassInsert");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("GlassInsert", lConnection);
 
                         OdbcCommand rCmd = new OdbcCommand(@"SELECT 
                                         id, name, price, has_side 
@@ -628,8 +639,10 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -658,7 +671,6 @@ namespace IxleTec.Persistence
                     OdbcConnection rConnection = null;
                     OdbcConnection rConnection2 = null;
                     SqlCeConnection lConnection = null;
-                    SqlCeConnection lConnection2 = null;
 
                     m_tableCache = new CacheStore();
 
@@ -670,9 +682,8 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         rConnection2 = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
-                        lConnection2 = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("Hardware");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Hardware", lConnection);
 
                         OdbcCommand rCmd = new OdbcCommand(@"SELECT 
                                                 id, name, description, product_code, price, 
@@ -727,6 +738,7 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
 
                             string sql2 = @"SELECT 
@@ -766,14 +778,16 @@ namespace IxleTec.Persistence
                                 };
 
                                 SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection2, query, queryParamArray);
+                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
 
-                                // The update runs on lConnection2, which serves only the override
-                                // updates.
+                                // The update runs in the copy's transaction, on the connection
+                                // that inserted the row.
+                                lCmd2.Transaction = transaction;
                                 lCmd2.ExecuteNonQuery();
                             }
                             reader2.Close();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -785,7 +799,6 @@ namespace IxleTec.Persistence
                         CloseRemoteConnection(rConnection);
                         CloseRemoteConnection(rConnection2);
                         CloseLocalConnection(lConnection);
-                        CloseLocalConnection(lConnection2);
                     }
                 }
             }
@@ -810,7 +823,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("HardwareFinishAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareFinishAssoc", lConnection);
 
                         // Restricted to company_id 0, but is_deleted is not checked, so finishes
                         // of deleted hardware are copied as well.
@@ -851,9 +864,11 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -882,7 +897,6 @@ namespace IxleTec.Persistence
                     OdbcConnection rConnection = null;
                     OdbcConnection rConnection2 = null;
                     SqlCeConnection lConnection = null;
-                    SqlCeConnection lConnection2 = null;
 
                     m_tableCache = new CacheStore();
 
@@ -891,9 +905,8 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         rConnection2 = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
-                        lConnection2 = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("HardwareFinish");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareFinish", lConnection);
 
                         OdbcCommand rCmd = new OdbcCommand(@"SELECT 
                                                 id, matching_finish_id, additional_matching_finish_id, 
@@ -939,6 +952,7 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                             SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                            lCmd.Transaction = transaction;
                             lCmd.ExecuteNonQuery();
 
                             string sql2 = @"SELECT 
@@ -974,12 +988,14 @@ namespace IxleTec.Persistence
                                 };
 
                                 SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection2, query, queryParamArray);
+                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
 
+                                lCmd2.Transaction = transaction;
                                 lCmd2.ExecuteNonQuery();
                             }
                             reader2.Close();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {
@@ -991,7 +1007,6 @@ namespace IxleTec.Persistence
                         CloseRemoteConnection(rConnection);
                         CloseRemoteConnection(rConnection2);
                         CloseLocalConnection(lConnection);
-                        CloseLocalConnection(lConnection2);
                     }
                 }
             }
@@ -1017,7 +1032,7 @@ namespace IxleTec.Persistence
                         rConnection = OpenNonSharedRemoteConnection();
                         lConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("HardwareFunctionAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareFunctionAssoc", lConnection);
 
                         // No deleted or company filter is applied here, so associations of every
                         // hardware row are copied.
@@ -1061,9 +1076,11 @@ namespace IxleTec.Persistence
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
                                 SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
+                                lCmd.Transaction = transaction;
                                 lCmd.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (Exception ex)
                     {

@@ -35,10 +35,10 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        // The local table is emptied before any remote row is read, and no
-                        // transaction spans the copy. If a later read or insert fails, the table
-                        // is left empty or partly filled and the exception is rethrown.
-                        ClearLocalTable("SizeWidthAssoc");
+                        // The local table is emptied before any remote row is read, in a
+                        // transaction that spans the copy. If a later read or insert fails, the
+                        // table keeps its old rows and the exception is rethrown.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("SizeWidthAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 dsw_id, dsw_opt_door_size_id, dsw_width_id 
@@ -63,8 +63,11 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, sizeID, widthID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -101,7 +104,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("Sticking");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Sticking", localConnection);
 
                         // Stickings flagged as deleted are skipped, so links copied elsewhere may
                         // name sticking IDs that are missing locally.
@@ -127,8 +130,11 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, name, description, price };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -162,7 +168,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("Stores");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Stores", localConnection);
 
                         string query = @"SELECT 
                                                 sto_id, sto_dealership_id, sto_number 
@@ -185,8 +191,11 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, dealershipID, name };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -215,9 +224,6 @@ namespace IxleTec.Persistence
                     OdbcConnection adoConnection = null;
 
                     SqlCeConnection localConnection = null;
-                    // The override UPDATE runs on this second local connection, while the inserts
-                    // use localConnection.
-                    SqlCeConnection scConnection = null;
 
                     m_tableCache = new CacheStore();
 
@@ -231,9 +237,8 @@ namespace IxleTec.Persistence
                         adoConnection = OpenNonSharedRemoteConnection();
 
                         localConnection = OpenNonSharedLocalConnection();
-                        scConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("Style");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Style", localConnection);
 
                         // Only styles that are not deleted and that the current store's override
                         // row marks as available are copied. A style with no override row for this
@@ -322,7 +327,9 @@ namespace IxleTec.Persistence
                                                     heightUnderTolerance, heightOverTolerance, millingCenterID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(scArgArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
 
                             // update the price with override
                             string styleOverrideQuery = @"SELECT 
@@ -356,10 +363,13 @@ namespace IxleTec.Persistence
                                 object[] scUpdateArgArray = { overridePrice, styleID };
 
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
-                                CreateSqlCeCommand(scConnection, updateSCCmdString, scUpdateParams).ExecuteNonQuery();
+                                SqlCeCommand updateCommand = CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams);
+                                updateCommand.Transaction = transaction;
+                                updateCommand.ExecuteNonQuery();
                             }
                             overrideReader.Close();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -370,7 +380,6 @@ namespace IxleTec.Persistence
                         CloseRemoteConnection(remoteConnection);
                         CloseRemoteConnection(adoConnection);
                         CloseLocalConnection(localConnection);
-                        CloseLocalConnection(scConnection);
                     }
                 }
             }
@@ -395,7 +404,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("StyleFamilyAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("StyleFamilyAssoc", localConnection);
 
                         // The query starts from every style, including deleted ones, and a style
                         // linked to several families yields one row per family. The local rows
@@ -427,9 +436,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, familyID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -464,7 +476,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("StylePanelAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("StylePanelAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 style_id, panel_id 
@@ -485,9 +497,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, panelID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -522,7 +537,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("StyleStickingAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("StyleStickingAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 style_id, sticking_id 
@@ -543,9 +558,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, stickingID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -580,7 +598,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("StyleSystemAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("StyleSystemAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 sts_style_id, sts_system_id, sts_min_height 
@@ -604,9 +622,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, systemID, minHeight };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -641,7 +662,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("StyleTextureAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("StyleTextureAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 id, style_id, texture_id 
@@ -663,9 +684,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, styleID, textureID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -696,9 +720,6 @@ namespace IxleTec.Persistence
                     OdbcConnection remoteConnection = null;
                     OdbcConnection odbcPricingConnection = null;
                     SqlCeConnection localConnection = null;
-                    // The override UPDATE runs on this second local connection, while the inserts
-                    // use localConnection.
-                    SqlCeConnection sceConnection = null;
 
                     m_tableCache = new CacheStore();
 
@@ -709,9 +730,8 @@ namespace IxleTec.Persistence
                         // system reader stays open on remoteConnection while the loop runs.
                         odbcPricingConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        sceConnection = OpenNonSharedLocalConnection();
 
-                        ClearLocalTable("System");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("System", localConnection);
 
                         // Only systems not marked deleted are copied. Override rows for deleted
                         // systems are never looked up.
@@ -747,7 +767,9 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
 
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
 
                             // update the price with override
                             string systemOverrideQuery = @"SELECT 
@@ -782,10 +804,13 @@ namespace IxleTec.Persistence
                                 object[] scUpdateArgArray = { systemOverride, systemID };
 
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
-                                CreateSqlCeCommand(sceConnection, updateSCCmdString, scUpdateParams).ExecuteNonQuery();
+                                SqlCeCommand updateCommand = CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams);
+                                updateCommand.Transaction = transaction;
+                                updateCommand.ExecuteNonQuery();
                             }
                             overrideReader.Close();
                         }
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -796,7 +821,6 @@ namespace IxleTec.Persistence
                         CloseRemoteConnection(remoteConnection);
                         CloseRemoteConnection(odbcPricingConnection);
                         CloseLocalConnection(localConnection);
-                        CloseLocalConnection(sceConnection);
                     }
                 }
             }
@@ -821,7 +845,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("TaxApplications");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("TaxApplications", localConnection);
 
                         string query = @"SELECT 
                                                 txp_id, txp_store_id, txp_tax_door, txp_tax_hardware, 
@@ -850,9 +874,12 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
 
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -887,7 +914,7 @@ namespace IxleTec.Persistence
                     {
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        ClearLocalTable("SystemHardwareTypeAssoc");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("SystemHardwareTypeAssoc", localConnection);
 
                         string query = @"SELECT 
                                                 id, system_id, hardware_type_id 
@@ -909,9 +936,12 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, systemID, hardwareTypeID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {
@@ -950,7 +980,7 @@ namespace IxleTec.Persistence
                         // The whole local Taxes table is emptied, but only rows for the given
                         // state are copied back. After this runs, the local table holds that one
                         // state only.
-                        ClearLocalTable("Taxes");
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Taxes", localConnection);
 
                         string query = @"SELECT 
                                                 tax_id, tax_rate, tax_zip, tax_state, 
@@ -984,9 +1014,12 @@ namespace IxleTec.Persistence
                             object[] scArgArray = { ID, rate, zip, stateCode, county, city };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(scArgArray);
-                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
+                        transaction.Commit();
                     }
                     catch (Exception e)
                     {

@@ -1181,8 +1181,8 @@ namespace IxleTec.Persistence
                 mobileAdminConn = OpenNonSharedLocalConnection();
                 mobileConn = OpenNonSharedLocalConnection();
 
-                // Clear local table...
-                this.ClearLocalTable("CampaignCategory");
+                // Clear local table, in a transaction committed after the last insert...
+                SqlCeTransaction transaction = this.ClearLocalTableInTransaction("CampaignCategory", mobileAdminConn);
 
                 // categories
                 const string cmSql = @"SELECT 
@@ -1191,9 +1191,10 @@ namespace IxleTec.Persistence
                                     campaign_category
                                 ";
                 // The local CampaignCategory table is already cleared here. If the remote read or
-                // any insert fails, the table stays empty or partly filled and the wrapped
-                // exception reaches the caller. As in every other copy, m_localLockObject is taken
-                // before m_remoteLockObject, and both are held for the whole copy.
+                // any insert fails, the transaction is not committed, so the table keeps its old
+                // rows, and the wrapped exception reaches the caller. As in every other copy,
+                // m_localLockObject is taken before m_remoteLockObject, and both are held for the
+                // whole copy.
                 lock (m_localLockObject)
                 lock (m_remoteLockObject)
                 {
@@ -1216,11 +1217,14 @@ namespace IxleTec.Persistence
                         lock (m_localLockObject)
                         {
                             var localCmParams = CreateSqlCeParameterArray(cmParams);
-                            CreateSqlCeCommand(mobileAdminConn, cmInsert, localCmParams).ExecuteNonQuery();
+                            SqlCeCommand insertCommand = CreateSqlCeCommand(mobileAdminConn, cmInsert, localCmParams);
+                            insertCommand.Transaction = transaction;
+                            insertCommand.ExecuteNonQuery();
                         }
 
                     }
                 }
+                transaction.Commit();
             }
             catch (Exception ex)
             {

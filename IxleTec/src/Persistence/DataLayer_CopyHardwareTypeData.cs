@@ -29,9 +29,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The local table is emptied before the remote query runs, so a failure
-                        // leaves only the rows copied so far.
-                        ClearLocalTable("HardwareType");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HardwareType", localConnection);
 
                         OdbcCommand selCommand = new OdbcCommand
                         (
@@ -63,9 +63,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

@@ -29,9 +29,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The clear comes before the remote read, so an error mid-loop leaves the
-                        // table partly filled.
-                        ClearLocalTable("HeightThickness");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("HeightThickness", localConnection);
 
                         // Rows with dht_deleted other than 0 are skipped and so disappear locally
                         // after the clear.
@@ -65,9 +65,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

@@ -28,9 +28,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The table is emptied first. If the copy fails part way, the table holds
-                        // only the rows already inserted.
-                        ClearLocalTable("InstallationPrice");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("InstallationPrice", localConnection);
 
                         // No deleted filter is applied, so every cost row is copied.
                         OdbcCommand selCommand = new OdbcCommand
@@ -59,9 +59,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

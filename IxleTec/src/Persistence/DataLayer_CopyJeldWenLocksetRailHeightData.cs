@@ -28,9 +28,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The clear comes before the remote read, so a failure leaves only the
-                        // rows inserted so far.
-                        ClearLocalTable("JeldWenLocksetRailHeight");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("JeldWenLocksetRailHeight", localConnection);
 
                         // The source is jeld_wen_height_constraints, while the local table is
                         // JeldWenLocksetRailHeight. All rows are copied without a filter.
@@ -65,9 +65,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

@@ -29,9 +29,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The table is emptied before any remote row arrives, so an error mid-loop
-                        // leaves it partly filled.
-                        ClearLocalTable("JeldWenStileWidth");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("JeldWenStileWidth", localConnection);
 
                         // The source table is jeld_wen_width_constraints, and every row is copied
                         // without a deleted filter.
@@ -65,9 +65,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

@@ -28,9 +28,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The table is emptied before the remote read, so a failed copy leaves it
-                        // partly filled.
-                        ClearLocalTable("ObrevexDoorOversizes");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("ObrevexDoorOversizes", localConnection);
 
                         // Every row of obrevex_door_oversizes is copied, with no deleted filter.
                         OdbcCommand selCommand = new OdbcCommand
@@ -68,9 +68,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {

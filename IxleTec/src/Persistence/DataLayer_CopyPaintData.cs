@@ -23,8 +23,6 @@ namespace IxleTec.Persistence
                     // dataReader keeps the first one busy for the whole loop.
                     OdbcConnection remoteConnection2 = null;
                     SqlCeConnection localConnection = null;
-                    // localConnection2 is used only for the PriceOverride update.
-                    SqlCeConnection localConnection2 = null;
 
                     m_tableCache = new CacheStore();
 
@@ -33,11 +31,10 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         remoteConnection2 = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
-                        localConnection2 = OpenNonSharedLocalConnection();
 
-                        // The table is cleared before the remote read, so an error leaves only the
-                        // paints inserted so far.
-                        ClearLocalTable("Paint");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("Paint", localConnection);
 
                         // Only paints with dop_deleted = 0 are copied.
                         OdbcCommand selCommand = new OdbcCommand
@@ -79,6 +76,7 @@ namespace IxleTec.Persistence
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                             //Get Store Override
@@ -114,13 +112,15 @@ namespace IxleTec.Persistence
                                 // row only.
                                 object[] parms2 = new object[] { overridePrice, paintId };
                                 SqlCeParameter[] localParms2 = CreateSqlCeParameterArray(parms2);
-                                using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection2, sqlText2, localParms2))
+                                using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection, sqlText2, localParms2))
                                 {
+                                    insCommand2.Transaction = transaction;
                                     insCommand2.ExecuteNonQuery();
                                 }
                             }
                             remoteReader.Close();
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {
@@ -135,7 +135,6 @@ namespace IxleTec.Persistence
                         CloseRemoteConnection(remoteConnection);
                         CloseRemoteConnection(remoteConnection2);
                         CloseLocalConnection(localConnection);
-                        CloseLocalConnection(localConnection2);
                     }
                 }
             }

@@ -28,9 +28,9 @@ namespace IxleTec.Persistence
                         remoteConnection = OpenNonSharedRemoteConnection();
                         localConnection = OpenNonSharedLocalConnection();
 
-                        // The table is emptied before the remote read, so a failure leaves only
-                        // the rows inserted so far.
-                        ClearLocalTable("PaintTextureAssoc");
+                        // The table is emptied in a transaction that is committed after the last
+                        // insert, so a failed read or insert leaves the old rows.
+                        SqlCeTransaction transaction = ClearLocalTableInTransaction("PaintTextureAssoc", localConnection);
 
                         // Associations are copied without any deleted filter, although the paint
                         // copy skips deleted paints.
@@ -62,9 +62,11 @@ namespace IxleTec.Persistence
 
                             using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
                             {
+                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }
+                        transaction.Commit();
                     }
                     catch (System.Exception ex)
                     {
