@@ -87,8 +87,7 @@ namespace IxleTec.Persistence
                         lock (m_localLockObject)
                         {
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
                         }                                                                                                
 
@@ -136,9 +135,8 @@ namespace IxleTec.Persistence
                                 lock (m_localLockObject)
                                 {
                                     SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                    SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
+                                    SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray, transaction);
 
-                                    lCmd2.Transaction = transaction;
                                     lCmd2.ExecuteNonQuery();
                                 }
                             }
@@ -212,8 +210,7 @@ namespace IxleTec.Persistence
                             object[] paraValues = { id, coreID, htID };
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
                         }
                         transaction.Commit();
@@ -291,8 +288,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, terms, name };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                             else
@@ -310,8 +306,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, terms, name };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                         }
@@ -389,8 +384,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, coreID };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                         }
@@ -492,8 +486,7 @@ namespace IxleTec.Persistence
                             object[] paraValues = { id, name, isGlass, isExterior, sortOrder };
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
                         }
                         transaction.Commit();
@@ -569,8 +562,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, paintID };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                         }
@@ -638,8 +630,7 @@ namespace IxleTec.Persistence
                             object[] paraValues = { id, name, price, hasSide, };
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
                         }
                         transaction.Commit();
@@ -737,8 +728,7 @@ namespace IxleTec.Persistence
                                                     lImg, sImg, priceOverride, sort, has_handing };
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
 
                             string sql2 = @"SELECT 
@@ -778,11 +768,9 @@ namespace IxleTec.Persistence
                                 };
 
                                 SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
-
                                 // The update runs in the copy's transaction, on the connection
                                 // that inserted the row.
-                                lCmd2.Transaction = transaction;
+                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray, transaction);
                                 lCmd2.ExecuteNonQuery();
                             }
                             reader2.Close();
@@ -863,8 +851,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, finishID };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                         }
@@ -951,8 +938,7 @@ namespace IxleTec.Persistence
                                                     priceOverride };
 
                             SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                            lCmd.Transaction = transaction;
+                            SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                             lCmd.ExecuteNonQuery();
 
                             string sql2 = @"SELECT 
@@ -988,9 +974,8 @@ namespace IxleTec.Persistence
                                 };
 
                                 SqlCeParameter[] queryParamArray = CreateSqlCeParameterArray(queryParam);
-                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray);
+                                SqlCeCommand lCmd2 = CreateSqlCeCommand(lConnection, query, queryParamArray, transaction);
 
-                                lCmd2.Transaction = transaction;
                                 lCmd2.ExecuteNonQuery();
                             }
                             reader2.Close();
@@ -1075,8 +1060,7 @@ namespace IxleTec.Persistence
                                 object[] paraValues = { id, functionID, price, priceOverride };
 
                                 SqlCeParameter[] paraArray = CreateSqlCeParameterArray(paraValues);
-                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray);
-                                lCmd.Transaction = transaction;
+                                SqlCeCommand lCmd = CreateSqlCeCommand(lConnection, sql, paraArray, transaction);
                                 lCmd.ExecuteNonQuery();
                             }
                         }

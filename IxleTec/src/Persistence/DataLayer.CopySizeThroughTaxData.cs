@@ -63,9 +63,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, sizeID, widthID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
                         transaction.Commit();
                     }
@@ -130,9 +128,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, name, description, price };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
                         transaction.Commit();
                     }
@@ -191,9 +187,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, dealershipID, name };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
                         transaction.Commit();
                     }
@@ -327,9 +321,7 @@ namespace IxleTec.Persistence
                                                     heightUnderTolerance, heightOverTolerance, millingCenterID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(scArgArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
 
                             // update the price with override
                             string styleOverrideQuery = @"SELECT 
@@ -363,9 +355,7 @@ namespace IxleTec.Persistence
                                 object[] scUpdateArgArray = { overridePrice, styleID };
 
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
-                                SqlCeCommand updateCommand = CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams);
-                                updateCommand.Transaction = transaction;
-                                updateCommand.ExecuteNonQuery();
+                                CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams, transaction).ExecuteNonQuery();
                             }
                             overrideReader.Close();
                         }
@@ -436,9 +426,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, familyID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -497,9 +485,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, panelID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -558,9 +544,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, stickingID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -622,9 +606,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { styleID, systemID, minHeight };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -684,9 +666,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, styleID, textureID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -767,9 +747,7 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
 
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
 
                             // update the price with override
                             string systemOverrideQuery = @"SELECT 
@@ -804,9 +782,7 @@ namespace IxleTec.Persistence
                                 object[] scUpdateArgArray = { systemOverride, systemID };
 
                                 SqlCeParameter[] scUpdateParams = CreateSqlCeParameterArray(scUpdateArgArray);
-                                SqlCeCommand updateCommand = CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams);
-                                updateCommand.Transaction = transaction;
-                                updateCommand.ExecuteNonQuery();
+                                CreateSqlCeCommand(localConnection, updateSCCmdString, scUpdateParams, transaction).ExecuteNonQuery();
                             }
                             overrideReader.Close();
                         }
@@ -874,9 +850,7 @@ namespace IxleTec.Persistence
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
 
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -936,9 +910,7 @@ namespace IxleTec.Persistence
                             object[] argArray = { id, systemID, hardwareTypeID };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(argArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();
@@ -1014,9 +986,7 @@ namespace IxleTec.Persistence
                             object[] scArgArray = { ID, rate, zip, stateCode, county, city };
 
                             SqlCeParameter[] scParams = CreateSqlCeParameterArray(scArgArray);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(localConnection, insertSCCmdString, scParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(localConnection, insertSCCmdString, scParams, transaction).ExecuteNonQuery();
                         }
 
                         transaction.Commit();

@@ -1217,9 +1217,7 @@ namespace IxleTec.Persistence
                         lock (m_localLockObject)
                         {
                             var localCmParams = CreateSqlCeParameterArray(cmParams);
-                            SqlCeCommand insertCommand = CreateSqlCeCommand(mobileAdminConn, cmInsert, localCmParams);
-                            insertCommand.Transaction = transaction;
-                            insertCommand.ExecuteNonQuery();
+                            CreateSqlCeCommand(mobileAdminConn, cmInsert, localCmParams, transaction).ExecuteNonQuery();
                         }
 
                     }

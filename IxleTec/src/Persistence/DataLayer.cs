@@ -500,6 +500,16 @@ namespace IxleTec.Persistence
             return cmd;
         }
 
+        /// <summary>
+        /// A command as above that runs in the given transaction.
+        /// </summary>
+        public SqlCeCommand CreateSqlCeCommand(SqlCeConnection theConnection, string query, SqlCeParameter[] paramArray, SqlCeTransaction transaction)
+        {
+            SqlCeCommand cmd = CreateSqlCeCommand(theConnection, query, paramArray);
+            cmd.Transaction = transaction;
+            return cmd;
+        }
+
         public SqlCeConnection OpenLocalConnection()
         {
             lock (m_localLockObject)

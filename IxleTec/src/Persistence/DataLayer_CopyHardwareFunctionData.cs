@@ -60,9 +60,8 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { id, name };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms, transaction))
                             {
-                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }

@@ -61,9 +61,8 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { id, hardwareId, rosetteId };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms, transaction))
                             {
-                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }

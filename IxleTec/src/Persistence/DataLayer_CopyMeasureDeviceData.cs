@@ -79,9 +79,8 @@ namespace IxleTec.Persistence
                             object[] parmValues = new object[] { serialNumber, topAdj, middleAdj, bottomAdj, leftAdj, middleHeightAdj, rightAdj };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
 
-                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms, transaction))
                             {
-                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                         }

@@ -74,9 +74,8 @@ namespace IxleTec.Persistence
 
                             object[] parmValues = new object[] { id, painterId, name, description, code, image, price, priceOverride, isEntry, secondPaintUpcharge };
                             SqlCeParameter[] localParms = this.CreateSqlCeParameterArray(parmValues);
-                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms))
+                            using (SqlCeCommand insCommand = CreateSqlCeCommand(localConnection, sqlText, localParms, transaction))
                             {
-                                insCommand.Transaction = transaction;
                                 insCommand.ExecuteNonQuery();
                             }
                             //Get Store Override
@@ -112,9 +111,8 @@ namespace IxleTec.Persistence
                                 // row only.
                                 object[] parms2 = new object[] { overridePrice, paintId };
                                 SqlCeParameter[] localParms2 = CreateSqlCeParameterArray(parms2);
-                                using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection, sqlText2, localParms2))
+                                using (SqlCeCommand insCommand2 = CreateSqlCeCommand(localConnection, sqlText2, localParms2, transaction))
                                 {
-                                    insCommand2.Transaction = transaction;
                                     insCommand2.ExecuteNonQuery();
                                 }
                             }
