@@ -243,51 +243,18 @@ namespace IxleTec.Persistence
         }
 
         /// <summary>
-        /// Empties one local table. It replaces the whole lookup cache, not only the entries for
-        /// this table, so every cached lookup is read again after any table is cleared.
-        /// </summary>
-        private void ClearLocalTable(string tableName)
-        {
-            lock (m_localLockObject)
-            {
-                m_tableCache = new CacheStore();
-
-                // Copy the database over if one doesn't exist (should be in installed version).
-                string sourcePath = System.Windows.Forms.Application.StartupPath + "\\Data\\JambScanData.sdf";
-                string destPath = this.AppDataPath + "\\Fensaren Digital\\HomePad\\JambScanData.sdf";
-
-                // The seed database is copied only when the destination is missing. An existing
-                // file is never overwritten, so its local data survives.
-                if (!File.Exists(destPath))
-                    File.Copy(sourcePath, destPath);
-
-                // This connection string is built from the ApplicationData folder, while the
-                // existence check above uses AppDataPath.
-                using (SqlCeConnection localConnection = new SqlCeConnection(
-                    "Data Source=" + System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\Fensaren Digital\\HomePad\\JambScanData.sdf;" +
-                    "Persist Security Info=False;"))
-                {
-
-                    localConnection.Open();
-
-                    // A table name can't be passed as a parameter, so it is bracket-quoted and any
-                    // ] is doubled. For example, A]B becomes [A]]B].
-                    SqlCeCommand command = new SqlCeCommand("DELETE FROM [" + tableName.Replace("]", "]]") + "]", localConnection);
-
-                    command.ExecuteNonQuery();
-                }
-            }
-        }
-
-        /// <summary>
         /// Empties one local table on a copy's own connection, in a transaction that it begins
         /// and returns. The copy inserts its rows in that transaction and commits it after the last
         /// one; when the copy fails first, closing the connection rolls the delete back, so the
-        /// table keeps its old rows.
+        /// table keeps its old rows. It replaces the whole lookup cache, not only the entries for
+        /// this table, so every cached lookup is read again after any table is cleared.
         /// </summary>
         private SqlCeTransaction ClearLocalTableInTransaction(string tableName, SqlCeConnection connection)
         {
+            m_tableCache = new CacheStore();
             SqlCeTransaction transaction = connection.BeginTransaction();
+            // A table name can't be passed as a parameter, so it is bracket-quoted and any ] is
+            // doubled. For example, A]B becomes [A]]B].
             using (SqlCeCommand command = new SqlCeCommand("DELETE FROM [" + tableName.Replace("]", "]]") + "]", connection))
             {
                 command.Transaction = transaction;
